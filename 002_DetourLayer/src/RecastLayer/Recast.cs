@@ -1,0 +1,9 @@
+namespace RecastLayer
+{
+    /// <summary>
+    /// Empty class with no members.
+    /// </summary>
+    public class Recast
+    {
+    }
+}

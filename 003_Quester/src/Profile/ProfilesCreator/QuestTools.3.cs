@@ -1,0 +1,30 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using wManager.Wow.Class;
+using System.IO;
+using QuestScripts;
+
+
+
+namespace Quester.Profile.ProfilesCreator
+{
+    public partial class QuestTools : Form
+    {
+        private void ShowQuestKeys(object sender, EventArgs e)
+        {
+            // Cleared first so a missing folder leaves an empty box, not a stale list.
+            this.OutputBox.Text = "";
+            string text = Application.StartupPath + Path.DirectorySeparatorChar + "\\Quests";
+            if (string.IsNullOrEmpty(text) || !Directory.Exists(text))
+            {
+                return;
+            }
+            foreach (KeyValuePair<string, QuestClass> quest in QuestScriptLoader.LoadQuests(text))
+            {
+                // A Windows TextBox breaks lines on "\r\n", giving one key per line.
+                this.OutputBox.Text = this.OutputBox.Text + quest.Key + "\r\n";
+            }
+        }
+    }
+}

@@ -1,0 +1,414 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using robotManager.Helpful;
+using wManager.Wow.Class;
+using wManager.Wow.Enums;
+using Quester.Profile.HB;
+using StringTable;
+
+namespace Quester.Profile.ProfilesCreator
+{
+    public partial class QuestTools : Form
+    {
+        #region Events
+
+        private void ConvertHbProfile_Click(object sender, EventArgs e)
+        {
+            // The handler always reads its input from one fixed path under the application folder.
+            // If that file is absent it returns quietly and leaves OutputBox unchanged.
+            string file = Application.StartupPath + PathSettings.Get(0) + PathSettings.Get(20338);
+
+            if (string.IsNullOrEmpty(file) || !File.Exists(file))
+                return;
+
+            string content = File.ReadAllText(file);
+            // Each Replace runs on the result of the one before, so the order of these four
+            // matters. They reshape the raw text before it is handed to the deserializer.
+            content = content.Replace(PathSettings.Get(20376), PathSettings.Get(20390))
+                             .Replace(PathSettings.Get(20422), PathSettings.Get(20440))
+                             .Replace(PathSettings.Get(20476), PathSettings.Get(20490))
+                             .Replace(PathSettings.Get(20522), PathSettings.Get(20542));
+            // The rewritten text goes to a scratch file only because Deserialize takes a path.
+            // That file is deleted right after it is read, and the one written at line 337 is
+            // deleted the same way.
+            File.WriteAllText(PathSettings.Get(20586), content);
+
+            HBProfile hbp = XmlSerializer.Deserialize<HBProfile>(PathSettings.Get(20586));
+            File.Delete(PathSettings.Get(20586));
+            // A null result means the text could not be read as an HBProfile. The message replaces
+            // the whole output and nothing is converted.
+            if (hbp == null)
+            {
+                OutputBox.Text = PathSettings.Get(20604);
+                return;
+            }
+
+            // The header takes the profile's name, level range, creator and version in that order.
+            // The blank line after it separates the header from the quest blocks.
+            string questsString = string.Format(PathSettings.Get(20640), hbp.Name, hbp.MinLevel, hbp.MaxLevel, hbp.Creator, hbp.Version) +
+                                  Environment.NewLine + Environment.NewLine;
+
+            // Vendors, blackspots, NPC quest spots and the step order go into typedProfile. Quest
+            // definitions only go into questsString as text.
+            QuesterProfile typedProfile = new QuesterProfile();
+            foreach (Quester.Profile.HB.Quest quest in hbp.Quests)
+            {
+                // Duplicates are found by substring search on everything written so far, the
+                // header included. A quest whose name already appears anywhere in that text is
+                // skipped.
+                if (questsString.Contains(quest.Name)) continue;
+                questsString += FormatQuest(quest, "");
+            }
+
+            foreach (Vendor vendor in hbp.Vendors)
+            {
+                Npc.NpcType type = Npc.NpcType.None;
+                // The vendor type is lowercased before comparing, so these two table strings must
+                // be lowercase to match. Vendors of any other type are dropped.
+                if (vendor.Type.ToLower() == PathSettings.Get(20740))
+                    type = Npc.NpcType.Vendor;
+                else if (vendor.Type.ToLower() == PathSettings.Get(20752))
+                    type = Npc.NpcType.Repair;
+
+                if (type == Npc.NpcType.None) continue;
+
+                // ContinentId is left as None because the source vendor carries only coordinates.
+                typedProfile.Npc.Add(new Npc
+                                         {
+                                             Entry = vendor.Entry,
+                                             PosX = vendor.X,
+                                             PosY = vendor.Y,
+                                             PosZ = vendor.Z,
+                                             Name = vendor.Name,
+                                             ContinentId = ContinentId.None
+                                         });
+            }
+
+            foreach (Quester.Profile.HB.Blackspot _blackspot in hbp.Blackspots)
+            {
+                typedProfile.Blackspots.Add(
+                    new wManager.Wow.Class.Blackspot
+                        {
+                            PosX = _blackspot.X,
+                            PosY = _blackspot.Y,
+                            PosZ = _blackspot.Z,
+                            Radius = _blackspot.Radius
+                        });
+            }
+
+            // Items are handled in the order GetItems returns them, and the step list keeps that
+            // order.
+            foreach (object line in hbp.QuestOrder.GetItems())
+            {
+                if (line == null) continue;
+
+                // These are exact type checks, so a subclass of any listed type matches none of
+                // them. Each item can fall into at most one branch.
+                if (line.GetType() == typeof(ObjectiveQuestOrder))
+                {
+                    ObjectiveQuestOrder questOrder = (ObjectiveQuestOrder)line;
+                    typedProfile.QuestsSorted.Add(new QuestsSorted
+                                                      {
+                                                          Action = QuestAction.Pulse,
+                                                          NameClass = CleanName(questOrder.QuestName, false)
+                                                      });
+                }
+
+                if (line.GetType() == typeof(TurnIn))
+                {
+                    TurnIn cq = (TurnIn)line;
+                    typedProfile.QuestsSorted.Add(new QuestsSorted
+                                                      {
+                                                          Action = QuestAction.TurnIn,
+                                                          NameClass = CleanName(cq.QuestName, false)
+                                                      });
+                    // A quest that appears only in a turn-in or pick-up step still gets a quest
+                    // block, unless its id text is already written.
+                    if (!questsString.Contains(PathSettings.Get(20768) + cq.QuestId))
+                        questsString += FormatQuest(new Quester.Profile.HB.Quest { Id = cq.QuestId, Name = cq.QuestName }, "");
+
+                    // NPC quest spots are keyed by position alone. The first step at a spot fixes
+                    // its id, name and flag, and later steps there only add quest ids.
+                    if (
+                        typedProfile.NpcQuest.All(
+                            n =>
+                            n.Position !=
+                            new Vector3(cq.X, cq.Y, cq.Z)))
+                        typedProfile.NpcQuest.Add(
+                            new NPCQuest(cq.TurnInId,
+                                         new Vector3(cq.X, cq.Y, cq.Z, PathSettings.Get(450)),
+                                         new List<int>(),
+                                         new List<int>(),
+                                         cq.GiverType.ToLower() == PathSettings.Get(20822),
+                                         cq.TurnInName));
+                    // An entry at this position exists by now, either found above or just added,
+                    // so First does not come up empty.
+                    typedProfile.NpcQuest.First(n => n.Position == new Vector3(cq.X, cq.Y, cq.Z))
+                        .TurnInQuests.Add(cq.QuestId);
+                }
+
+                if (line.GetType() == typeof(PickUp))
+                {
+                    PickUp pickUpTool = (PickUp)line;
+                    typedProfile.QuestsSorted.Add(new QuestsSorted
+                                                      {
+                                                          Action = QuestAction.PickUp,
+                                                          NameClass = CleanName(pickUpTool.QuestName, false)
+                                                      });
+                    if (!questsString.Contains(PathSettings.Get(20768) + pickUpTool.QuestId))
+                        questsString +=
+                            FormatQuest(
+                                new Quester.Profile.HB.Quest
+                                    {
+                                        Id = pickUpTool.QuestId,
+                                        Name = pickUpTool.QuestName
+                                    }, "");
+
+                    if (
+                        typedProfile.NpcQuest.All(
+                            n =>
+                            n.Position !=
+                            new Vector3(pickUpTool.X, pickUpTool.Y,
+                                        pickUpTool.Z)))
+                        typedProfile.NpcQuest.Add(
+                            new NPCQuest(pickUpTool.GiverId,
+                                         new Vector3(pickUpTool.X,
+                                                     pickUpTool.Y,
+                                                     pickUpTool.Z,
+                                                     PathSettings.Get(450)),
+                                         new List<int>(),
+                                         new List<int>(),
+                                         pickUpTool.GiverType.ToLower() ==
+                                         PathSettings.Get(20822), pickUpTool.GiverName));
+
+                    typedProfile.NpcQuest.First(
+                        n =>
+                        n.Position ==
+                        new Vector3(pickUpTool.X, pickUpTool.Y,
+                                    pickUpTool.Z))
+                        .PickUpQuests.Add(pickUpTool.QuestId);
+                }
+
+                // This cast holds only if Else, ElseIf and While all derive from If. It must come
+                // before the While and If branches, which read ifCondition.Condition.
+                If ifCondition = null;
+                if (line.GetType() == typeof(If) || line.GetType() == typeof(Else) ||
+                    line.GetType() == typeof(ElseIf) || line.GetType() == typeof(While))
+                    ifCondition = (If)line;
+
+                if (line.GetType() == typeof(While))
+                {
+                    typedProfile.QuestsSorted.Add(new QuestsSorted
+                                                      {
+                                                          Action = QuestAction.While,
+                                                          NameClass = EditCondition(ifCondition.Condition)
+                                                      });
+                }
+
+                if (line.GetType() == typeof(If))
+                {
+                    typedProfile.QuestsSorted.Add(new QuestsSorted
+                                                      {
+                                                          Action = QuestAction.If,
+                                                          NameClass = EditCondition(ifCondition.Condition)
+                                                      });
+                }
+                else if (line.GetType() == typeof(Else))
+                {
+                    // i starts at the count taken before any entry is added here, so new entries
+                    // are never revisited and the loop ends. Each earlier If entry has its
+                    // condition text wrapped between two fixed strings.
+                    for (int i = typedProfile.QuestsSorted.Count - 1; i >= 0; i--)
+                        if (typedProfile.QuestsSorted[i].Action == QuestAction.If)
+                            typedProfile.QuestsSorted.Add(new QuestsSorted
+                                                              {
+                                                                  Action = QuestAction.If,
+                                                                  NameClass = PathSettings.Get(20846) + typedProfile.QuestsSorted[i].NameClass + PathSettings.Get(16992)
+                                                              });
+                }
+                else if (line.GetType() == typeof(ElseIf))
+                {
+                    // This works like Else, but the ElseIf condition is appended inside the
+                    // wrapper after the earlier If's text.
+                    for (int i = typedProfile.QuestsSorted.Count - 1; i >= 0; i--)
+                        if (typedProfile.QuestsSorted[i].Action == QuestAction.If)
+                            typedProfile.QuestsSorted.Add(new QuestsSorted
+                                                              {
+                                                                  Action = QuestAction.If,
+                                                                  NameClass = PathSettings.Get(20846) + typedProfile.QuestsSorted[i].NameClass +
+                                                                              PathSettings.Get(20854) + ifCondition.Condition + PathSettings.Get(16992)
+                                                              });
+                }
+
+                if (line.GetType() == typeof(EndWhile))
+                {
+                    typedProfile.QuestsSorted.Add(new QuestsSorted
+                                                      {
+                                                          Action = QuestAction.EndWhile,
+                                                          NameClass = ""
+                                                      });
+                }
+
+                if (line.GetType() == typeof(EndIf))
+                {
+                    typedProfile.QuestsSorted.Add(new QuestsSorted
+                                                      {
+                                                          Action = QuestAction.EndIf,
+                                                          NameClass = ""
+                                                      });
+                }
+
+                // Every non-script item has been handled by this point. Only CustomBehavior items
+                // go on to be turned into code or log steps.
+                if (line.GetType() != typeof(CustomBehavior)) continue;
+
+                CustomBehavior CustomBehaviorTool = (CustomBehavior)line;
+                // Matching is done on the lowercased file name. The unmatched branch at the end
+                // keeps the original casing.
+                string behavior = CustomBehaviorTool.File.ToLower();
+
+                if (behavior == PathSettings.Get(20870))
+                {
+                    // Coordinates are cast to int, which truncates toward zero. For example, X =
+                    // 12.7 becomes 12 and Z = -3.9 becomes -3.
+                    string codeGoTo = string.Concat(PathSettings.Get(20884), (int)CustomBehaviorTool.X, PathSettings.Get(5088),
+                                                    (int)CustomBehaviorTool.Y, PathSettings.Get(5088), (int)CustomBehaviorTool.Z,
+                                                    PathSettings.Get(5738));
+                    typedProfile.QuestsSorted.Add(new QuestsSorted
+                                                      {
+                                                          Action = QuestAction.RunCode,
+                                                          NameClass = codeGoTo
+                                                      });
+                }
+                else if (behavior == PathSettings.Get(20994))
+                {
+                    typedProfile.QuestsSorted.Add(new QuestsSorted
+                                                      {
+                                                          Action = QuestAction.RunCode,
+                                                          NameClass = PathSettings.Get(21026)
+                                                      });
+                }
+                else if (behavior == PathSettings.Get(21128))
+                {
+                    // An empty or non-numeric option gives -1. For example, "2" gives 2, while
+                    // "1,2" fails TryParse and gives -1.
+                    int gossipOption;
+                    if (string.IsNullOrEmpty(CustomBehaviorTool.GossipOptions) ||
+                        !int.TryParse(CustomBehaviorTool.GossipOptions, out gossipOption))
+                        gossipOption = -1;
+
+                    // MobId and the option number are pasted into the code text as they stand.
+                    string codeInteract = string.Concat(PathSettings.Get(21156), (int)CustomBehaviorTool.X, PathSettings.Get(5088),
+                                                        (int)CustomBehaviorTool.Y, PathSettings.Get(5088), (int)CustomBehaviorTool.Z,
+                                                        PathSettings.Get(21308), CustomBehaviorTool.MobId, PathSettings.Get(5088),
+                                                        gossipOption, PathSettings.Get(5658));
+                    typedProfile.QuestsSorted.Add(new QuestsSorted
+                                                      {
+                                                          Action = QuestAction.RunCode,
+                                                          NameClass = codeInteract
+                                                      });
+                }
+                else if (behavior == PathSettings.Get(21318))
+                {
+                    // The step text is carried over unchanged as a log step.
+                    typedProfile.QuestsSorted.Add(new QuestsSorted
+                                                      {
+                                                          Action = QuestAction.WriteLog,
+                                                          NameClass = CustomBehaviorTool.Text
+                                                      });
+                }
+                else if (behavior == PathSettings.Get(21336))
+                {
+                    // The macro text goes between the two fixed strings unchanged. Nothing in it
+                    // is escaped.
+                    string codeMacro = string.Concat(PathSettings.Get(21356), CustomBehaviorTool.Macro, PathSettings.Get(21438));
+                    typedProfile.QuestsSorted.Add(new QuestsSorted
+                                                      {
+                                                          Action = QuestAction.RunCode,
+                                                          NameClass = codeMacro
+                                                      });
+                }
+                else if (behavior == PathSettings.Get(21448))
+                {
+                    // WaitTime is inserted in its default string form.
+                    string NameClass = PathSettings.Get(21470) + CustomBehaviorTool.WaitTime + PathSettings.Get(5658);
+                    typedProfile.QuestsSorted.Add(new QuestsSorted
+                                                      {
+                                                          Action = QuestAction.RunCode,
+                                                          NameClass = NameClass
+                                                      });
+                }
+                else if (behavior == PathSettings.Get(21500))
+                {
+                    string codeMove = string.Concat(PathSettings.Get(21514), (int)CustomBehaviorTool.X, PathSettings.Get(5088),
+                                                    (int)CustomBehaviorTool.Y, PathSettings.Get(5088), (int)CustomBehaviorTool.Z,
+                                                    PathSettings.Get(5658));
+                    typedProfile.QuestsSorted.Add(new QuestsSorted
+                                                      {
+                                                          Action = QuestAction.RunCode,
+                                                          NameClass = codeMove
+                                                      });
+                }
+                else if (behavior == PathSettings.Get(21606))
+                {
+                    typedProfile.QuestsSorted.Add(new QuestsSorted
+                                                      {
+                                                          Action = QuestAction.MessageBox,
+                                                          NameClass = CustomBehaviorTool.Text
+                                                      });
+                }
+                else if (behavior == PathSettings.Get(21630))
+                {
+                    // The Lua text is inserted unchanged, just as the macro text is.
+                    string codeLua = string.Concat(PathSettings.Get(21656), CustomBehaviorTool.Lua, PathSettings.Get(21438));
+                    typedProfile.QuestsSorted.Add(new QuestsSorted
+                                                      {
+                                                          Action = QuestAction.RunCode,
+                                                          NameClass = codeLua
+                                                      });
+                }
+                else
+                {
+                    // Behaviors with no match are kept as None steps that name the original file,
+                    // so the step order still shows where they stood.
+                    typedProfile.QuestsSorted.Add(new QuestsSorted
+                                                      {
+                                                          Action = QuestAction.None,
+                                                          NameClass = PathSettings.Get(21736) + CustomBehaviorTool.File
+                                                      });
+                }
+            }
+
+            // The profile goes through a temporary file only to get its serialized text. It is
+            // read back before the file is deleted.
+            XmlSerializer.Serialize(PathSettings.Get(19900), typedProfile);
+            string[] profileLines = Others.ReadFileAllLines(PathSettings.Get(19900));
+            if (File.Exists(PathSettings.Get(19900)))
+                File.Delete(PathSettings.Get(19900));
+
+            // The output is a fixed heading, the quest blocks, three blank lines, a second
+            // heading, then the profile text.
+            OutputBox.Text = string.Concat(PathSettings.Get(19940), Environment.NewLine, PathSettings.Get(21774),
+                                           Environment.NewLine, questsString);
+            OutputBox.Text += Environment.NewLine + Environment.NewLine + Environment.NewLine;
+            OutputBox.Text += PathSettings.Get(19990) + Environment.NewLine;
+
+            string profileText = "";
+            // Every line, the last one included, ends with a newline.
+            foreach (string profileLine in profileLines)
+                profileText += profileLine + Environment.NewLine;
+            OutputBox.Text += profileText;
+
+            // These replacements run over the whole output, so they also change the quest blocks
+            // and the headings, not just the profile text.
+            OutputBox.Text =
+                OutputBox.Text.Replace(PathSettings.Get(1036), PathSettings.Get(19756))
+                              .Replace(PathSettings.Get(19764), PathSettings.Get(19756));
+        }
+
+        #endregion
+    }
+}

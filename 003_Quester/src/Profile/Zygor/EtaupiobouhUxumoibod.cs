@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Quester.Bot;
+
+namespace Quester.Profile.Zygor
+{
+    class EtaupiobouhUxumoibod : Tuxuxaqebifar
+    {
+        public List<OjitecuiquceAxouqul> _edajoxuiwirobItio { get; private set; }
+
+        /// <summary>
+        /// Returns the first valid guide whose name equals name exactly. When none matches, it
+        /// returns an invalid placeholder with no parent, never null.
+        /// </summary>
+        public OjitecuiquceAxouqul Uvuapeacehu(string name)
+        {
+            for (int i = 0; i < _edajoxuiwirobItio.Count; i++)
+            {
+                if (_edajoxuiwirobItio[i]._upaiforejiufij && _edajoxuiwirobItio[i]._fucioqaevoaboVaqi == name)
+                {
+                    return _edajoxuiwirobItio[i];
+                }
+            }
+            return new OjitecuiquceAxouqul("", null);
+        }
+        /// <summary>
+        /// With notPathIsFileText true, pathToFile holds the guide text itself and no file is read.
+        /// </summary>
+        public EtaupiobouhUxumoibod(string pathToFile, bool notPathIsFileText = false)
+        {
+            _upaiforejiufij = false;
+            _xifiosaekoucOdi = string.Empty;
+
+            if (!notPathIsFileText)
+            {
+                if (!File.Exists(pathToFile))
+                {
+                    // A missing file leaves _upaiforejiufij false and the guide list null.
+                    return;
+                }
+                pathToFile = File.ReadAllText(pathToFile);
+            }
+
+            if (string.IsNullOrWhiteSpace(pathToFile))
+            {
+                return;
+            }
+
+            // Turns \n\r and \r\n into \n, then every \n into Environment.NewLine, so later
+            // NewLine searches match. Example: "a\r\nb\nc" becomes "a\r\nb\r\nc" on Windows. A
+            // lone \r is kept.
+            _xifiosaekoucOdi = pathToFile.Replace("\n\r", "\n").Replace("\r\n", "\n").Replace("\n", Environment.NewLine).Trim();
+
+            _upaiforejiufij = ParseGuidesFromFile();
+        }
+        private bool ParseGuidesFromFile()
+        {
+            try
+            {
+                _edajoxuiwirobItio = new List<OjitecuiquceAxouqul>();
+                string textToParse = _xifiosaekoucOdi.Trim();
+
+                // Each guide runs from one marker to the next, and the last runs to the end. Text
+                // before the first marker is dropped.
+                int indexOpen = textToParse.IndexOf(Iruatotoad.Ukuijoceipigui(), 0, StringComparison.Ordinal);
+                if (indexOpen >= 0)
+                {
+                    while (true)
+                    {
+                        if ((indexOpen + 1) > textToParse.Length - 1)
+                        {
+                            break;
+                        }
+
+                        // Searching from indexOpen + 1 keeps the current marker from being found
+                        // again.
+                        int indexClosing = textToParse.IndexOf(Iruatotoad.Obeojuati(), indexOpen + 1, StringComparison.Ordinal);
+
+
+                        if (indexClosing == indexOpen || indexClosing < 0)
+                        {
+                            _edajoxuiwirobItio.Add(new OjitecuiquceAxouqul(textToParse.Remove(0, indexOpen), this));
+                            break;
+                        }
+
+                        if (indexClosing != indexOpen)
+                        {
+                            // Keeps characters from indexOpen up to indexClosing. Example: markers
+                            // at 10 and 50 give characters 10 to 49.
+                            _edajoxuiwirobItio.Add(new OjitecuiquceAxouqul(textToParse.Remove(indexClosing).Remove(0, indexOpen), this));
+                            indexOpen = indexClosing;
+                        }
+                    }
+                }
+                return true;
+            }
+            catch (Exception) { }
+            // Any exception leaves _upaiforejiufij false; guides already added stay in the list.
+            return false;
+        }
+    }
+}

@@ -1,0 +1,598 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Quester.Bot;
+
+namespace Quester.Profile.Zygor
+{
+    /// <summary>
+    /// Zygor WOW leveling guide converto
+    /// </summary>
+    class Idasei : Tuxuxaqebifar
+    {
+        /// <summary>
+        /// Guides parsed from file
+        /// </summary>
+        public EtaupiobouhUxumoibod _edajoxuiwirobItio { get; private set; }
+        /// <summary>
+        /// Actually selected guide to convert
+        /// </summary>
+        public OjitecuiquceAxouqul _ijituehoguf { get; private set; }       
+        /// <summary>
+        /// Generated profile
+        /// </summary>
+        public EasyQuestProfile _jaivufoujoeg { get; private set; }
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public Idasei()
+        {
+            // Created before any prompt so _jaivufoujoeg is never null, even when the constructor
+            // returns early; an early return never saves this empty profile.
+            _jaivufoujoeg = new EasyQuestProfile();
+            MessageBox.Show(Iruatotoad.GeiwunMuriubueg());
+            MessageBox.Show(Iruatotoad.Abekao());
+
+            //get the Zygor guide file
+            _edajoxuiwirobItio = new EtaupiobouhUxumoibod(robotManager.Helpful.Others.DialogBoxOpenFile(Iruatotoad.Upievad(),
+                                                         Iruatotoad.Upepauto()));
+
+            // The guide list is built only once the file has been found and read, so Count is
+            // tested only after _upaiforejiufij is true. A file with no guide marker still parses
+            // as valid with zero guides, and stops here.
+            if (!_edajoxuiwirobItio._upaiforejiufij || _edajoxuiwirobItio._edajoxuiwirobItio.Count <= 0)
+            {
+                MessageBox.Show(Iruatotoad.Roirawiego());
+                return;
+            }
+
+            //let the user select a guide from that file
+            ZygorSelectGuideForm f = new ZygorSelectGuideForm(_edajoxuiwirobItio._edajoxuiwirobItio.Select(g => g._fucioqaevoaboVaqi).ToList());
+            // The dialog result is not checked. A closed dialog is caught below, because no valid
+            // guide matches its selection.
+            f.ShowDialog();
+
+            // Uvuapeacehu never returns null. When no valid guide has exactly this name, it
+            // returns a placeholder whose _upaiforejiufij is false.
+            _ijituehoguf = _edajoxuiwirobItio.Uvuapeacehu(f.SelectedGuide);
+            if (!_ijituehoguf._upaiforejiufij)
+            {
+                MessageBox.Show(Iruatotoad.UmopoxXoeqiuhi());
+                return;
+            }
+
+            // The whole profile is built before the save dialog opens, so declining to save
+            // discards it.
+            ProcessSelectedGuide();
+
+            //Save the Easy Quest profile            
+            string savePath = robotManager.Helpful.Others.DialogBoxSaveFile(Application.StartupPath + Iruatotoad.HipiwonouUga(),
+                                                                            Iruatotoad.OkilaesuoxiNaokoib());
+
+            // A blank path means no file was chosen, and nothing is written.
+            if (!string.IsNullOrWhiteSpace(savePath))
+            {
+                robotManager.Helpful.XmlSerializer.Serialize(savePath, _jaivufoujoeg);
+            }
+        }              
+        /// <summary>
+        /// Find quests in Generated profile by id
+        /// </summary>
+        private List<EasyQuest> FindQuestsById(int questId)
+        {
+            // Returns every quest whose QuestId contains the id, in profile order, or an empty
+            // list. Callers that need one quest take the first.
+            List<EasyQuest> list = new List<EasyQuest>();
+            foreach (var q in _jaivufoujoeg.EasyQuests)
+            {
+                // QuestId holds several ids, so one quest can answer to more than one id.
+                if (q.QuestId.Contains(questId))
+                {
+                    list.Add(q);
+                }
+            }
+            return list;
+        }
+        /// <summary>
+        /// Find quests in Generated profile by name
+        /// </summary>
+        private bool QuestNameExists(string questName)
+        {
+            return FindQuestByName(questName) != null;
+        }
+        /// <summary>
+        /// Find quests in Generated profile by name
+        /// </summary>
+        private EasyQuest FindQuestByName(string questName)
+        {
+            // The first match wins. The comparison is ordinal and case-sensitive, so "Quest" and
+            // "quest" are different names. Returns null when nothing matches.
+            foreach (var q in _jaivufoujoeg.EasyQuests)
+            {
+                if (q.Name == questName)
+                {
+                    return q;
+                }
+            }
+            return null;
+        }        
+        void ProcessSelectedGuide()
+        {
+            // TickCount counts milliseconds; each debug line reports the time one step took.
+            int ticks = Environment.TickCount;
+            //Based on Strategy lines
+            robotManager.Helpful.Logging.WriteDebug(Iruatotoad.Fautet());
+            // The steps must run in this order. StrategyLines only fills NpcQuest.
+            // PopulateEasyQuestList must fill EasyQuests before PopulateQuestsSortedList, which
+            // looks quests up by id and only makes the missing ones with DeikeXauq. Run the other
+            // way round, those steps would point at quests without the kill, interact or gather
+            // classes.
+            StrategyLines();
+            robotManager.Helpful.Logging.WriteDebug(Iruatotoad.OfeukojuiHuida() + (Environment.TickCount - ticks) + Iruatotoad.Avuotu());
+
+            ticks = Environment.TickCount;
+            //We popultate the EasyQuests list
+            robotManager.Helpful.Logging.WriteDebug(Iruatotoad.Lefoceniod());
+            PopulateEasyQuestList();
+            robotManager.Helpful.Logging.WriteDebug(Iruatotoad.Iriusukour() + (Environment.TickCount - ticks) + Iruatotoad.EjeruigeweavSeav());
+
+            ticks = Environment.TickCount;
+            //We popultate the QuestsSorted list
+            robotManager.Helpful.Logging.WriteDebug(Iruatotoad.Asakeuxeifeibo());
+            PopulateQuestsSortedList();
+            robotManager.Helpful.Logging.WriteDebug(Iruatotoad.Biosi() + (Environment.TickCount - ticks) + Iruatotoad.Meaxeixow());
+
+            ticks = Environment.TickCount;
+        }
+
+        void StrategyLines()
+        {
+            foreach (var line in _ijituehoguf._ecaeroeUw)
+            {
+                if (line._upaiforejiufij)
+                {
+                    //Line with goals
+                    if (line._ceohiasivu.Count > 0)
+                    {
+                        // Only lines that accept or turn in a quest define a quest giver; other
+                        // lines are left to the later passes.
+                        if (line.Vevaluadiobois(KeomepuigauEtia.GoalActions.turnin, true)._upaiforejiufij || line.Vevaluadiobois(KeomepuigauEtia.GoalActions.accept, true)._upaiforejiufij)
+                        {
+                            //We parse this line
+                            //We search for the NPC to target
+                            KeomepuigauEtia targetNpcAsClick = line.Vevaluadiobois(KeomepuigauEtia.GoalActions.talk, true);
+                            // The NPC comes from the first valid talk goal, then clicknpc, then
+                            // click. Only the click fallback marks the NPC entry as clicked below.
+                            if (!targetNpcAsClick._upaiforejiufij)
+                            {
+                                targetNpcAsClick = line.Vevaluadiobois(KeomepuigauEtia.GoalActions.clicknpc, true);
+                            }
+                            if (!targetNpcAsClick._upaiforejiufij)
+                            {
+                                targetNpcAsClick = line.Vevaluadiobois(KeomepuigauEtia.GoalActions.click, true);
+                            }
+                            if (targetNpcAsClick._upaiforejiufij)
+                            {
+                                //We got the NPC to target                                
+                                int npcId = IcoxoaOki(targetNpcAsClick);
+                                // A line whose NPC id is zero or negative adds no quest giver, so
+                                // its accept and turn-in ids never reach NpcQuest.
+                                if (npcId > 0)
+                                {
+                                    //we feed QuesterHandler using the goto goal
+                                    KeomepuigauEtia targetLocation = line.Vevaluadiobois(KeomepuigauEtia.GoalActions.goto_, true);
+                                    // Without a valid goto goal, the NPC is placed at
+                                    // Vector3.Zero.
+                                    robotManager.Helpful.Vector3 positon = robotManager.Helpful.Vector3.Zero;
+                                    if (targetLocation._upaiforejiufij)
+                                    {
+                                        positon = ItoeperaXiobui(targetLocation._ulier, true);
+                                    }
+                                    // only add to questNpc list if not already present
+                                    if (!_jaivufoujoeg.NpcQuest.Any(n => n.Id == npcId && positon.DistanceTo(n.Position) < 2f))
+                                    {
+                                        // The same id within 2 units counts as one NPC. Example:
+                                        // (100, 50, 0) and (101, 51, 0) are about 1.41 apart and
+                                        // merge. The same id 5 units away becomes a second entry
+                                        // with its own quest lists.
+                                        _jaivufoujoeg.NpcQuest.Add(new wManager.Wow.Class.NPCQuest(npcId, positon, new List<int>(), new List<int>(), targetNpcAsClick._xoesuiliovatoi == KeomepuigauEtia.GoalActions.click, GetNpcNameFromWeb(npcId)));
+                                    }
+                                    //get the element created above (existant or just added)
+                                    var npc = _jaivufoujoeg.NpcQuest.First(n => n.Id == npcId && positon.DistanceTo(n.Position) < 2f);
+
+                                    //we feed QuesterHandler using the accept and turnIn goals
+                                    foreach (var goal in line._ceohiasivu)
+                                    {
+                                        // Every turn-in and accept goal on the line goes to this
+                                        // NPC, whichever goal supplied the NPC.
+                                        if (goal._xoesuiliovatoi == KeomepuigauEtia.GoalActions.turnin)
+                                        {
+                                            npc.TurnInQuests.Add(ParseInt(goal._ulier));
+                                        }
+                                        if (goal._xoesuiliovatoi == KeomepuigauEtia.GoalActions.accept)
+                                        {
+                                            npc.PickUpQuests.Add(ParseInt(goal._ulier));
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+        void PopulateEasyQuestList()
+        {
+            // Builds the typed quests from valid lines and goals. Inside the switch, both continue
+            // and break move on to the next goal, since nothing follows the switch.
+            foreach (var line in _ijituehoguf._ecaeroeUw)
+            {
+                if (line._upaiforejiufij)
+                {
+                    foreach (var goal in line._ceohiasivu)
+                    {
+                        if (goal._upaiforejiufij)
+                        {
+                            robotManager.Helpful.Vector3 LocationQuest = robotManager.Helpful.Vector3.Zero;
+                            switch (goal._xoesuiliovatoi)
+                            {
+                                case KeomepuigauEtia.GoalActions.kill:
+                                    EasyQuest q;
+                                    // When DeikeXauq returns false, no quest can be made from this
+                                    // goal and the goal is skipped.
+                                    if (!DeikeXauq(goal, out q, true))
+                                    {
+                                        continue;
+                                    }
+
+                                    List<int> questIds = Ijikucioviv(goal);
+
+                                    // A later kill goal whose name is already used by a
+                                    // KillAndLoot quest adds its target ids to that quest instead
+                                    // of making a second one. Its location is not added as a
+                                    // hotspot.
+                                    var q2 = FindQuestByName(q.Name);
+                                    if (q2 != null && q2.QuestType == EasyQuestType.KillAndLoot)
+                                    {
+                                        //same quest name, add more objectives!
+                                        (q2.QuestClass as KillAndLootEasyQuestClass).EntryTarget.AddRange(questIds);
+                                        continue;
+                                    }
+
+                                    // The goal's location becomes the only hotspot of the new
+                                    // quest.
+                                    CepiatumUsealu(goal, out LocationQuest, true);
+
+                                    q.QuestType = EasyQuestType.KillAndLoot;
+                                    KillAndLootEasyQuestClass qClass = new KillAndLootEasyQuestClass();
+                                    qClass.HotSpots.Add(LocationQuest);
+                                    qClass.EntryTarget.AddRange(questIds);
+                                    q.QuestClass = qClass;
+                                    _jaivufoujoeg.EasyQuests.Add(q);
+                                    break;
+
+                                case KeomepuigauEtia.GoalActions.talk:
+                                case KeomepuigauEtia.GoalActions.clicknpc:
+                                    // A talk or clicknpc goal on a line that also accepts or turns
+                                    // in names the quest giver. StrategyLines already handled it,
+                                    // so it does not become an interact quest.
+                                    if (line.Vevaluadiobois(KeomepuigauEtia.GoalActions.turnin, true)._upaiforejiufij ||
+                                        line.Vevaluadiobois(KeomepuigauEtia.GoalActions.accept, true)._upaiforejiufij) break;
+
+                                    EasyQuest q3;
+                                    if (!DeikeXauq(goal, out q3, true))
+                                    {
+                                        continue;
+                                    }
+
+                                    // The first interact quest with a given name wins; later goals
+                                    // with that name add nothing.
+                                    if (QuestNameExists(q3.Name))
+                                    {
+                                        continue;
+                                    }
+
+                                    List<int> NPCIds = Ijikucioviv(goal);
+
+                                    CepiatumUsealu(goal, out LocationQuest, true);
+
+                                    q3.QuestType = EasyQuestType.InteractWithNpc;
+                                    InteractWithNpcEasyQuestClass qClass3 = new InteractWithNpcEasyQuestClass();
+                                    qClass3.HotSpots.Add(LocationQuest);
+                                    qClass3.EntryIdTarget.AddRange(NPCIds);
+                                    q3.QuestClass = qClass3;
+                                    _jaivufoujoeg.EasyQuests.Add(q3);
+                                    break;
+
+                                case KeomepuigauEtia.GoalActions.get:
+                                    //Items got from a mob to kill or from an object to click
+                                    EasyQuest q5;
+                                    if (!DeikeXauq(goal, out q5, true))
+                                    {
+                                        continue;
+                                    }
+
+                                    CepiatumUsealu(goal, out LocationQuest, true);
+
+                                    // Follows _alualopaluij until a valid click or from goal.
+                                    // Reaching null, or a goal whose _upaiforejiufij is false,
+                                    // means no source is found.
+                                    var goalFrom = goal._alualopaluij;
+                                    while (goalFrom != null && goalFrom._upaiforejiufij)
+                                    {
+                                        if (goalFrom._xoesuiliovatoi == KeomepuigauEtia.GoalActions.click ||
+                                            goalFrom._xoesuiliovatoi == KeomepuigauEtia.GoalActions.from)
+                                        {
+                                            break;
+                                        }
+                                        goalFrom = goalFrom._alualopaluij;
+                                    }
+
+                                    if (goalFrom != null && goalFrom._upaiforejiufij)
+                                    {
+                                        List<int> entryIds = Ijikucioviv(goalFrom);
+
+                                        // A from source gives KillAndLoot targets; a click source
+                                        // gives Gatherer objects. Both use this goal's location as
+                                        // the hotspot.
+                                        if (goalFrom._xoesuiliovatoi == KeomepuigauEtia.GoalActions.from)
+                                        {
+                                            q5.QuestType = EasyQuestType.KillAndLoot;
+                                            KillAndLootEasyQuestClass lootClass = new KillAndLootEasyQuestClass();
+                                            lootClass.HotSpots.Add(LocationQuest);
+                                            lootClass.EntryTarget.AddRange(entryIds);
+                                            q5.QuestClass = lootClass;
+                                        }
+                                        else if (goalFrom._xoesuiliovatoi == KeomepuigauEtia.GoalActions.click)
+                                        {
+                                            q5.QuestType = EasyQuestType.Gatherer;
+                                            GathererEasyQuestClass gatherClass = new GathererEasyQuestClass();
+                                            gatherClass.HotSpots.Add(LocationQuest);
+                                            gatherClass.EntryIdObjects.AddRange(entryIds);
+                                            q5.QuestClass = gatherClass;
+                                        }
+                                    }
+
+                                    // A quest whose type is still the enum default is left out of
+                                    // the profile. Get quests are not checked against names
+                                    // already used.
+                                    if (q5.QuestType == default(EasyQuestType))
+                                    {
+                                        continue;
+                                    }
+                                    _jaivufoujoeg.EasyQuests.Add(q5);
+                                    break;
+
+                                case KeomepuigauEtia.GoalActions.click:                                    
+                                    //This goal targets ground to click at
+                                    if (goal.Omoinim(KeomepuigauEtia.GoalActions.get, true)._upaiforejiufij)
+                                    {
+                                        continue;
+                                    }
+
+                                    // Only a valid _daofikaufeIterout with no accept or turn-in
+                                    // goals makes this a gather quest. A click on a quest-giver
+                                    // line is the NPC that StrategyLines already used.
+                                    if (goal._daofikaufeIterout != null && goal._daofikaufeIterout._upaiforejiufij && !goal._daofikaufeIterout.Vevaluadiobois(KeomepuigauEtia.GoalActions.turnin, true)._upaiforejiufij && !goal._daofikaufeIterout.Vevaluadiobois(KeomepuigauEtia.GoalActions.accept, true)._upaiforejiufij)
+                                    {
+                                        EasyQuest q4;
+                                        if (!DeikeXauq(goal, out q4, true))
+                                        {
+                                            continue;
+                                        }
+
+                                        // The first gather quest with a given name wins.
+                                        if (QuestNameExists(q4.Name))
+                                        {
+                                            continue;
+                                        }
+
+                                        List<int> gatherIds = Ijikucioviv(goal);
+
+                                        CepiatumUsealu(goal, out LocationQuest, true);
+
+                                        q4.QuestType = EasyQuestType.Gatherer;
+                                        GathererEasyQuestClass qClass4 = new GathererEasyQuestClass();
+                                        qClass4.HotSpots.Add(LocationQuest);
+                                        qClass4.EntryIdObjects.AddRange(gatherIds);
+                                        q4.QuestClass = qClass4;
+                                        _jaivufoujoeg.EasyQuests.Add(q4);
+                                    }
+                                    break;
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        void PopulateQuestsSortedList()
+        {
+            // QuestsSorted follows the guide's line and goal order. Each accept, turn-in or kill
+            // objective adds at most one step.
+            foreach (var line in _ijituehoguf._ecaeroeUw)
+            {
+                if (line._upaiforejiufij)
+                {
+                    foreach (var goal in line._ceohiasivu)
+                    {
+                        if (goal._upaiforejiufij)
+                        {
+                            //TurnIn and Accept
+                            if (goal._xoesuiliovatoi == KeomepuigauEtia.GoalActions.turnin ||
+                                goal._xoesuiliovatoi == KeomepuigauEtia.GoalActions.accept)
+                            {
+                                int id = ParseInt(goal._ulier);
+                                // Ids of zero or below add no step at all.
+                                if (id > 0)
+                                {
+                                    List<EasyQuest> eqList = FindQuestsById(id);
+                                    // No quest carries this id yet, so one is made from the goal
+                                    // itself.
+                                    if (eqList.Count <= 0)
+                                    {
+                                        //Quest doesn't exist, we create it
+                                        EasyQuest q;
+                                        if (DeikeXauq(goal, out q, true))
+                                        {
+                                            // Tries numbered names from 2 to 999 and takes the
+                                            // first free one. If all are taken, the quest keeps
+                                            // the duplicate name.
+                                            if (QuestNameExists(q.Name))
+                                            {
+                                                //Two quest same name ! Again !
+                                                for (int i = 2; i < 1000; i++)
+                                                {
+                                                    if (!QuestNameExists(q.Name + Iruatotoad.NusisuruacawobHeihino() + i + Iruatotoad.Ucaegoe()))
+                                                    {
+                                                        q.Name += Iruatotoad.Ilojue() + i + Iruatotoad.Laofuxu(); break;
+                                                    }
+                                                }
+                                            }
+                                            _jaivufoujoeg.EasyQuests.Add(q);
+                                        }
+
+                                        //Reload list
+                                        eqList = FindQuestsById(id);
+                                    }
+                                    // The reloaded list can still be empty if DeikeXauq failed or
+                                    // made a quest whose QuestId lacks this id. That case falls
+                                    // through to a None step.
+                                    if (eqList.Count > 0)
+                                    {
+                                        //Quest created, we add it
+                                        if (goal._xoesuiliovatoi == KeomepuigauEtia.GoalActions.turnin)
+                                        {
+                                            // When several quests share the id, the first in
+                                            // profile order is used.
+                                            _jaivufoujoeg.QuestsSorted.Add(
+                                                new wManager.Wow.Class.QuestsSorted()
+                                                {
+                                                    Action = wManager.Wow.Class.QuestAction.TurnIn,
+                                                    NameClass = eqList[0].NameClass
+                                                });
+                                        }
+
+                                        if (goal._xoesuiliovatoi == KeomepuigauEtia.GoalActions.accept)
+                                        {
+                                            _jaivufoujoeg.QuestsSorted.Add(
+                                                new wManager.Wow.Class.QuestsSorted()
+                                                {
+                                                    Action = wManager.Wow.Class.QuestAction.PickUp,
+                                                    NameClass = eqList[0].NameClass
+                                                });
+                                        }
+                                    }
+                                    else
+                                    {
+                                        //Failed to create it, we add only the name found                                        
+                                        _jaivufoujoeg.QuestsSorted.Add(
+                                                new wManager.Wow.Class.QuestsSorted()
+                                                {
+                                                    Action = wManager.Wow.Class.QuestAction.None,
+                                                    NameClass = Iruatotoad.Lateo() + goal._xifiosaekoucOdi
+                                                });
+                                    }
+                                }
+                            }
+
+                            //Kill&Loot
+                            else if (goal.AneciwaeIvewaifeu(KeomepuigauEtia.GoalActions.q)._upaiforejiufij)
+                            {
+                                KeomepuigauEtia killGoal = goal.AneciwaeIvewaifeu(KeomepuigauEtia.GoalActions.q);
+                                int questId;
+                                int obIndex;
+                                // If Texeif returns false, or the objective index is zero or
+                                // below, no step is added.
+                                if (Texeif(killGoal, out questId, out obIndex))
+                                {
+                                    if (obIndex > 0)
+                                    {
+                                        // When no quest has this id, nothing is created; only the
+                                        // None step at the end is added.
+                                        List<EasyQuest> eqList = FindQuestsById(questId);
+
+                                        //Quest exist, we set the good NameClass
+                                        if (eqList.Count > 0)
+                                        {
+                                            string questNameToAdd = string.Empty;
+
+                                            foreach (var eq in eqList)
+                                            {
+                                                // && binds tighter than ||, so each row pairs one
+                                                // index with its count, and an index above 5 matches
+                                                // no row. Example: index 2 picks the first quest
+                                                // with this id whose ObjectiveCount2 is above 0.
+                                                if (obIndex == 1 && eq.ObjectiveCount1 > 0 || 
+                                                    obIndex == 2 && eq.ObjectiveCount2 > 0 || 
+                                                    obIndex == 3 && eq.ObjectiveCount3 > 0 || 
+                                                    obIndex == 4 && eq.ObjectiveCount4 > 0 || 
+                                                    obIndex == 5 && eq.ObjectiveCount5 > 0)                                                
+                                                {
+                                                    questNameToAdd = eq.NameClass;
+                                                }
+
+                                                if (!string.IsNullOrWhiteSpace(questNameToAdd))
+                                                {
+                                                    break;
+                                                }
+                                            }
+
+                                            //Quest doesn't exist, we create it
+                                            if (string.IsNullOrWhiteSpace(questNameToAdd))
+                                            {
+                                                // No quest with this id tracks that objective, so a
+                                                // separate quest is made and numbered as above if
+                                                // its name is taken.
+                                                EasyQuest q;
+                                                if (DeikeXauq(goal, out q, true))
+                                                {
+                                                    if (QuestNameExists(q.Name))
+                                                    {
+                                                        //Two quest same name ! Again !
+                                                        for (int i = 2; i < 1000; i++)
+                                                        {
+                                                            if (!QuestNameExists(q.Name + Iruatotoad.Boneiki() + i + Iruatotoad.LibaotuxuniaEneasui()))
+                                                            {
+                                                                q.Name += Iruatotoad.LilocuolojeleoHueke() + i + Iruatotoad.NesiubuloOpuirex(); break;
+                                                            }
+                                                        }
+                                                    }
+                                                    _jaivufoujoeg.EasyQuests.Add(q);
+                                                    questNameToAdd = q.NameClass;
+                                                }
+                                            }
+
+                                            //Quest created, we add it
+                                            if (!string.IsNullOrWhiteSpace(questNameToAdd))
+                                            {
+                                                _jaivufoujoeg.QuestsSorted.Add(
+                                                    new wManager.Wow.Class.QuestsSorted()
+                                                    {
+                                                        Action = wManager.Wow.Class.QuestAction.Pulse,
+                                                        NameClass = questNameToAdd
+                                                    });
+                                                // Skips the None fallback below.
+                                                continue;
+                                            }
+                                        }
+
+                                        //Failed to create it, we add only the name found                                        
+                                        _jaivufoujoeg.QuestsSorted.Add(
+                                                new wManager.Wow.Class.QuestsSorted()
+                                                {
+                                                    Action = wManager.Wow.Class.QuestAction.None,
+                                                    NameClass = Iruatotoad.Joedawejigo() + killGoal._xifiosaekoucOdi
+                                                });
+
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+    }
+}

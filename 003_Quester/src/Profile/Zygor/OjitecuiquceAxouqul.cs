@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using Quester.Bot;
+
+namespace Quester.Profile.Zygor
+{
+    class OjitecuiquceAxouqul : Tuxuxaqebifar
+    {
+        public EtaupiobouhUxumoibod _ikogoesuih { get; private set; }
+        public string _fucioqaevoaboVaqi { get; private set; }
+        public string _apepafaofeaEkesav { get; private set; }
+        public string _vagit { get; private set; }
+        public float _joawatiw { get; private set; }
+        public bool _uraxiofaneaqSu { get; private set; }
+        public List<string> _ikaiceiqekou { get; private set; }
+        public string _utosuitoixuo { get; private set; }
+
+        List<Hiolukageduji> _goals;
+        /// <summary>
+        /// Goals are parsed on the first read only. The lock keeps two threads from both parsing.
+        /// </summary>
+        public List<Hiolukageduji> _ecaeroeUw
+        {
+            get
+            {
+                lock (this)
+                {
+                    if (_goals == null)
+                    {
+                        ParseGoalsList();
+                    }
+                    return _goals;
+                }
+            }
+        }
+
+        public OjitecuiquceAxouqul(string textSerialized, EtaupiobouhUxumoibod parent)
+        {
+            _upaiforejiufij = false;
+
+            // Blank text gives an invalid guide with no parent; Uvuapeacehu returns one of these
+            // when nothing matches.
+            if (string.IsNullOrWhiteSpace(textSerialized))
+            {
+                return;
+            }
+
+            _xifiosaekoucOdi = textSerialized;
+            _ikogoesuih = parent;
+            // Any exception while reading the shared fields marks the guide invalid.
+            _upaiforejiufij = ParseGuideWithSharedProperties();
+        }
+        private bool ParseGuideWithSharedProperties()
+        {
+            try
+            {
+                _fucioqaevoaboVaqi = StringBetween(_xifiosaekoucOdi, Iruatotoad.FuxaisigakijiAfou(), Iruatotoad.Iqocope(), true);
+                _apepafaofeaEkesav = StringBetween(_xifiosaekoucOdi, Iruatotoad.Cialaoseogofax(), Environment.NewLine, true);
+                _vagit = StringBetween(_xifiosaekoucOdi, Iruatotoad.IhoukiCedoq(), Environment.NewLine, true);
+                _utosuitoixuo = StringBetween(_xifiosaekoucOdi, Iruatotoad.Ebiwemotujoa(), Environment.NewLine, true);
+                _joawatiw = ParseFloat(StringBetween(_xifiosaekoucOdi, Iruatotoad.Kepoepeunuag(), Environment.NewLine, true));
+                _uraxiofaneaqSu = StringBetween(_xifiosaekoucOdi, Iruatotoad.Geaweuwi(), Environment.NewLine, true).ToLower() == Iruatotoad.Ovuamuel();
+                _ikaiceiqekou = new List<string>();
+                foreach (var l in _rauqaivaj)
+                {
+                    if (l.Trim().ToLower().StartsWith(Iruatotoad.AkenoideuTaok()))
+                    {
+                        string str = l.Trim().Remove(0, Iruatotoad.Raepela().Length);
+                        // A line with nothing left after the prefix is not kept.
+                        if (!string.IsNullOrWhiteSpace(str))
+                        {
+                            _ikaiceiqekou.Add(str);
+                        }
+                    }
+                }
+                return true;
+            }
+            catch (Exception) { }
+            return false;
+        }
+        void ParseGoalsList()
+        {
+            //We use the text content, As it is more convenient
+            _goals = new List<Hiolukageduji>();
+            // _goals must be set before anything is added. The adds below go through _ecaeroeUw,
+            // whose getter would call this method again while _goals is null. The lock is
+            // re-entrant on the same thread, so that nested read does not block.
+            string textToParse = _xifiosaekoucOdi.Trim();
+
+            // The marker must sit on its own line, with a line break on both sides. Because the
+            // text is trimmed, a marker on the very first line is not found. Each block starts at
+            // the line break before its marker.
+            int indexOpen = textToParse.IndexOf(Environment.NewLine + Iruatotoad.Eviqija() + Environment.NewLine, 0, StringComparison.Ordinal);
+            if (indexOpen >= 0)
+            {
+                while (true)
+                {
+                    if ((indexOpen + 1) > textToParse.Length - 1)
+                    {
+                        return;
+                    }
+
+                    // A goal block ends where the next closing marker line begins; the last block
+                    // runs to the end.
+                    int indexClosing = textToParse.IndexOf(Environment.NewLine + Iruatotoad.Jaesoxu() + Environment.NewLine, indexOpen + 1, StringComparison.Ordinal);
+                    if (indexClosing == indexOpen || indexClosing < 0)
+                    {
+                        _ecaeroeUw.Add(new Hiolukageduji(textToParse.Remove(0, indexOpen), this));
+                        return;
+                    }
+                    if (indexClosing != indexOpen)
+                    {
+                        _ecaeroeUw.Add(new Hiolukageduji(textToParse.Remove(indexClosing).Remove(0, indexOpen), this));
+                        indexOpen = indexClosing;
+                    }
+                }
+            }           
+        }
+    }
+}

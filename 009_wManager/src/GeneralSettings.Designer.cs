@@ -1,0 +1,150 @@
+namespace wManager
+{
+	using System;
+	using System.Windows.Forms;
+	using robotManager;
+	using robotManager.Helpful;
+	using robotManager.Helpful.Forms;
+	using wManager;
+	using wManager.Wow.Forms;
+	using wManager.Wow.Helpers;
+	using wManager.Wow.Helpers.FightClassCreator;
+
+	public partial class GeneralSettings : Form
+	{
+		private void SaveSettings(object sender, EventArgs e)
+		{
+			try
+			{
+				LoadSettingsToForm(new wManagerSetting());
+			}
+			catch (Exception ex)
+			{
+				string text = StringLookup.tu(-1493507584);
+				string text2 = ex.ToString();
+				Logging.WriteError(text + text2, true);
+			}
+		}
+
+		private void CloseForm(object sender, EventArgs e)
+		{
+			try
+			{
+				Dispose();
+			}
+			catch (Exception ex)
+			{
+				string text = StringLookup.tu(-1493507516);
+				string text2 = ex.ToString();
+				Logging.WriteError(text + text2, true);
+			}
+		}
+
+		private void ConfirmExit(object sender, FormClosingEventArgs e)
+		{
+			try
+			{
+				if (e.CloseReason == CloseReason.UserClosing && 
+					MessageBox.Show(Translate.Get(StringLookup.tu(-1493507399)) + StringLookup.tu(-1493507363), 
+					Translate.Get(StringLookup.tu(-1493507371)), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+				{
+					SaveSettingsFromForm();
+				}
+			}
+			catch (Exception ex)
+			{
+				string text = StringLookup.tu(-1493507378);
+				string text2 = ex.ToString();
+				Logging.WriteError(text + text2, true);
+			}
+		}
+
+		private void ShowCustomClassConfig(object sender, EventArgs e)
+		{
+			try
+			{
+				string text = Others.GetCurrentDirectory + StringLookup.tu(-1493513733) + comboBox1.Text;
+				CustomClass.ShowConfigurationCustomClass(text);
+			}
+			catch (Exception ex)
+			{
+				string text2 = StringLookup.tu(-1493507283);
+				string text3 = ex.ToString();
+				Logging.WriteError(text2 + text3, true);
+			}
+		}
+
+		private void OpenFightClassCreator(object sender, EventArgs e)
+		{
+			try
+			{
+				Creator creator = new Creator();
+				creator.TopMost = TopMost;
+				creator.Show();
+			}
+			catch (Exception ex)
+			{
+				string text = StringLookup.tu(-1493507174);
+				string text2 = ex.ToString();
+				Logging.WriteError(text + text2, true);
+			}
+		}
+
+		private void OpenHomePageLink(object sender, EventArgs e)
+		{
+			Others.OpenWebBrowserOrApplication(StringLookup.tu(-1493507110));
+		}
+
+		private void OpenWikiLink(object sender, LinkLabelLinkClickedEventArgs e)
+		{
+			Others.OpenWebBrowserOrApplication(StringLookup.tu(-1493508064));
+		}
+
+		private void OpenDonationLink(object sender, LinkLabelLinkClickedEventArgs e)
+		{
+			Others.OpenWebBrowserOrApplication(StringLookup.tu(-1493507989));
+		}
+
+		private void OpenForumLink(object sender, LinkLabelLinkClickedEventArgs e)
+		{
+			Others.OpenWebBrowserOrApplication(StringLookup.tu(-1493507907));
+		}
+
+		private void ShowIgnoredPlayersGrid(object sender, EventArgs e)
+		{
+			PopUpPropertyGrid popUpPropertyGrid = new PopUpPropertyGrid(
+				wManagerSetting.CurrentSetting.IgnoredNerbyPlayer, 
+				StringLookup.tu(-1493509143), false, false);
+			popUpPropertyGrid.TopMost = TopMost;
+			popUpPropertyGrid.ShowDialog();
+		}
+
+		private void SaveOnCtrlS(object sender, KeyEventArgs e)
+		{
+			try
+			{
+				if (e.Control && e.KeyCode == Keys.S)
+				{
+					HandleFormClosing(sender, e);
+				}
+			}
+			catch (Exception)
+			{
+			}
+		}
+
+		private void OpenBuyWindow(object sender, EventArgs e)
+		{
+			new BuyWindow().ShowDialog();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+	}
+}

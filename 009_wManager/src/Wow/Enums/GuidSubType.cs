@@ -1,0 +1,9 @@
+using wManager.Wow.Enums;
+
+namespace wManager.Wow.Enums
+{
+    public enum GuidSubType : byte
+    {
+        None = 0,
+    }
+}

@@ -1,0 +1,88 @@
+using MillingLauncher;
+using System;
+using wManager.Plugin.Functions;
+using robotManager.Helpful;
+using wManager.Wow.Bot.States;
+using System.Windows;
+using System.Windows.Controls;
+using robotManager.Products;
+using System.Windows.Forms;
+using robotManager.FiniteStateMachine;
+
+/// <summary>
+/// Every lifecycle method catches and logs its own exceptions, so none reaches the caller.
+/// </summary>
+public class Main : robotManager.Products.IProduct
+{
+    bool _isStarted;
+
+    public void Initialize()
+    {
+        try
+        {
+            Logging.Status = "[Milling] --> Loaded.";
+            Logging.Write("[Milling] --> Loaded.");
+        }
+        catch (Exception e)
+        {
+            Logging.WriteError("Milling > Initialize(): " + e, true);
+        }
+    }
+
+    public void Dispose()
+    {
+        try
+        {
+            // Stop runs first so plugins are disposed before the status reads Disabled.
+            Stop();
+            Logging.Status = "[Milling] --> Disabled.";
+            Logging.Write("[Milling] --> Disabled.");
+        }
+        catch (Exception e)
+        {
+            Logging.WriteError("Milling > Dispose(): " + e, true);
+        }
+    }
+
+    public void Start()
+    {
+        try
+        {
+            // The worker runs on its own thread, so Start returns while milling goes on.
+            MillingRunner.StartWorker();
+
+            _isStarted = true;
+
+            wManager.Plugin.PluginsManager.LoadAllPlugins();
+
+            Logging.Status = "[Milling] --> Started.";
+        }
+        catch (Exception e)
+        {
+            Logging.WriteError("Milling > Start(): " + e, true);
+        }
+    }
+
+    public void Stop()
+    {
+        try
+        {
+            // Cleared before disposing plugins, so IsStarted reads false even if disposal throws.
+            _isStarted = false;
+
+            wManager.Plugin.PluginsManager.DisposeAllPlugins();
+
+            Logging.Status = "[Milling] --> Stopped.";
+        }
+        catch (Exception e)
+        {
+            Logging.WriteError("Milling > Stop(): " + e, true);
+        }
+    }
+
+    public System.Windows.Controls.UserControl Settings
+    { get { return null; } }
+
+    public bool IsStarted
+    { get { return _isStarted; } }
+}
