@@ -195,5 +195,23 @@ namespace robotManager.Helpful
             }
             return string.Empty;
         }
+
+        /// <summary>
+        /// The reverse of CompressInMemoryToBase64. Empty input and failure both give
+        /// string.Empty.
+        /// </summary>
+        public static string DecompressInMemoryFromBase64(string base64)
+        {
+            try
+            {
+                if (!string.IsNullOrEmpty(base64))
+                    return Encoding.UTF8.GetString(DecompressOnMemory(Convert.FromBase64String(base64)));
+            }
+            catch (Exception e)
+            {
+                Logging.WriteError("GZip > DecompressInMemoryFromBase64(string base64): " + e, true);
+            }
+            return string.Empty;
+        }
     }
 }
