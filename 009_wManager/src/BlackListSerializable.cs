@@ -4,7 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
-using RDManaged.RD;
+using static RDManaged.RD;
 using robotManager.Helpful;
 using wManager.Wow.Enums;
 using wManager.Wow.Helpers;

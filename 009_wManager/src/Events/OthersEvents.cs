@@ -450,6 +450,22 @@ namespace wManager.Events
             /// that point.
             /// </summary>
             public static readonly ClearRequestSubscriber Instance = new ClearRequestSubscriber();
+
+            /// <summary>
+            /// Drops every subscriber of these events.
+            /// </summary>
+            public void ClearEvents()
+            {
+                _OnMount = null;
+                _OnDismount = null;
+                _OnPathFinderFindPath = null;
+                _OnPathFinderFindPathResult = null;
+                _OnAddBlacklistZone = null;
+                _OnAddBlackListZoneRectangle = null;
+                _OnAddBlackListNpcEntry = null;
+                _OnAddBlackListGuid = null;
+                _OnSelectQuestRewardItem = null;
+            }
         }
     }
 }

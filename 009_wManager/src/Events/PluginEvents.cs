@@ -108,6 +108,15 @@ namespace wManager.Events
             /// Single instance whose ClearEvents is registered in the static constructor above.
             /// </summary>
             public static readonly ClearRequestSubscriber Instance = new ClearRequestSubscriber();
+
+            /// <summary>
+            /// Drops every subscriber of these events.
+            /// </summary>
+            public void ClearEvents()
+            {
+                _OnLoadPlugin = null;
+                _OnDisposePlugin = null;
+            }
         }
     }
 }

@@ -117,6 +117,15 @@ namespace wManager.Events
             /// Single instance whose ClearEvents the static constructor registers.
             /// </summary>
             public static readonly ClearRequestSubscriber Instance = new ClearRequestSubscriber();
+
+            /// <summary>
+            /// Drops every subscriber of these events.
+            /// </summary>
+            public void ClearEvents()
+            {
+                _OnAddOrEditForCurrentPlayerTaxiNode = null;
+                _OnTakeTaxiNode = null;
+            }
         }
     }
 }

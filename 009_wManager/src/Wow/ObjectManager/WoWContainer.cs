@@ -8,6 +8,11 @@ namespace wManager.Wow.ObjectManager
 {
     public class WoWContainer : WoWItem
     {
+        public WoWContainer(uint address)
+            : base(address)
+        {
+        }
+
         /// <summary>Nomber de slots disponible dans le sac.</summary>
         public int NumberSlot
         {

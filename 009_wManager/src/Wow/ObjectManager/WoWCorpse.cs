@@ -6,6 +6,11 @@ namespace wManager.Wow.ObjectManager
 {
     public class WoWCorpse : WoWObject
     {
+        public WoWCorpse(uint address)
+            : base(address)
+        {
+        }
+
         /// <summary>Se soit l'addresse d'un objet via ce descriptor. Si failed = 0</summary>
         public uint GetDescriptorAddress(Descriptors.CorpseFields field)
         {

@@ -1,11 +1,9 @@
 using System;
 using System.Linq;
-using wManager.Wow.Bot.Tasks;
 using wManager.Wow.Class;
 using wManager.Wow.Enums;
 using wManager.Wow.Helpers;
 using wManager.Wow.Patchables;
-using Memory.WowMemory;
 
 namespace wManager.Wow.ObjectManager
 {
@@ -15,6 +13,11 @@ namespace wManager.Wow.ObjectManager
     /// </summary>
     public class WoWItem : WoWObject
     {
+        public WoWItem(uint address)
+            : base(address)
+        {
+        }
+
         private ItemInfo itemInfo = null;
 
         // --------------------------------- Vars Type ------------------------------------------

@@ -1,7 +1,7 @@
 using robotManager.Helpful;
 using System;
 using wManager.Wow.Enums;
-using wManager.Wow.Patchables.Descriptors;
+using static wManager.Wow.Patchables.Descriptors;
 
 namespace wManager.Wow.ObjectManager
 {
@@ -184,6 +184,43 @@ namespace wManager.Wow.ObjectManager
                 }
             }
         }
+        /// <summary>
+        /// The position of a unit or game object, kept in the object itself.
+        /// </summary>
+        protected Vector3 ReadPosition(string type)
+        {
+            try
+            {
+                if (BaseAddress == 0)
+                    return new Vector3();
+                var memory = Memory.WowMemory.Memory;
+                return new Vector3(memory.ReadFloat(BaseAddress + (uint) Patchables.Addresses.ObjectBase.positionX),
+                    memory.ReadFloat(BaseAddress + (uint) Patchables.Addresses.ObjectBase.positionY),
+                    memory.ReadFloat(BaseAddress + (uint) Patchables.Addresses.ObjectBase.positionZ), type);
+            }
+            catch (Exception exception)
+            {
+                Logging.WriteError("WoWObject > ReadPosition: " + exception, true);
+            }
+            return new Vector3();
+        }
+
+        protected string ReadName()
+        {
+            try
+            {
+                if (BaseAddress == 0)
+                    return string.Empty;
+                var memory = Memory.WowMemory.Memory;
+                return memory.ReadStringUTF8(memory.ReadUInt32(BaseAddress + (uint) Patchables.Addresses.ObjectBase.namePointer));
+            }
+            catch (Exception exception)
+            {
+                Logging.WriteError("WoWObject > ReadName: " + exception, true);
+            }
+            return string.Empty;
+        }
+
         public virtual string Name
         {
             get

@@ -1,0 +1,49 @@
+using System;
+using robotManager.Helpful;
+using wManager.Wow.Patchables;
+using static wManager.Wow.Patchables.Descriptors;
+
+namespace wManager.Wow.ObjectManager
+{
+    public class WoWGameObject : WoWObject
+    {
+        public WoWGameObject(uint address)
+            : base(address)
+        {
+        }
+
+        public override Vector3 Position
+        {
+            get { return ReadPosition("None"); }
+        }
+
+        public override string Name
+        {
+            get { return ReadName(); }
+        }
+
+        public override float GetDistance
+        {
+            get { return Position.DistanceTo(ObjectManager.Me.Position); }
+        }
+
+        public float GetDistance2D
+        {
+            get { return Position.DistanceTo2D(ObjectManager.Me.Position); }
+        }
+
+        public float GetDistanceZ
+        {
+            get { return System.Math.Abs(Position.Z - ObjectManager.Me.Position.Z); }
+        }
+
+        public ulong CreatedBy => Memory.WowMemory.Memory.ReadUInt64(GetDescriptorAddress((uint) GameObjectFields.CreatedBy));
+
+        /// <summary>
+        /// The game object's kind (3: chest, 19: mailbox, ...).
+        /// </summary>
+        public int GOType => Memory.WowMemory.Memory.ReadInt32(GetDescriptorAddress((uint) GameObjectFields.GOType));
+
+        public bool IsMailbox => GOType == 19;
+    }
+}

@@ -1,0 +1,10 @@
+namespace wManager.Wow.ObjectManager
+{
+    public class WoWPlayer : WoWUnit
+    {
+        public WoWPlayer(uint address)
+            : base(address)
+        {
+        }
+    }
+}

@@ -1,0 +1,105 @@
+// Stand-in for the game client: the world file (XML, path in the environment variable GAME_WORLD)
+// that the stand-in game is loaded from. Only what the program reads or asks of the game.
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
+namespace MemoryRobot
+{
+    [XmlRoot("World")]
+    public class World
+    {
+        [XmlAttribute] public int ProcessId;
+        [XmlAttribute] public bool InGame = true;
+        [XmlAttribute] public int ContinentId;
+        [XmlAttribute] public string ContinentName = "Azeroth";
+        [XmlAttribute] public string Realm = "";
+        [XmlAttribute] public int Latency = 50;
+        [XmlAttribute] public float StepPerTick = 2;
+        public WorldPlayer Me = new WorldPlayer();
+        [XmlElement("Unit")] public List<WorldUnit> Units = new List<WorldUnit>();
+        [XmlElement("Player")] public List<WorldUnit> Players = new List<WorldUnit>();
+        [XmlElement("GameObject")] public List<WorldObject> GameObjects = new List<WorldObject>();
+    }
+
+    public class WorldObject
+    {
+        [XmlIgnore] public ulong Guid;
+        [XmlAttribute] public int Entry;
+        [XmlAttribute] public string Name = "";
+        [XmlAttribute] public float X;
+        [XmlAttribute] public float Y;
+        [XmlAttribute] public float Z;
+        [XmlAttribute] public int Type; // game object type (19: mailbox, 3: chest, ...)
+    }
+
+    public class WorldUnit : WorldObject
+    {
+        [XmlAttribute] public int Level = 1;
+        [XmlAttribute] public int Health = 100;
+        [XmlAttribute] public int MaxHealth = 100;
+        [XmlAttribute] public int Faction = 35; // faction template
+        [XmlAttribute] public int Reaction = 4; // to the player: 1 hostile, 3 neutral, 4 friendly
+        [XmlAttribute] public bool Lootable;
+        [XmlAttribute] public int NpcFlags; // 0x80 vendor, 0x1000 repair, 0x200000 auctioneer, 0x2 quest giver
+        [XmlAttribute] public bool Mounted;
+        [XmlAttribute] public bool Flying;
+        [XmlAttribute] public bool InCombat;
+        [XmlAttribute] public bool PartyLeader;
+        [XmlAttribute] public bool InParty;
+        [XmlIgnore] public ulong Target;
+    }
+
+    public class WorldPlayer : WorldUnit
+    {
+        [XmlAttribute] public string Class = "Warrior";
+        [XmlAttribute] public string Race = "Human";
+        [XmlAttribute] public string FactionGroup = "Alliance";
+        [XmlElement("Spell")] public List<WorldSpell> Spells = new List<WorldSpell>();
+        [XmlElement("Bag")] public List<WorldBag> Bags = new List<WorldBag>();
+        [XmlElement("Skill")] public List<WorldSkill> Skills = new List<WorldSkill>();
+    }
+
+    public class WorldSpell
+    {
+        [XmlAttribute] public int Id;
+        [XmlAttribute] public string Name = "";
+        [XmlAttribute] public int CastTimeMs;
+    }
+
+    public class WorldSkill
+    {
+        [XmlAttribute] public int Id;
+        [XmlAttribute] public int Value;
+        [XmlAttribute] public int Max;
+    }
+
+    /// <summary>
+    /// Bag 0 is the backpack (16 slots); bags 1 to 4 are containers in the player's bag slots.
+    /// </summary>
+    public class WorldBag
+    {
+        [XmlIgnore] public ulong Guid;
+        [XmlAttribute] public int Entry;
+        [XmlAttribute] public string Name = "";
+        [XmlAttribute] public int Slots = 16;
+        [XmlElement("Item")] public List<WorldItem> Items = new List<WorldItem>();
+    }
+
+    public class WorldItem
+    {
+        [XmlIgnore] public ulong Guid;
+        [XmlAttribute] public int Entry;
+        [XmlAttribute] public string Name = "";
+        [XmlAttribute] public int Count = 1;
+        [XmlAttribute] public int Quality = 1;
+        [XmlAttribute] public int Level = 1;
+        [XmlAttribute] public int MinLevel;
+        [XmlAttribute] public string ItemType = "Trade Goods";
+        [XmlAttribute] public string SubType = "";
+        [XmlAttribute] public int StackSize = 20;
+        [XmlAttribute] public string EquipLoc = "";
+        [XmlAttribute] public int SellPrice;
+        [XmlAttribute] public int Durability;
+        [XmlAttribute] public int MaxDurability;
+    }
+}
