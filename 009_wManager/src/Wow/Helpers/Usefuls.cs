@@ -48,5 +48,15 @@ namespace wManager.Wow.Helpers
         {
             get { return Lua.LuaDoString<int>("local _, _, latency = GetNetStats(); return latency"); }
         }
+
+        /// <summary>
+        /// Waits while the player casts.
+        /// </summary>
+        public static void WaitIsCasting()
+        {
+            System.Threading.Thread.Sleep(Latency + 50);
+            while (ObjectManager.ObjectManager.Me.IsCast)
+                System.Threading.Thread.Sleep(50);
+        }
     }
 }
