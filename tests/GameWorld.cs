@@ -15,13 +15,13 @@ namespace Bot.Tests
         private static int _nextProcessId = 5000;
         private static readonly object _lock = new object();
 
-        public static void Start(string worldBody)
+        public static void Start(string worldBody, string worldAttributes = "")
         {
             lock (_lock)
             {
                 int processId = Interlocked.Increment(ref _nextProcessId);
                 string path = Path.Combine(Path.GetTempPath(), "world-" + processId + ".xml");
-                File.WriteAllText(path, "<World ProcessId=\"" + processId + "\" Realm=\"Test Realm\">" + worldBody + "</World>");
+                File.WriteAllText(path, "<World ProcessId=\"" + processId + "\" Realm=\"Test Realm\" " + worldAttributes + ">" + worldBody + "</World>");
                 Environment.SetEnvironmentVariable("GAME_WORLD", path);
                 if (!WowMemory.Attach(processId))
                     throw new InvalidOperationException("stand-in game not opened");

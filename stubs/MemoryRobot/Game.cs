@@ -163,6 +163,7 @@ namespace MemoryRobot
             WriteUInt32(Layout.ContinentNamePointer, WriteString(World.ContinentName));
             WriteUInt32(Layout.ClientConnection, Layout.ObjectManager);
             WriteUInt64(Layout.ObjectManager + Layout.LocalGuid, World.Me.Guid);
+            WriteUInt64(Layout.TargetGuid, World.Me.Target);
 
             Array.Clear(_image, (int) (Layout.Objects - Layout.ImageBase), (int) (Layout.Strings - Layout.Objects));
             uint index = 0;
@@ -255,6 +256,7 @@ namespace MemoryRobot
             if (u == World.Me && ReadInt32(Layout.CtmAction) == 4)
                 moveFlags |= Layout.MoveFlagMoving;
             WriteUInt32(obj + Layout.MovementFlags, moveFlags);
+            WriteInt32(obj + Layout.CastingSpellId, DateTime.Now < u.CastEnd ? u.CastingSpellId : 0);
             WriteUInt64(d + Layout.UnitTarget, u.Target);
             WriteInt32(d + Layout.UnitHealth, u.Health);
             WriteInt32(d + Layout.UnitMaxHealth, u.MaxHealth);
@@ -336,6 +338,9 @@ namespace MemoryRobot
                         return address;
                     case Layout.Interact:
                         Interact(FindObject(args[0] | ((ulong) args[1] << 32)));
+                        return 1;
+                    case Layout.HandleTerrainClick:
+                        Print(string.Format("click the ground at ({0:0.#}, {1:0.#}, {2:0.#})", ReadFloat(args[0]), ReadFloat(args[0] + 4), ReadFloat(args[0] + 8)));
                         return 1;
                 }
                 Print("unknown function 0x" + function.ToString("X"));

@@ -20,6 +20,7 @@ namespace MemoryRobot
         public const uint FrameScriptExecuteBuffer = 0x401000;
         public const uint FrameScriptGetLocalizedText = 0x401010;
         public const uint Interact = 0x401020;
+        public const uint HandleTerrainClick = 0x401100;
 
         // Object manager and objects
         public const uint ObjectManager = 0x410000;

@@ -1,5 +1,6 @@
 // Stand-in for the game client: the world file (XML, path in the environment variable GAME_WORLD)
 // that the stand-in game is loaded from. Only what the program reads or asks of the game.
+using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
@@ -15,6 +16,7 @@ namespace MemoryRobot
         [XmlAttribute] public string Realm = "";
         [XmlAttribute] public int Latency = 50;
         [XmlAttribute] public float StepPerTick = 2;
+        [XmlAttribute] public string InstanceType = "none"; // as IsInInstance says it: none, pvp, arena, party, raid
         public WorldPlayer Me = new WorldPlayer();
         [XmlElement("Unit")] public List<WorldUnit> Units = new List<WorldUnit>();
         [XmlElement("Player")] public List<WorldUnit> Players = new List<WorldUnit>();
@@ -47,6 +49,8 @@ namespace MemoryRobot
         [XmlAttribute] public bool PartyLeader;
         [XmlAttribute] public bool InParty;
         [XmlIgnore] public ulong Target;
+        [XmlIgnore] public int CastingSpellId;
+        [XmlIgnore] public DateTime CastEnd;
     }
 
     public class WorldPlayer : WorldUnit

@@ -54,6 +54,7 @@ namespace wManager.Wow.Patchables
             FrameScript_ExecuteBuffer = 0x401000,
             FrameScript_GetLocalizedText = 0x401010,
             CGGameObject_C__Interact = 0x401020,
+            Spell_C__HandleTerrainClick = 0x401100, // a click on the ground at the 3 floats given, for the spell or item waiting for one
         }
 
         [System.Flags]

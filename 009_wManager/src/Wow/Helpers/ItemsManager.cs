@@ -1,6 +1,7 @@
 using System;
 using robotManager.Helpful;
 using wManager.Wow.Class;
+using wManager.Wow.Patchables;
 
 namespace wManager.Wow.Helpers
 {
@@ -22,6 +23,52 @@ namespace wManager.Wow.Helpers
         public static uint GetIdByName(string name)
         {
             return Lua.LuaDoString<uint>("local _, link = GetItemInfo(\"" + name.Replace("\"", "\\\"") + "\"); if link then return link:match('item:(%d+)') end");
+        }
+
+        /// <summary>
+        /// Uses the item of that name from the bags, as a right click on it.
+        /// </summary>
+        public static void UseItem(string name)
+        {
+            try
+            {
+                if (string.IsNullOrWhiteSpace(name))
+                    return;
+                Lua.LuaDoString("UseItemByName(\"" + name.Replace("\"", "\\\"") + "\")");
+            }
+            catch (Exception e)
+            {
+                Logging.WriteError("ItemsManager > UseItem(string name): " + e, true);
+            }
+        }
+
+        public static void UseItem(int id)
+        {
+            UseItem(GetNameById(id));
+        }
+
+        /// <summary>
+        /// Uses the item and puts its effect on the ground at that position, as a click there.
+        /// </summary>
+        public static void UseItem(uint id, Vector3 position)
+        {
+            try
+            {
+                string name = GetNameById(id);
+                if (string.IsNullOrWhiteSpace(name))
+                    return;
+                UseItem(name);
+                var memory = Memory.WowMemory.Memory;
+                uint point = memory.AllocateMemory(12);
+                memory.WriteFloat(point, position.X);
+                memory.WriteFloat(point + 4, position.Y);
+                memory.WriteFloat(point + 8, position.Z);
+                Memory.WowMemory.CallWowFunction(Addresses.FunctionWow.Spell_C__HandleTerrainClick, point);
+            }
+            catch (Exception e)
+            {
+                Logging.WriteError("ItemsManager > UseItem(uint id, Vector3 position): " + e, true);
+            }
         }
 
         /// <summary>

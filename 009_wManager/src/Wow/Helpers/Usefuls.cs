@@ -50,6 +50,14 @@ namespace wManager.Wow.Helpers
         }
 
         /// <summary>
+        /// The build number of the game client.
+        /// </summary>
+        public static uint WowVersionBuild()
+        {
+            return Lua.LuaDoString<uint>("local _, build = GetBuildInfo(); return build");
+        }
+
+        /// <summary>
         /// Waits while the player casts.
         /// </summary>
         public static void WaitIsCasting()
