@@ -11,6 +11,12 @@ namespace Fisherbot
 {
     public partial class SettingsUserControl : UserControl
     {
+        public SettingsUserControl()
+        {
+            InitializeComponent();
+            TranslateControls();
+            LoadSettings();
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void TranslateControls()
@@ -78,9 +84,9 @@ namespace Fisherbot
                 // here and put back after the list is rebuilt.
                 string text = this.ProfileComboBox.Text;
                 this.ProfileComboBox.Items.Clear();
-                // Lists every .xml file under the Profile folder next to the executable,
-                // subfolders included.
-                string[] filesDirectoryAndSubDirectory = Others.GetFilesDirectoryAndSubDirectory(System.Windows.Forms.Application.StartupPath + "\\Profile\\", "*.xml");
+                // Lists every .xml file under the Profiles\Fisherbot folder next to the executable,
+                // where the profile maker saves, subfolders included.
+                string[] filesDirectoryAndSubDirectory = Others.GetFilesDirectoryAndSubDirectory(System.Windows.Forms.Application.StartupPath + "\\Profiles\\Fisherbot\\", "*.xml");
 
                 foreach (string item in filesDirectoryAndSubDirectory)
                 {

@@ -8,7 +8,7 @@ using TextBox = System.Windows.Controls.TextBox;
 using System.Windows.Forms;
 using robotManager;
 using robotManager.Helpful;
-using wManager.BlackListSerializable;
+using static wManager.BlackListSerializable;
 
 namespace Gatherer
 {
@@ -18,6 +18,13 @@ namespace Gatherer
     public partial class ProfileMakerWindow
     {
         private GathererProfile _profile;
+
+        public ProfileMakerWindow()
+        {
+            _profile = new GathererProfile();
+            InitializeComponent();
+            ProfileMakerWindowLoad();
+        }
 
         private void ProfileMakerWindowLoad()
         {

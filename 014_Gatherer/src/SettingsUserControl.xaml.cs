@@ -10,6 +10,13 @@ namespace Gatherer
 {
     public partial class SettingsUserControl : UserControl
     {
+        public SettingsUserControl()
+        {
+            InitializeComponent();
+            ApplyTranslations();
+            LoadSettings();
+        }
+
         private void ApplyTranslations()
         {
             ProfileLabel.Translate();
@@ -78,7 +85,7 @@ namespace Gatherer
                 ProfileComboBox.Items.Clear();
                 // The folder is rescanned on every mouse enter, so newly added profiles appear
                 // without a restart.
-                string[] filesDirectoryAndSubDirectory = robotManager.Helpful.Others.GetFilesDirectoryAndSubDirectory(System.Windows.Forms.Application.StartupPath + "\\FcombatProfiles\\", "*.xml");
+                string[] filesDirectoryAndSubDirectory = robotManager.Helpful.Others.GetFilesDirectoryAndSubDirectory(System.Windows.Forms.Application.StartupPath + "\\Profiles\\GathererProfiles\\", "*.xml");
                 for (int i = 0; i < filesDirectoryAndSubDirectory.Length; i++)
                 {
                     string item = filesDirectoryAndSubDirectory[i];

@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using wManager.BlackListSerializable;
+using static wManager.BlackListSerializable;
 using wManager.Wow.Forms.ProfileMaker;
 using wManager.Wow.Enums;
 using robotManager;

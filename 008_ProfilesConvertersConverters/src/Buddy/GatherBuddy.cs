@@ -132,9 +132,9 @@ namespace Profiles_Converters.Converters.Buddy
                         }
                     }
                     string getProfileName = Path.GetFileNameWithoutExtension(path);
-                    // The file is saved in the Profiles folder under the startup path and named
-                    // after the source file. A false return falls through to the failure log.
-                    if (XmlSerializer.Serialize(System.Windows.Forms.Application.StartupPath + "\\Profiles\\" + getProfileName + ".xml", gp))
+                    // The file is saved in the Gatherer's profile folder under the startup path and
+                    // named after the source file. A false return falls through to the failure log.
+                    if (XmlSerializer.Serialize(System.Windows.Forms.Application.StartupPath + "\\Profiles\\GathererProfiles\\" + getProfileName + ".xml", gp))
                     {
                         Logging.Write("Converted from Buddy: " + getProfileName);
                         return true;
