@@ -21,7 +21,7 @@ namespace Bot.Tests
             {
                 int processId = Interlocked.Increment(ref _nextProcessId);
                 string path = Path.Combine(Path.GetTempPath(), "world-" + processId + ".xml");
-                File.WriteAllText(path, "<World ProcessId=\"" + processId + "\" Realm=\"Test Realm\">" + worldBody + "</World>");
+                System.IO.File.WriteAllText(path, "<World ProcessId=\"" + processId + "\" Realm=\"Test Realm\">" + worldBody + "</World>");
                 Environment.SetEnvironmentVariable("GAME_WORLD", path);
                 if (!WowMemory.Attach(processId))
                     throw new InvalidOperationException("stand-in game not opened");

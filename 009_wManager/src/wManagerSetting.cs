@@ -18,6 +18,7 @@ namespace wManager
         private static readonly object _locker = new object();
 
         public int ReadObjectManagerFTS = 20;
+        public string CustomClass = "";
         public bool UseMount = true;
         public bool AttackBeforeBeingAttacked = true;
         public bool IgnoreFightGoundMount;

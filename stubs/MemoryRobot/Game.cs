@@ -364,11 +364,14 @@ namespace MemoryRobot
             {
                 unit.Lootable = false;
                 Print("loot " + unit.Name);
+                RaiseEvent("LOOT_OPENED");
                 return;
             }
             if (unit != null)
                 World.Me.Target = unit.Guid;
             Print("interact with " + target.Name);
+            if (unit != null)
+                RaiseEvent("PLAYER_TARGET_CHANGED");
         }
     }
 }

@@ -2,7 +2,7 @@ using System;
 using wManager.Wow.Class;
 using wManager.Wow.Enums;
 using wManager.Wow.ObjectManager;
-using wManager.Wow.Patchables.Descriptors;
+using static wManager.Wow.Patchables.Descriptors;
 
 namespace wManager.Wow.Helpers
 {
@@ -45,7 +45,7 @@ namespace wManager.Wow.Helpers
                     // lines, so it must carry its own separators, such as a semicolon after each
                     // C# using.
                     codeFinal = codeFinalNoUsing.Replace("[useOthers]", codetype == robotManager.Helpful.RunCode.CodeType.CSharp
-                        ? "using System;" + usingNamespaceAdditional + "using RobotManager.Helpful;"
+                        ? "using System;" + usingNamespaceAdditional + "using robotManager.Helpful;"
                         : "Imports System" + usingNamespaceAdditional);
                     isScript = false;
                 }
