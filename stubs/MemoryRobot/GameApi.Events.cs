@@ -25,7 +25,6 @@ namespace MemoryRobot
             {
                 var frame = new Frame {Table = new Table(_lua)};
                 frame.Table["RegisterEvent"] = (Action<string>) (name => frame.Events.Add(name));
-                frame.Table["UnregisterEvent"] = (Action<string>) (name => frame.Events.Remove(name));
                 frame.Table["SetScript"] = (Action<string, DynValue>) ((script, function) =>
                 {
                     if (script == "OnEvent")
