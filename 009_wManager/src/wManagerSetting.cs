@@ -121,6 +121,8 @@ namespace wManager
                 _blackListZones.Clear();
                 _blackListNpcEntries.Clear();
             }
+            lock (PathFinder.DangerAreas)
+                PathFinder.DangerAreas.Clear();
         }
 
         /// <summary>
@@ -141,6 +143,8 @@ namespace wManager
                 return;
             lock (_blackList)
                 _blackListZones.Add(blackspot);
+            lock (PathFinder.DangerAreas)
+                PathFinder.DangerAreas.Add(new PathFinder.DangerArea {Position = blackspot.GetPosition(), Radius = blackspot.Radius, AreaType = blackspot.TypeArea});
         }
 
         public static void AddBlackListNpcEntry(int entry, bool isSessionBlacklist = false)

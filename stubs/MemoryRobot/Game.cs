@@ -337,6 +337,8 @@ namespace MemoryRobot
                     case Layout.Interact:
                         Interact(FindObject(args[0] | ((ulong) args[1] << 32)));
                         return 1;
+                    case Layout.Intersect:
+                        return Intersect(args[0], args[1], args[2]) ? 1u : 0u;
                 }
                 Print("unknown function 0x" + function.ToString("X"));
                 return 0;

@@ -20,6 +20,8 @@ namespace MemoryRobot
         public const uint FrameScriptExecuteBuffer = 0x401000;
         public const uint FrameScriptGetLocalizedText = 0x401010;
         public const uint Interact = 0x401020;
+        public const uint Intersect = 0x401030;
+        public const uint HitTestGround = 0x100;
 
         // Object manager and objects
         public const uint ObjectManager = 0x410000;

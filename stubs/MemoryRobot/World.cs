@@ -15,6 +15,7 @@ namespace MemoryRobot
         [XmlAttribute] public string Realm = "";
         [XmlAttribute] public int Latency = 50;
         [XmlAttribute] public float StepPerTick = 2;
+        public float GroundZ; // the height of the flat, open ground (an element: <GroundZ>10</GroundZ>)
         public WorldPlayer Me = new WorldPlayer();
         [XmlElement("Unit")] public List<WorldUnit> Units = new List<WorldUnit>();
         [XmlElement("Player")] public List<WorldUnit> Players = new List<WorldUnit>();

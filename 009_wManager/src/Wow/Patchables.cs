@@ -54,6 +54,7 @@ namespace wManager.Wow.Patchables
             FrameScript_ExecuteBuffer = 0x401000,
             FrameScript_GetLocalizedText = 0x401010,
             CGGameObject_C__Interact = 0x401020,
+            CGWorldFrame__Intersect = 0x401030, // (start, end: 3 floats each, flags) -> 1 when hit
         }
 
         [System.Flags]

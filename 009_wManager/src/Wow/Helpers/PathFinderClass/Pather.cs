@@ -122,8 +122,8 @@ namespace wManager.Wow.Helpers.PathFinderClass
         {
             try
             {
-                var task = Others.GetRequest(PathfinderURL,
-                    "Request To Download Mesh Files " + Continent);
+                var task = System.Threading.Tasks.Task.Run(() => Others.GetRequest(PathfinderURL,
+                    "Request To Download Mesh Files " + Continent));
                 task.Wait();
 
                 // Only a reply of 1 to 29 characters after trimming is taken as a version string.
@@ -485,7 +485,7 @@ namespace wManager.Wow.Helpers.PathFinderClass
             if (!Var.Exist("AuthentiqueToken2") || !Var.IsType("AuthentiqueToken2", typeof(string)))
                 return false;
 
-            var req = Others.GetRequest(PathfinderURL, "Path " + continent + "_" + x.ToString() + "-" + y.ToString() + " " + Var.GetVar<string>("AuthentiqueToken2"));
+            var req = System.Threading.Tasks.Task.Run(() => Others.GetRequest(PathfinderURL, "Path " + continent + "_" + x.ToString() + "-" + y.ToString() + " " + Var.GetVar<string>("AuthentiqueToken2")));
             req.Wait();
             try
             {
@@ -660,7 +660,7 @@ namespace wManager.Wow.Helpers.PathFinderClass
                         {
                             for (int i = 1; i <= startVec.DistanceTo(endVec) / Utility.TileSize - 1; i++)
                             {
-                                Vector3 pointFirst = robotManager.Helpful.Math.GetPostion2DOfLineByDistance(startVec, endVec, i * Utility.TileSize);
+                                Vector3 pointFirst = Utility.GetPostion2DOfLineByDistance(startVec, endVec, i * Utility.TileSize);
                                 LoadAround(pointFirst);
                             }
                         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Math = System.Math;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;

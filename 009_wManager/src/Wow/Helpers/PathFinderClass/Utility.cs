@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Math = System.Math;
 using robotManager.Helpful;
 
 namespace wManager.Wow.Helpers.PathFinderClass
