@@ -342,6 +342,8 @@ namespace MemoryRobot
                     case Layout.HandleTerrainClick:
                         Print(string.Format("click the ground at ({0:0.#}, {1:0.#}, {2:0.#})", ReadFloat(args[0]), ReadFloat(args[0] + 4), ReadFloat(args[0] + 8)));
                         return 1;
+                    case Layout.Intersect:
+                        return Intersect(args[0], args[1], args[2]) ? 1u : 0u;
                 }
                 Print("unknown function 0x" + function.ToString("X"));
                 return 0;

@@ -17,6 +17,7 @@ namespace MemoryRobot
         [XmlAttribute] public int Latency = 50;
         [XmlAttribute] public float StepPerTick = 2;
         [XmlAttribute] public string InstanceType = "none"; // as IsInInstance says it: none, pvp, arena, party, raid
+        public float GroundZ; // the height of the flat, open ground (an element: <GroundZ>10</GroundZ>)
         public WorldPlayer Me = new WorldPlayer();
         [XmlElement("Unit")] public List<WorldUnit> Units = new List<WorldUnit>();
         [XmlElement("Player")] public List<WorldUnit> Players = new List<WorldUnit>();

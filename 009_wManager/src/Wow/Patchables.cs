@@ -55,6 +55,7 @@ namespace wManager.Wow.Patchables
             FrameScript_GetLocalizedText = 0x401010,
             CGGameObject_C__Interact = 0x401020,
             Spell_C__HandleTerrainClick = 0x401100, // a click on the ground at the 3 floats given, for the spell or item waiting for one
+            CGWorldFrame__Intersect = 0x401030, // (start, end: 3 floats each, flags) -> 1 when hit
         }
 
         [System.Flags]
