@@ -6,6 +6,7 @@ using wManager.Events;
 using wManager.Plugin;
 using robotManager.Products;
 using robotManager.Helpful;
+using wManager.Wow.Bot.Tasks;
 using wManager.Wow.Class;
 using wManager.Wow.Enums;
 using wManager.Wow.Helpers;

@@ -20,6 +20,9 @@ namespace wManager
         public int ReadObjectManagerFTS = 20;
         public string CustomClass = "";
         public bool UseMount = true;
+        public string GroundMountName = "";
+        public string FlyingMountName = "";
+        public string AquaticMountName = "";
         public bool AttackBeforeBeingAttacked = true;
         public bool IgnoreFightGoundMount;
         public bool IgnoreFightWhenInMove;

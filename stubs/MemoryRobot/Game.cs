@@ -27,6 +27,11 @@ namespace MemoryRobot
         private int _lastCtmAction;
 
         /// <summary>
+        /// What the cast in progress does to the world when it ends.
+        /// </summary>
+        public Action CastDone;
+
+        /// <summary>
         /// The game of that process id: the world file named by GAME_WORLD, when it names that id.
         /// </summary>
         public static Game Open(int processId)
@@ -81,6 +86,11 @@ namespace MemoryRobot
                 Thread.Sleep(50);
                 lock (Lock)
                 {
+                    if (CastDone != null && DateTime.Now >= World.Me.CastEnd)
+                    {
+                        CastDone();
+                        CastDone = null;
+                    }
                     ClickToMove();
                     WriteWorld();
                 }

@@ -28,7 +28,21 @@ namespace MemoryRobot
                 Print("cast " + spell.Name + (target != null ? " on " + target.Name : "") + (spell.CastTimeMs > 0 ? " (" + spell.CastTimeMs + " ms)" : ""));
                 me.CastingSpellId = spell.Id;
                 me.CastEnd = DateTime.Now.AddMilliseconds(spell.CastTimeMs);
+                if (spell.Mount)
+                    CastDone = () =>
+                    {
+                        me.Mounted = true;
+                        Print("mounted on " + spell.Name);
+                    };
             });
+            g["Dismount"] = (Action) (() =>
+            {
+                if (!World.Me.Mounted)
+                    return;
+                World.Me.Mounted = false;
+                Print("dismount");
+            });
+            g["IsFlyableArea"] = (Func<bool>) (() => World.Flyable);
         }
     }
 }

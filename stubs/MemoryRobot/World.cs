@@ -16,6 +16,7 @@ namespace MemoryRobot
         [XmlAttribute] public string Realm = "";
         [XmlAttribute] public int Latency = 50;
         [XmlAttribute] public float StepPerTick = 2;
+        [XmlAttribute] public bool Flyable;
         [XmlAttribute] public string InstanceType = "none"; // as IsInInstance says it: none, pvp, arena, party, raid
         public float GroundZ; // the height of the flat, open ground (an element: <GroundZ>10</GroundZ>)
         public WorldPlayer Me = new WorldPlayer();
@@ -69,6 +70,7 @@ namespace MemoryRobot
         [XmlAttribute] public int Id;
         [XmlAttribute] public string Name = "";
         [XmlAttribute] public int CastTimeMs;
+        [XmlAttribute] public bool Mount; // casting it mounts the player
     }
 
     public class WorldSkill
