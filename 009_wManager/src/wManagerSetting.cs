@@ -54,6 +54,10 @@ namespace wManager
         public bool PathFinderRequestLog;
         public bool IgnoreServerRoadsWater;
         public float OffMeshConnectionsSearchDistance = 500;
+        public MyMacro MyMacro1 = new MyMacro();
+        public MyMacro MyMacro2 = new MyMacro();
+        public MyMacro MyMacro3 = new MyMacro();
+        public MyMacro MyMacro4 = new MyMacro();
 
         public static wManagerSetting CurrentSetting
         {
@@ -108,6 +112,27 @@ namespace wManager
                 }
                 _currentSetting = new wManagerSetting();
                 return false;
+            }
+        }
+
+        /// <summary>
+        /// A macro of the user's: its text is run in the game while its condition, Lua code that
+        /// returns true or false, holds. Without text or condition it never runs.
+        /// </summary>
+        [Serializable]
+        public class MyMacro
+        {
+            public string Macro = "";
+            public string Condition = "";
+
+            public bool Conditions()
+            {
+                return !string.IsNullOrWhiteSpace(Macro) && !string.IsNullOrWhiteSpace(Condition) && Lua.LuaDoString<bool>(Condition);
+            }
+
+            public void Use()
+            {
+                Lua.RunMacroText(Macro);
             }
         }
 

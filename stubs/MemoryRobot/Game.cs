@@ -92,6 +92,7 @@ namespace MemoryRobot
                         CastDone = null;
                     }
                     ClickToMove();
+                    UnitsTick();
                     WriteWorld();
                 }
             }

@@ -12,6 +12,7 @@ namespace MemoryRobot
         private void RegisterLua()
         {
             var g = _lua.Globals;
+            RegisterUnitsLua();
             RegisterItemsLua();
             RegisterSpellsLua();
             RegisterPartyLua();

@@ -50,6 +50,8 @@ namespace MemoryRobot
         [XmlAttribute] public bool InCombat;
         [XmlAttribute] public bool PartyLeader;
         [XmlAttribute] public bool InParty;
+        [XmlElement("Waypoint")] public List<WorldWaypoint> Route = new List<WorldWaypoint>(); // walked once, in order
+        [XmlIgnore] public int RouteIndex;
         [XmlIgnore] public ulong Target;
         [XmlIgnore] public int CastingSpellId;
         [XmlIgnore] public DateTime CastEnd;
@@ -60,9 +62,22 @@ namespace MemoryRobot
         [XmlAttribute] public string Class = "Warrior";
         [XmlAttribute] public string Race = "Human";
         [XmlAttribute] public string FactionGroup = "Alliance";
+        [XmlIgnore] public bool Attacking; // auto-attack on its target
+        [XmlIgnore] public bool Ghost; // released its spirit
         [XmlElement("Spell")] public List<WorldSpell> Spells = new List<WorldSpell>();
         [XmlElement("Bag")] public List<WorldBag> Bags = new List<WorldBag>();
         [XmlElement("Skill")] public List<WorldSkill> Skills = new List<WorldSkill>();
+    }
+
+    /// <summary>
+    /// A point of a unit's route; the unit rides (Mounted) or walks from there on.
+    /// </summary>
+    public class WorldWaypoint
+    {
+        [XmlAttribute] public float X;
+        [XmlAttribute] public float Y;
+        [XmlAttribute] public float Z;
+        [XmlAttribute] public bool Mounted;
     }
 
     public class WorldSpell

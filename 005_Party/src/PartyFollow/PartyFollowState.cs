@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using robotManager.FiniteStateMachine;
 using robotManager.Helpful;
 using wManager.Wow.Bot.Tasks;
+using static wManager.Wow.Bot.Tasks.MountTask;
 using wManager.Wow.Enums;
 using wManager.Wow.Helpers;
 using wManager.Wow.ObjectManager;
@@ -21,9 +22,9 @@ namespace PartyFollow
     internal class PartyFollowState : State
     {
         public bool Enabled;
-        private Timer _timer;
-        private Vector3 _lastTargetPosition;
-        private readonly float _followDistance;
+        private Timer _timer = new Timer();
+        private Vector3 _lastTargetPosition = Vector3.Zero;
+        private float _followDistance => PartySetting.CurrentSetting.FollowDistance;
         private ulong _targetGuid;
 
         public override int Priority
@@ -110,7 +111,7 @@ namespace PartyFollow
                     }
                     else
                     {
-                        leaderGuid = wManager.Wow.Helpers.Party.GetPartyLeaderGUID(PartyCategoryType.Home);
+                        leaderGuid = wManager.Wow.Helpers.Party.GetPartyLeaderGUID(PartyCategoryType.LE_PARTY_CATEGORY_HOME);
                     }
                     if (leaderGuid > 0UL)
                     {

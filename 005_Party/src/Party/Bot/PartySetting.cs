@@ -1,5 +1,4 @@
 using robotManager.Helpful;
-using robotManager.UI;
 using System.Runtime.CompilerServices;
 using wManager.Wow.ObjectManager;
 using q4OKtSEusysKn4wyOx;
