@@ -53,14 +53,15 @@ namespace Custom_Profile.Bot
 		{
 			try
 			{
-				// A missing file is not an error. Defaults are created, and the constructor saves
-				// them, so the next load finds a file.
+				// A missing file is not an error. Defaults are created and saved, so the next load
+				// finds a file.
 				if (File.Exists(AdviserFilePathAndName("CustomProfile", ObjectManager.Me.Name + "_" + Usefuls.RealmName)))
 				{
 					CurrentSetting = Load<CustomProfileSetting>(AdviserFilePathAndName("CustomProfile", ObjectManager.Me.Name + "_" + Usefuls.RealmName));
 					return true;
 				}
 				CurrentSetting = new CustomProfileSetting();
+				CurrentSetting.Save();
 			}
 			catch (Exception ex)
 			{
@@ -74,7 +75,6 @@ namespace Custom_Profile.Bot
 		{
 			// An empty name makes TryLoadProfile ask for settings instead of loading a profile.
 			ProfileName = "";
-			Save();
 		}
 	}
 }
