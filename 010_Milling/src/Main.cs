@@ -1,6 +1,5 @@
 using MillingLauncher;
 using System;
-using wManager.Plugin.Functions;
 using robotManager.Helpful;
 using wManager.Wow.Bot.States;
 using System.Windows;

@@ -14,6 +14,11 @@ namespace MemoryRobot
                 var item = FindItem(key);
                 if (item == null)
                     return;
+                if (_spellOnItem != null)
+                {
+                    CastOnItem(item);
+                    return;
+                }
                 if (item.ItemType == "Consumable")
                 {
                     item.Count--;

@@ -24,6 +24,11 @@ namespace MemoryRobot
                 var me = World.Me;
                 if (spell == null || DateTime.Now < me.CastEnd)
                     return;
+                if (spell.OnItem)
+                {
+                    _spellOnItem = spell;
+                    return;
+                }
                 var target = FindObject(me.Target);
                 Print("cast " + spell.Name + (target != null ? " on " + target.Name : "") + (spell.CastTimeMs > 0 ? " (" + spell.CastTimeMs + " ms)" : ""));
                 me.CastingSpellId = spell.Id;

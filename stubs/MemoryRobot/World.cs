@@ -71,6 +71,7 @@ namespace MemoryRobot
         [XmlAttribute] public string Name = "";
         [XmlAttribute] public int CastTimeMs;
         [XmlAttribute] public bool Mount; // casting it mounts the player
+        [XmlAttribute] public bool OnItem; // cast on the bag item used next (milling, prospecting)
     }
 
     public class WorldSkill
@@ -108,5 +109,6 @@ namespace MemoryRobot
         [XmlAttribute] public int SellPrice;
         [XmlAttribute] public int Durability;
         [XmlAttribute] public int MaxDurability;
+        public WorldItem Gives; // what a spell cast on five of it (milling, prospecting) adds to the bags
     }
 }

@@ -25,8 +25,9 @@ namespace wManager.Wow.Memory
             try
             {
                 Memory = new MemoryRobot.Memory(processId);
-                // The objects read from another process are not this one's.
+                // The objects and the spell book read from another process are not this one's.
                 ObjectManager.ObjectManager.ObjectDictionary = new System.Collections.Generic.Dictionary<ulong, ObjectManager.WoWObject>();
+                Helpers.SpellManager.SpellBook.Clear();
                 ThreadHooked = Memory.IsValidAndOpenProcess();
                 Logging.Write(ThreadHooked ? "Attached to the game process " + processId + "." : "Cannot attach to the game process " + processId + ".");
                 return ThreadHooked;

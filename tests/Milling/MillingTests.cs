@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using wManager;
+using wManager.Wow.ObjectManager;
+using Xunit;
+
+namespace Bot.Tests.Milling
+{
+    public class MillingTests
+    {
+        private const string Herbs = @"<Me Name='Hero'><Spell Id='51005' Name='Milling' CastTimeMs='100' OnItem='true' />
+<Bag><Item Entry='2447' Name='Peacebloom' Count='7'><Gives Entry='39151' Name='Alabaster Pigment' Count='2' /></Item>
+<Item Entry='765' Name='Silverleaf' Count='5'><Gives Entry='39151' Name='Alabaster Pigment' Count='2' /></Item>
+<Item Entry='2449' Name='Earthroot' Count='10'><Gives Entry='39151' Name='Alabaster Pigment' Count='2' /></Item>
+<Item Entry='2450' Name='Briarthorn' Count='4'><Gives Entry='39334' Name='Dusky Pigment' Count='2' /></Item></Bag></Me>";
+
+        private static int Count(string name)
+        {
+            return ObjectManager.GetObjectWoWItem().Where(i => i.Name == name).Sum(i => i.StackCount);
+        }
+
+        [Fact]
+        public void MillingFromProductsMillsEachListedStackOfFiveAndStops()
+        {
+            GameWorld.Start(Herbs.Replace('\'', '"'));
+            wManagerSetting.CurrentSetting.MillingList = new List<string> {"Peacebloom", "Silverleaf", "Briarthorn"};
+            try
+            {
+                int messageBoxes;
+                string log = ProductRun.StartUntilStopped("Milling", out messageBoxes);
+                Assert.Equal(0, messageBoxes);
+                Assert.Contains("[Game] cast Milling on Peacebloom", log);
+                Assert.Contains("[Game] cast Milling on Silverleaf", log);
+                Assert.DoesNotContain("on Earthroot", log);
+                Assert.DoesNotContain("on Briarthorn", log);
+                Assert.Contains("[Milling] --> Disable.", log);
+                Assert.Equal(new[] {2, 0, 10, 4, 4}, new[] {"Peacebloom", "Silverleaf", "Earthroot", "Briarthorn", "Alabaster Pigment"}.Select(Count));
+            }
+            finally
+            {
+                wManagerSetting.CurrentSetting.MillingList = new List<string>();
+            }
+        }
+
+        [Fact]
+        public void MillingStoppedByTheUserEndsItsRun()
+        {
+            GameWorld.Start(Herbs.Replace('\'', '"'));
+            wManagerSetting.CurrentSetting.MillingList = new List<string> {"Earthroot"};
+            try
+            {
+                int messageBoxes;
+                ProductRun.StartUntilStopped("Milling", out messageBoxes, "[Game] cast Milling on Earthroot");
+                Thread.Sleep(3000);
+                Assert.Equal(5, Count("Earthroot"));
+            }
+            finally
+            {
+                wManagerSetting.CurrentSetting.MillingList = new List<string>();
+            }
+        }
+
+        [Fact]
+        public void WithAnEmptyListMillingShowsItsMessageAndStops()
+        {
+            GameWorld.Start(Herbs.Replace('\'', '"'));
+            wManagerSetting.CurrentSetting.MillingList = new List<string>();
+            int messageBoxes;
+            string log = ProductRun.StartUntilStopped("Milling", out messageBoxes);
+            Assert.Equal(1, messageBoxes);
+            Assert.DoesNotContain("cast Milling", log);
+            Assert.Equal(7, Count("Peacebloom"));
+        }
+    }
+}
