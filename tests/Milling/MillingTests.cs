@@ -11,7 +11,7 @@ namespace Bot.Tests.Milling
     {
         private const string Herbs = @"<Me Name='Hero'><Spell Id='51005' Name='Milling' CastTimeMs='100' OnItem='true' />
 <Bag><Item Entry='2447' Name='Peacebloom' Count='7'><Gives Entry='39151' Name='Alabaster Pigment' Count='2' /></Item>
-<Item Entry='765' Name='Silverleaf' Count='5'><Gives Entry='39151' Name='Alabaster Pigment' Count='2' /></Item>
+<Item Entry='785' Name='Mageroyal' Count='5'><Gives Entry='39151' Name='Alabaster Pigment' Count='2' /></Item>
 <Item Entry='2449' Name='Earthroot' Count='10'><Gives Entry='39151' Name='Alabaster Pigment' Count='2' /></Item>
 <Item Entry='2450' Name='Briarthorn' Count='4'><Gives Entry='39334' Name='Dusky Pigment' Count='2' /></Item></Bag></Me>";
 
@@ -24,18 +24,18 @@ namespace Bot.Tests.Milling
         public void MillingFromProductsMillsEachListedStackOfFiveAndStops()
         {
             GameWorld.Start(Herbs.Replace('\'', '"'));
-            wManagerSetting.CurrentSetting.MillingList = new List<string> {"Peacebloom", "Silverleaf", "Briarthorn"};
+            wManagerSetting.CurrentSetting.MillingList = new List<string> {"Peacebloom", "Mageroyal", "Briarthorn"};
             try
             {
                 int messageBoxes;
                 string log = ProductRun.StartUntilStopped("Milling", out messageBoxes);
                 Assert.Equal(0, messageBoxes);
                 Assert.Contains("[Game] cast Milling on Peacebloom", log);
-                Assert.Contains("[Game] cast Milling on Silverleaf", log);
+                Assert.Contains("[Game] cast Milling on Mageroyal", log);
                 Assert.DoesNotContain("on Earthroot", log);
                 Assert.DoesNotContain("on Briarthorn", log);
                 Assert.Contains("[Milling] --> Disable.", log);
-                Assert.Equal(new[] {2, 0, 10, 4, 4}, new[] {"Peacebloom", "Silverleaf", "Earthroot", "Briarthorn", "Alabaster Pigment"}.Select(Count));
+                Assert.Equal(new[] {2, 0, 10, 4, 4}, new[] {"Peacebloom", "Mageroyal", "Earthroot", "Briarthorn", "Alabaster Pigment"}.Select(Count));
             }
             finally
             {
