@@ -187,6 +187,7 @@ namespace MemoryRobot
                 previous = obj;
                 WriteUInt32(obj + Layout.Descriptor, descriptor);
                 WriteInt32(obj + Layout.Type, type);
+                WriteInt32(obj + Layout.Outdoors, 1); // the world is open ground
                 WriteUInt64(obj + Layout.Guid, guid);
                 WriteUInt64(descriptor + Layout.FieldGuid, guid);
                 WriteInt32(descriptor + Layout.FieldType, type);
@@ -242,6 +243,20 @@ namespace MemoryRobot
                 Write(entry, BitConverter.GetBytes((short) World.Me.Skills[i].Id));
                 Write(entry + 4, BitConverter.GetBytes((short) World.Me.Skills[i].Value));
                 Write(entry + 6, BitConverter.GetBytes((short) World.Me.Skills[i].Max));
+            }
+            var spells = World.Me.Spells;
+            WriteInt32(Layout.SpellDB + 4, 1);
+            WriteInt32(Layout.SpellDB + 8, spells.Count);
+            WriteInt32(Layout.SpellDB + 12, spells.Count > 0 ? spells.Max(s => s.Id) : 0);
+            WriteInt32(Layout.SpellDB + 16, spells.Count > 0 ? spells.Min(s => s.Id) : 0);
+            WriteUInt32(Layout.SpellDB + 28, Layout.SpellDBRows);
+            WriteUInt32(Layout.SpellDB + 32, Layout.SpellDBRows);
+            for (int i = 0; i < spells.Count; i++)
+            {
+                uint row = Layout.SpellDBRows + (uint) i * Layout.SpellDBRowSize;
+                WriteInt32(row, spells[i].Id);
+                WriteUInt32(row + 4, WriteString(spells[i].Name));
+                WriteInt32(row + 8, spells[i].CastTimeMs);
             }
         }
 

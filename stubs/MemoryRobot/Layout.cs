@@ -14,6 +14,7 @@ namespace MemoryRobot
         public const uint ContinentId = 0x400018;
         public const uint ContinentNamePointer = 0x40001C;
         public const uint TargetGuid = 0x400020;
+        public const uint LastHardwareAction = 0x400024; // written by the program, not read here
         public const uint CtmX = 0x400100, CtmY = 0x400104, CtmZ = 0x400108, CtmAction = 0x40010C, CtmGuid = 0x400110, CtmDistance = 0x400118;
 
         // Game functions, called through Memory.CallFunction
@@ -23,6 +24,9 @@ namespace MemoryRobot
         public const uint HandleTerrainClick = 0x401100;
         public const uint Intersect = 0x401030;
         public const uint HitTestGround = 0x100;
+
+        // Client tables: a header (vtable, loaded, rows, max id, min id, strings, -, first row, rows), then the rows
+        public const uint SpellDB = 0x402000, SpellDBRows = 0x420000, SpellDBRowSize = 12;
 
         // Object manager and objects
         public const uint ObjectManager = 0x410000;
@@ -34,7 +38,7 @@ namespace MemoryRobot
 
         // From an object
         public const uint Descriptor = 0x8, Type = 0x14, Guid = 0x18, Next = 0x20;
-        public const uint X = 0x40, Y = 0x44, Z = 0x48, Facing = 0x4C, NamePointer = 0x50, MovementFlags = 0x58, CastingSpellId = 0x5C;
+        public const uint X = 0x40, Y = 0x44, Z = 0x48, Facing = 0x4C, NamePointer = 0x50, MovementFlags = 0x58, CastingSpellId = 0x5C, Outdoors = 0x60;
         public const uint MoveFlagMoving = 0x1, MoveFlagSwimming = 0x200000, MoveFlagFlying = 0x1000000;
 
         // Object types

@@ -23,6 +23,13 @@ namespace MemoryRobot
         [XmlElement("Unit")] public List<WorldUnit> Units = new List<WorldUnit>();
         [XmlElement("Player")] public List<WorldUnit> Players = new List<WorldUnit>();
         [XmlElement("GameObject")] public List<WorldObject> GameObjects = new List<WorldObject>();
+        [XmlElement("CVar")] public List<WorldCVar> CVars = new List<WorldCVar>();
+    }
+
+    public class WorldCVar
+    {
+        [XmlAttribute] public string Name = "";
+        [XmlAttribute] public string Value = "";
     }
 
     public class WorldObject
@@ -63,6 +70,17 @@ namespace MemoryRobot
         [XmlElement("Spell")] public List<WorldSpell> Spells = new List<WorldSpell>();
         [XmlElement("Bag")] public List<WorldBag> Bags = new List<WorldBag>();
         [XmlElement("Skill")] public List<WorldSkill> Skills = new List<WorldSkill>();
+        [XmlElement("Rune")] public List<WorldRune> Runes = new List<WorldRune>();
+    }
+
+    /// <summary>
+    /// A Death Knight rune: its type (1 blood, 2 unholy, 3 frost, 4 death) and the seconds of
+    /// cooldown it has left when the game starts.
+    /// </summary>
+    public class WorldRune
+    {
+        [XmlAttribute] public int Type = 1;
+        [XmlAttribute] public int Cooldown;
     }
 
     public class WorldSpell

@@ -33,7 +33,7 @@ namespace Bot.Tests.wManager
             Assert.Equal("Mottled Boar", boar.Name);
             Assert.Equal(5f, boar.GetDistance, 3);
             Assert.Equal(WoWUnitReaction.Hostile, boar.Reaction);
-            Assert.True(ObjectManager.GetWoWUnitByName("duokna").Single().IsVendor);
+            Assert.True(ObjectManager.GetWoWUnitByName("duokna").Single().IsNpcVendor);
             Assert.Same(boar, ObjectManager.GetNearestWoWUnit(ObjectManager.GetObjectWoWUnit()));
             Assert.Equal(10f, ObjectManager.GetObjectWoWPlayer().Single(p => p.Name == "Leader").GetDistance, 3);
             Assert.True(ObjectManager.GetWoWGameObjectByName("Mailbox").Single().IsMailbox);

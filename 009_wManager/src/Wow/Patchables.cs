@@ -23,6 +23,7 @@ namespace wManager.Wow.Patchables
             continentId = 0x400018,
             continentNamePointer = 0x40001C,
             targetGuid = 0x400020,
+            lastHardwareAction = 0x400024, // tick count of the last key or mouse action; the game goes away (AFK) when it is old
         }
 
         public enum ObjectBase : uint
@@ -34,6 +35,10 @@ namespace wManager.Wow.Patchables
             namePointer = 0x50,
             movementFlags = 0x58,
             castingSpellId = 0x5C,
+            isOutdoors = 0x60, // 1 when the object stands outdoors
+            modelNamePointer = 0x64, // a game object's model file name
+            isMDXCollidable = 0x68, // 1 when a game object's model collides
+            matrix = 0x70, // a game object's place and turn: 16 floats, row by row
         }
 
         public enum ClickToMove : uint
@@ -56,6 +61,14 @@ namespace wManager.Wow.Patchables
             CGGameObject_C__Interact = 0x401020,
             Spell_C__HandleTerrainClick = 0x401100, // a click on the ground at the 3 floats given, for the spell or item waiting for one
             CGWorldFrame__Intersect = 0x401030, // (start, end: 3 floats each, flags) -> 1 when hit
+        }
+
+        /// <summary>
+        /// Client tables: a header each (DBCStruct.WoWClientDB), read through DBC&lt;T&gt;.
+        /// </summary>
+        public enum ClientDb : uint
+        {
+            Spell = 0x402000, // 12-byte rows: id, name (pointer to UTF-8 text), cast time in ms
         }
 
         [System.Flags]
@@ -140,6 +153,7 @@ namespace wManager.Wow.Patchables
             Gossip = 0x1,
             QuestGiver = 0x2,
             Vendor = 0x80,
+            VendorFood = 0x200,
             Repair = 0x1000,
             Auctioneer = 0x200000,
         }

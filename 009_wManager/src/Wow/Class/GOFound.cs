@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Newtonsoft.Json;
 using SlimDX;
 
 namespace wManager.Wow.Class
@@ -110,6 +111,14 @@ namespace wManager.Wow.Class
             ModelName = modelName;
             Server = server;
             Build = build;
+        }
+
+        /// <summary>
+        /// The record as JSON, as the scan compares it with those already found.
+        /// </summary>
+        public string Json()
+        {
+            return JsonConvert.SerializeObject(this);
         }
 
         /// <summary>

@@ -5,7 +5,8 @@ using wManager.Wow.Enums;
 namespace wManager.Wow.Class
 {
     /// <summary>
-    /// An NPC a profile names: who it is, where it stands and what it serves for.
+    /// An NPC a profile names or the NPC scan found: who it is, where it stands, what it serves
+    /// for and to which faction.
     /// </summary>
     [Serializable]
     public class Npc
@@ -15,6 +16,21 @@ namespace wManager.Wow.Class
         public Vector3 Position { get; set; }
         public ContinentId ContinentId { get; set; }
         public NpcType Type { get; set; }
+        public FactionType Faction { get; set; }
+        public bool CanFlyTo { get; set; }
+
+        /// <summary>
+        /// Known well enough to go to: a name, an entry, a place and what it serves for.
+        /// </summary>
+        public bool IsValid()
+        {
+            return !string.IsNullOrWhiteSpace(Name) && Entry > 0 && Position != null && Type != NpcType.None;
+        }
+
+        public override string ToString()
+        {
+            return Name + " (" + Entry + ", " + Type + ", " + Faction + ") at " + Position + " on " + ContinentId;
+        }
 
         public enum NpcType
         {
@@ -23,6 +39,13 @@ namespace wManager.Wow.Class
             Repair,
             AuctionHouse,
             Mailbox
+        }
+
+        public enum FactionType
+        {
+            Neutral,
+            Alliance,
+            Horde
         }
     }
 }

@@ -26,6 +26,16 @@ namespace wManager.Wow.Helpers
         {
             try
             {
+                // The values the files change, kept for ResetConfigWow.
+                _oldSoundBackground = CVar.GetCVar(StringLookup.tu(-1493533216));
+                _oldSoundSfx = CVar.GetCVar(StringLookup.tu(-1493564907));
+                _oldHideDynamicsErrors = CVar.GetCVar(StringLookup.tu(-1493548639));
+                _oldSoundMusic = CVar.GetCVar(StringLookup.tu(-1493564869));
+                _oldSoundAmbience = CVar.GetCVar(StringLookup.tu(-1493564884));
+                _oldSoundDialog = CVar.GetCVar(StringLookup.tu(-1493564837));
+                _oldSoundMounts = CVar.GetCVar(StringLookup.tu(-1493564856));
+                _oldSoundCreatureLoop = CVar.GetCVar(StringLookup.tu(-1493564813));
+                _oldcameraHeightModel = CVar.GetCVar(StringLookup.tu(-1493564827));
                 // The files load on their own thread so ConfigWow returns at once. This catch
                 // covers only starting the thread, not failures inside ioManager_OnStart.
                 new Thread(new ThreadStart(ioManager_OnStart)) { Name = StringLookup.tu(-1493533228) }.Start();

@@ -1,6 +1,6 @@
 using robotManager.Helpful;
 using wManager.Wow.Class;
-using wManager.Wow.Class.DBCStruct;
+using static wManager.Wow.Class.DBCStruct;
 using wManager.Wow.Memory;
 using System;
 using System.Collections.Generic;

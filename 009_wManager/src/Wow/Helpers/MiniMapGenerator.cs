@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using Math = System.Math;
 using robotManager.Helpful;
 using wManager.Wow.Helpers.PathFinderClass;
 

@@ -3,7 +3,7 @@ using wManager.Wow.Class;
 using wManager.Wow.Enums;
 using wManager.Wow.Memory;
 using wManager.Wow.ObjectManager;
-using wManager.Wow.Patchables.Descriptors;
+using static wManager.Wow.Patchables.Descriptors;
 
 namespace wManager.Wow.Helpers
 {
@@ -11,15 +11,15 @@ namespace wManager.Wow.Helpers
     {
         /// <summary>
         /// Scans 12-byte skill entries from offset 0 to 1536, which is indices 0 to 128, and
-        /// compares the leading 16-bit id. Returns 0 when nothing matches or the read throws.
+        /// compares the leading 16-bit id. Returns -1 when nothing matches or the read throws.
         /// </summary>
-        private static uint SkillIndex(SkillLine skill)
+        private static int SkillIndex(SkillLine skill)
         {
             try
             {
                 uint descriptorAddress = ObjectManager.ObjectManager.Me.GetDescriptorAddress(PlayerFields.SkillInfo11);
                 uint offset = 0;
-                uint index = 0;
+                int index = 0;
                 do
                 {
                     if (Memory.WowMemory.Memory.ReadInt16(descriptorAddress + offset) == (int)skill)
@@ -29,13 +29,13 @@ namespace wManager.Wow.Helpers
                     index++;
                     offset += 12;
                 } while (offset <= 1536);
-                return 0;
+                return -1;
             }
             catch (Exception exception)
             {
                 robotManager.Helpful.Logging.WriteError("Skill (SkillIndex): " + exception, true);
             }
-            return 0;
+            return -1;
         }
 
         public static bool Has(SkillLine skill)
@@ -47,14 +47,13 @@ namespace wManager.Wow.Helpers
         {
             try
             {
-                uint index = SkillIndex(skill);
-                // An index of 0 is treated as not found, so this returns 0.
-                if (index <= 0)
+                int index = SkillIndex(skill);
+                if (index < 0)
                     return 0;
                 uint descriptorAddress = ObjectManager.ObjectManager.Me.GetDescriptorAddress(PlayerFields.SkillInfo11);
                 // Each entry's current value sits 4 bytes in and its maximum 6 bytes in. For index
                 // 3 that is offset 40 and 42.
-                return Memory.WowMemory.Memory.ReadInt16(index * 12 + descriptorAddress + 4);
+                return Memory.WowMemory.Memory.ReadInt16((uint) index * 12 + descriptorAddress + 4);
             }
             catch (Exception exception)
             {
@@ -67,11 +66,11 @@ namespace wManager.Wow.Helpers
         {
             try
             {
-                uint index = SkillIndex(skill);
-                if (index <= 0)
+                int index = SkillIndex(skill);
+                if (index < 0)
                     return 0;
                 uint descriptorAddress = ObjectManager.ObjectManager.Me.GetDescriptorAddress(PlayerFields.SkillInfo11);
-                return Memory.WowMemory.Memory.ReadInt16(index * 12 + descriptorAddress + 6);
+                return Memory.WowMemory.Memory.ReadInt16((uint) index * 12 + descriptorAddress + 6);
             }
             catch (Exception exception)
             {

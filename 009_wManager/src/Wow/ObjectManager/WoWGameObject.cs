@@ -45,5 +45,16 @@ namespace wManager.Wow.ObjectManager
         public int GOType => Memory.WowMemory.Memory.ReadInt32(GetDescriptorAddress((uint) GameObjectFields.GOType));
 
         public bool IsMailbox => GOType == 19;
+
+        public bool IsOutdoors => BaseAddress != 0 && Memory.WowMemory.Memory.ReadInt32(BaseAddress + (uint) Addresses.ObjectBase.isOutdoors) != 0;
+
+        public bool IsMDXCollidable => BaseAddress != 0 && Memory.WowMemory.Memory.ReadInt32(BaseAddress + (uint) Addresses.ObjectBase.isMDXCollidable) != 0;
+
+        public SlimDX.Matrix Matrix => BaseAddress == 0 ? new SlimDX.Matrix() : (SlimDX.Matrix) Memory.WowMemory.Memory.ReadObject(BaseAddress + (uint) Addresses.ObjectBase.matrix, typeof(SlimDX.Matrix));
+
+        public string ModelName()
+        {
+            return BaseAddress == 0 ? "" : Memory.WowMemory.Memory.ReadStringUTF8(Memory.WowMemory.Memory.ReadUInt32(BaseAddress + (uint) Addresses.ObjectBase.modelNamePointer), 260);
+        }
     }
 }

@@ -66,7 +66,8 @@ namespace wManager.Wow.ObjectManager
         public bool IsDead => BaseAddress != 0 && (Health <= 0 || (ReadInt32(UnitFields.DynamicFlags) & (int) UnitDynamicFlags.Dead) != 0);
         public bool IsAlive => BaseAddress != 0 && !IsDead;
         public bool IsLootable => (ReadInt32(UnitFields.DynamicFlags) & (int) UnitDynamicFlags.Lootable) != 0;
-        public bool InCombat => (ReadInt32(UnitFields.Flags) & (int) UnitFlags.InCombat) != 0;
+        public bool InCombatFlagOnly => (ReadInt32(UnitFields.Flags) & (int) UnitFlags.InCombat) != 0;
+        public bool InCombat => InCombatFlagOnly;
         public bool NotSelectable => (ReadInt32(UnitFields.Flags) & (int) UnitFlags.NotSelectable) != 0;
         public bool IsAttackable => IsAlive && !NotSelectable && Reaction <= WoWUnitReaction.Neutral;
         public bool IsMounted => ReadInt32(UnitFields.MountDisplayId) > 0;
@@ -75,10 +76,12 @@ namespace wManager.Wow.ObjectManager
         public bool GetMove => (MovementFlags & (uint) Addresses.MovementFlags.Moving) != 0;
         public int CastingSpellId => BaseAddress == 0 ? 0 : Memory.WowMemory.Memory.ReadInt32(BaseAddress + (uint) Addresses.ObjectBase.castingSpellId);
         public virtual bool IsCast => CastingSpellId > 0;
-        public bool IsVendor => (NpcFlags & UnitNPCFlags.Vendor) != 0;
-        public bool IsRepair => (NpcFlags & UnitNPCFlags.Repair) != 0;
+        public bool IsNpcVendor => (NpcFlags & UnitNPCFlags.Vendor) != 0;
+        public bool IsNpcVendorFood => (NpcFlags & UnitNPCFlags.VendorFood) != 0;
+        public bool IsNpcRepair => (NpcFlags & UnitNPCFlags.Repair) != 0;
         public bool IsAuctioneer => (NpcFlags & UnitNPCFlags.Auctioneer) != 0;
         public bool IsNpcQuestGiver => (NpcFlags & UnitNPCFlags.QuestGiver) != 0;
+        public bool IsOutdoors => BaseAddress != 0 && Memory.WowMemory.Memory.ReadInt32(BaseAddress + (uint) Addresses.ObjectBase.isOutdoors) != 0;
 
         /// <summary>
         /// How near the player must be to interact with it.
