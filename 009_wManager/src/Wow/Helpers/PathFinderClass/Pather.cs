@@ -524,7 +524,7 @@ namespace wManager.Wow.Helpers.PathFinderClass
 
                 _loadedFiles.Add(tileName);
 
-                Directory.CreateDirectory(_pathMeshsFolder + "\\" + Continent + "\\");
+                Directory.CreateDirectory(_pathMeshsFolder + "\\PathFinder\\" + Continent + "C\\"); // the tile's folder
 
                 if (!Others.ExistFile(_pathMeshsFolder + "\\" + tileName))
                 {
