@@ -58,6 +58,9 @@ public class Main : IProduct
             {
                 // Plugins load only after the bot started.
                 PluginsManager.LoadAllPlugins();
+                wManager.BlackListSerializable.AddBlackListToWRobotSession();
+                wManager.Wow.Bot.States.NPCScanState.LaunchNewThread();
+                wManager.Wow.Helpers.ConfigWowForThisBot.ConfigWow();
                 Logging.Status = "Party started.";
                 Logging.Write("Party started.");
             }
@@ -83,6 +86,8 @@ public class Main : IProduct
             _isLaunched = false;
             // The bot stops before its plugins are disposed.
             PluginsManager.DisposeAllPlugins();
+            wManager.Wow.Bot.States.NPCScanState.StopThread();
+            wManager.Wow.Helpers.ConfigWowForThisBot.ResetConfigWow();
             Logging.Status = "Party stopped.";
             Logging.Write("Party stopped.");
         }

@@ -53,6 +53,9 @@ public class Main : robotManager.Products.IProduct
             _isStarted = true;
 
             wManager.Plugin.PluginsManager.LoadAllPlugins();
+            wManager.BlackListSerializable.AddBlackListToWRobotSession();
+            wManager.Wow.Bot.States.NPCScanState.LaunchNewThread();
+            wManager.Wow.Helpers.ConfigWowForThisBot.ConfigWow();
 
             Logging.Status = "[Milling] --> Started.";
         }
@@ -70,6 +73,8 @@ public class Main : robotManager.Products.IProduct
             _isStarted = false;
 
             wManager.Plugin.PluginsManager.DisposeAllPlugins();
+            wManager.Wow.Bot.States.NPCScanState.StopThread();
+            wManager.Wow.Helpers.ConfigWowForThisBot.ResetConfigWow();
 
             Logging.Status = "[Milling] --> Stopped.";
         }

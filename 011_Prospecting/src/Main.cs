@@ -42,6 +42,9 @@ public class Main : robotManager.Products.IProduct
             ProspectingLauncher.StartProspecting();
             _isStarted = true;
             wManager.Plugin.PluginsManager.LoadAllPlugins();
+            wManager.BlackListSerializable.AddBlackListToWRobotSession();
+            wManager.Wow.Bot.States.NPCScanState.LaunchNewThread();
+            wManager.Wow.Helpers.ConfigWowForThisBot.ConfigWow();
             Logging.Status = "[Prospecting] --> Started.";
         }
         catch (Exception e)
@@ -56,6 +59,8 @@ public class Main : robotManager.Products.IProduct
         {
             _isStarted = false;
             wManager.Plugin.PluginsManager.DisposeAllPlugins();
+            wManager.Wow.Bot.States.NPCScanState.StopThread();
+            wManager.Wow.Helpers.ConfigWowForThisBot.ResetConfigWow();
             Logging.Status = "[Prospecting] --> Stopped.";
         }
         catch (Exception e)

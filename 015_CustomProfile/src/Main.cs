@@ -54,6 +54,9 @@ public class Main : IProduct
             {
                 // Plugins are loaded only when the profile loads.
                 wManager.Plugin.PluginsManager.LoadAllPlugins();
+                wManager.BlackListSerializable.AddBlackListToWRobotSession();
+                wManager.Wow.Bot.States.NPCScanState.LaunchNewThread();
+                wManager.Wow.Helpers.ConfigWowForThisBot.ConfigWow();
                 Logging.Status = ("Bot enabled.");
             }
             else
@@ -75,6 +78,8 @@ public class Main : IProduct
             ProfileLoader.ProfileBootstrap.ReleaseProfile();
             _isStarted = false;
             wManager.Plugin.PluginsManager.DisposeAllPlugins();
+            wManager.Wow.Bot.States.NPCScanState.StopThread();
+            wManager.Wow.Helpers.ConfigWowForThisBot.ResetConfigWow();
             Logging.Status = ("Bot disabled.");
         }
         catch (Exception e)
