@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// Only the tests may set the purchase stand-in's answer (BuyWindow.Paid).
+[assembly: InternalsVisibleTo("Bot.Tests")]

@@ -1,0 +1,32 @@
+using System;
+using System.Windows.Forms;
+using robotManager.Helpful;
+using wManager;
+using wManager.Wow.Memory;
+using wManager.Wow.ObjectManager;
+
+namespace OpenWindow
+{
+    /// <summary>
+    /// Opens a window of the program by name, attached first to the game of the process id when
+    /// one is given (the settings are the character's).
+    /// </summary>
+    internal static class Program
+    {
+        [STAThread]
+        private static int Main(string[] args)
+        {
+            if (args.Length > 1 && WowMemory.Attach(Others.ParseInt(args[1])))
+                Pulsator.Initialize();
+            switch (args.Length > 0 ? args[0] : "")
+            {
+                case "GeneralSettings":
+                    Application.Run(new GeneralSettings());
+                    return 0;
+                default:
+                    Console.WriteLine("Usage: OpenWindow.exe GeneralSettings [game process id]");
+                    return 1;
+            }
+        }
+    }
+}
