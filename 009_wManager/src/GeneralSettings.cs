@@ -40,6 +40,9 @@ namespace wManager
                 if (field.Name == "CustomClass" || field.Name == "IgnoredNerbyPlayer")
                     continue;
                 bool isList = typeof(IList).IsAssignableFrom(field.FieldType);
+                // Only plain values and lists of them have a control here (not the macros).
+                if (!isList && !field.FieldType.IsPrimitive && field.FieldType != typeof(string))
+                    continue;
                 Control control = field.FieldType == typeof(bool)
                     ? new CheckBox()
                     : new TextBox { Width = 250, Multiline = isList, Height = isList ? 60 : 20, ScrollBars = ScrollBars.Vertical };
