@@ -226,6 +226,19 @@ namespace wManager
                                                 z.GetPosition().DistanceTo(position) <= z.Radius);
         }
 
+        /// <summary>
+        /// True when more than two hostile units stand within 20 yards of the object, which is
+        /// then blacklisted for that time.
+        /// </summary>
+        public static bool MaxUnitNearest(WoWObject wowObject, int blackListTimeMs)
+        {
+            if (ObjectManager.GetWoWUnitHostile().Count(u => u.Position.DistanceTo(wowObject.Position) <= 20) <= 2)
+                return false;
+            Logging.Write("Too many hostile units near " + wowObject.Name + ", blacklist");
+            AddBlackList(wowObject.Guid, blackListTimeMs);
+            return true;
+        }
+
         public static bool IsBlackListedAllConditions(WoWObject wowObject)
         {
             return IsBlackListed(wowObject.Guid) || IsBlackListedNpcEntry(wowObject.Entry) || IsBlackListedZone(wowObject.Position);

@@ -177,17 +177,17 @@ namespace MemoryRobot
             WriteUInt64(Layout.TargetGuid, World.Me.Target);
 
             Array.Clear(_image, (int) (Layout.Objects - Layout.ImageBase), (int) (Layout.Strings - Layout.Objects));
-            uint index = 0;
             uint previous = Layout.ObjectManager + Layout.FirstObject - Layout.Next;
             Func<int, ulong, int, uint> add = (type, guid, entry) =>
             {
-                uint obj = Layout.Objects + index * Layout.ObjectSize;
-                uint descriptor = Layout.DescriptorBlocks + index * Layout.DescriptorSize;
-                index++;
+                // An object keeps its place (by its guid) for as long as it exists.
+                uint obj = Layout.Objects + (uint) (guid - 1) * Layout.ObjectSize;
+                uint descriptor = Layout.DescriptorBlocks + (uint) (guid - 1) * Layout.DescriptorSize;
                 WriteUInt32(previous + Layout.Next, obj);
                 previous = obj;
                 WriteUInt32(obj + Layout.Descriptor, descriptor);
                 WriteInt32(obj + Layout.Type, type);
+                WriteInt32(obj + Layout.Outdoors, 1); // the world is open ground
                 WriteUInt64(obj + Layout.Guid, guid);
                 WriteUInt64(descriptor + Layout.FieldGuid, guid);
                 WriteInt32(descriptor + Layout.FieldType, type);
@@ -378,6 +378,8 @@ namespace MemoryRobot
             if (target == null)
                 return;
             var unit = target as WorldUnit;
+            if (unit == null ? Gather(target) : StartPetBattle(unit))
+                return;
             if (unit != null && unit.Lootable && unit.Health <= 0)
             {
                 unit.Lootable = false;

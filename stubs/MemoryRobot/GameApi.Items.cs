@@ -9,10 +9,11 @@ namespace MemoryRobot
         private void RegisterItemsLua()
         {
             // Uses an item of the bags (by name, id or link); a consumable is used up one by one.
+            // At a vendor, the item is sold.
             _lua.Globals["UseItemByName"] = (Action<DynValue>) (key =>
             {
                 var item = FindItem(key);
-                if (item == null)
+                if (item == null || Sell(item))
                     return;
                 if (_spellOnItem != null)
                 {

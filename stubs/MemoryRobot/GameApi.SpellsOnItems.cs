@@ -29,13 +29,8 @@ namespace MemoryRobot
                 if (item.Count <= 0)
                     me.Bags.ForEach(b => b.Items.Remove(item));
                 var gives = item.Gives;
-                var stack = Items.FirstOrDefault(i => i.Entry == gives.Entry);
-                var bag = me.Bags.FirstOrDefault(b => b.Items.Count < b.Slots);
-                if (stack != null)
-                    stack.Count += gives.Count;
-                else if (bag != null)
-                    bag.Items.Add(new WorldItem {Guid = me.Bags.SelectMany(b => b.Items.Select(i => i.Guid).Concat(new[] {b.Guid})).Max() + 1, Entry = gives.Entry, Name = gives.Name, Count = gives.Count});
-                Print(spell.Name + " done: " + item.Name + " " + item.Count + " left, " + gives.Name + " +" + gives.Count + (stack == null && bag == null ? " (bags full)" : ""));
+                bool added = AddToBags(gives);
+                Print(spell.Name + " done: " + item.Name + " " + item.Count + " left, " + gives.Name + " +" + gives.Count + (added ? "" : " (bags full)"));
             };
         }
     }

@@ -1,6 +1,7 @@
 // Stand-in for the game client: units that walk their routes, the player's auto-attack, which
-// hurts its target until it dies, units in combat attacking the player, and the player's death:
-// releasing the spirit and retrieving the corpse.
+// hurts its target until it dies, units in combat attacking the player, the player's health
+// coming back out of combat, and the player's death: releasing the spirit and retrieving the
+// corpse.
 using System;
 using System.Linq;
 
@@ -88,6 +89,8 @@ namespace MemoryRobot
             foreach (var unit in World.Units.Where(u => u.InCombat))
                 unit.Target = me.Guid;
             me.InCombat = World.Units.Any(u => u.InCombat && u.Health > 0);
+            if (!me.InCombat && me.Health > 0 && !me.Ghost)
+                me.Health = Math.Min(me.MaxHealth, me.Health + Math.Max(1, me.MaxHealth / 50));
         }
     }
 }

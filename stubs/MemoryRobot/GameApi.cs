@@ -17,6 +17,8 @@ namespace MemoryRobot
             RegisterSpellsLua();
             RegisterPartyLua();
             RegisterEventsLua();
+            RegisterPetBattlesLua();
+            RegisterTownLua();
             g["GetRealmName"] = (Func<string>) (() => World.Realm);
             g["GetNetStats"] = (Func<DynValue>) (() => DynValue.NewTuple(DynValue.NewNumber(0), DynValue.NewNumber(0), DynValue.NewNumber(World.Latency), DynValue.NewNumber(World.Latency)));
             g["UnitClass"] = (Func<DynValue>) (() => DynValue.NewTuple(DynValue.NewString(World.Me.Class), DynValue.NewString(World.Me.Class.ToUpperInvariant())));

@@ -34,7 +34,7 @@ namespace MemoryRobot
 
         // From an object
         public const uint Descriptor = 0x8, Type = 0x14, Guid = 0x18, Next = 0x20;
-        public const uint X = 0x40, Y = 0x44, Z = 0x48, Facing = 0x4C, NamePointer = 0x50, MovementFlags = 0x58, CastingSpellId = 0x5C;
+        public const uint X = 0x40, Y = 0x44, Z = 0x48, Facing = 0x4C, NamePointer = 0x50, MovementFlags = 0x58, CastingSpellId = 0x5C, Outdoors = 0x60;
         public const uint MoveFlagMoving = 0x1, MoveFlagSwimming = 0x200000, MoveFlagFlying = 0x1000000;
 
         // Object types

@@ -34,6 +34,7 @@ namespace MemoryRobot
         [XmlAttribute] public float Y;
         [XmlAttribute] public float Z;
         [XmlAttribute] public int Type; // game object type (19: mailbox, 3: chest, ...)
+        public WorldItem Gives; // what gathering it (a herb, a vein) puts in the bags
     }
 
     public class WorldUnit : WorldObject
@@ -55,6 +56,8 @@ namespace MemoryRobot
         [XmlIgnore] public ulong Target;
         [XmlIgnore] public int CastingSpellId;
         [XmlIgnore] public DateTime CastEnd;
+        [XmlElement("Spell")] public List<WorldSpell> Spells = new List<WorldSpell>(); // a trainer's: what it teaches
+        [XmlElement("BattlePet")] public List<WorldBattlePet> BattlePets = new List<WorldBattlePet>(); // the player's pets (the first three fight), or a wild pet's team
     }
 
     public class WorldPlayer : WorldUnit
@@ -64,7 +67,8 @@ namespace MemoryRobot
         [XmlAttribute] public string FactionGroup = "Alliance";
         [XmlIgnore] public bool Attacking; // auto-attack on its target
         [XmlIgnore] public bool Ghost; // released its spirit
-        [XmlElement("Spell")] public List<WorldSpell> Spells = new List<WorldSpell>();
+        [XmlAttribute] public int TalentPoints; // unspent
+        [XmlIgnore] public List<int> Talents = new List<int>(); // learned
         [XmlElement("Bag")] public List<WorldBag> Bags = new List<WorldBag>();
         [XmlElement("Skill")] public List<WorldSkill> Skills = new List<WorldSkill>();
     }
@@ -87,6 +91,16 @@ namespace MemoryRobot
         [XmlAttribute] public int CastTimeMs;
         [XmlAttribute] public bool Mount; // casting it mounts the player
         [XmlAttribute] public bool OnItem; // cast on the bag item used next (milling, prospecting)
+    }
+
+    public class WorldBattlePet
+    {
+        [XmlAttribute] public string Name = "";
+        [XmlAttribute] public int Species;
+        [XmlAttribute] public int Quality = 2; // 1 poor to 4 rare
+        [XmlAttribute] public int Health = 100;
+        [XmlAttribute] public int MaxHealth = 100;
+        [XmlAttribute] public int Power = 20; // what each of its abilities hits for
     }
 
     public class WorldSkill

@@ -34,6 +34,7 @@ namespace wManager.Wow.Patchables
             namePointer = 0x50,
             movementFlags = 0x58,
             castingSpellId = 0x5C,
+            isOutdoors = 0x60, // 1 when the object stands outdoors
         }
 
         public enum ClickToMove : uint
@@ -139,9 +140,11 @@ namespace wManager.Wow.Patchables
         {
             Gossip = 0x1,
             QuestGiver = 0x2,
+            ClassTrainer = 0x20,
             Vendor = 0x80,
             Repair = 0x1000,
             Auctioneer = 0x200000,
+            WildBattlePet = 0x40000000,
         }
 
         /// <summary>

@@ -143,6 +143,7 @@ namespace Automaton.Controllers
                 // Same save-then-override. When the option is off, the host value is left as it
                 // was.
                 _originalAttackBeforeAttacked = wManagerSetting.CurrentSetting.AttackBeforeBeingAttacked;
+                _hostSettingsSaved = true;
                 if (AutomatonSetting.CurrentSetting.DisableAttackBeforeAttacked)
                 {
                     wManagerSetting.CurrentSetting.AttackBeforeBeingAttacked = false;
@@ -181,9 +182,13 @@ namespace Automaton.Controllers
                 // We stop navigation if running
                 Fight.StopFight();
                 MovementManager.StopMove();
-                // Stop detect death
-                wManagerSetting.CurrentSetting.BlackListZoneWhereDead = _zoneDead;
-                wManagerSetting.CurrentSetting.AttackBeforeBeingAttacked = _originalAttackBeforeAttacked;
+                // Stop detect death; only values StartBot saved are put back
+                if (_hostSettingsSaved)
+                {
+                    wManagerSetting.CurrentSetting.BlackListZoneWhereDead = _zoneDead;
+                    wManagerSetting.CurrentSetting.AttackBeforeBeingAttacked = _originalAttackBeforeAttacked;
+                    _hostSettingsSaved = false;
+                }
             }
             catch (Exception e)
             {
@@ -216,6 +221,7 @@ namespace Automaton.Controllers
         /// </summary>
         private static bool _zoneDead;
         private static bool _originalAttackBeforeAttacked;
+        private static bool _hostSettingsSaved;
     }
 }
 

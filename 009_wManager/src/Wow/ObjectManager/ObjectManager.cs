@@ -172,6 +172,14 @@ namespace wManager.Wow.ObjectManager
         }
 
         /// <summary>
+        /// The game objects that can be gathered: herbs, veins and chests (the game's chest type).
+        /// </summary>
+        public static List<WoWGameObject> GetWoWGameObjectForFarm()
+        {
+            return GetObjectWoWGameObject().Where(o => o.GOType == 3).ToList();
+        }
+
+        /// <summary>
         /// The nearest of the units, or a unit at address 0 (not valid) for none.
         /// </summary>
         public static WoWUnit GetNearestWoWUnit(List<WoWUnit> units, bool ignoreBlackList = false)

@@ -45,5 +45,7 @@ namespace wManager.Wow.ObjectManager
         public int GOType => Memory.WowMemory.Memory.ReadInt32(GetDescriptorAddress((uint) GameObjectFields.GOType));
 
         public bool IsMailbox => GOType == 19;
+
+        public bool IsOutdoors => BaseAddress != 0 && Memory.WowMemory.Memory.ReadInt32(BaseAddress + (uint) Addresses.ObjectBase.isOutdoors) != 0;
     }
 }

@@ -63,6 +63,7 @@ namespace wManager.Wow.ObjectManager
         public ulong SummonedBy => ReadUInt64(UnitFields.SummonedBy);
         public WoWUnitReaction Reaction => (WoWUnitReaction) ReadInt32(UnitFields.Reaction);
         public UnitNPCFlags NpcFlags => (UnitNPCFlags) ReadInt32(UnitFields.NpcFlags);
+        public bool IsNpcWildPets => (NpcFlags & UnitNPCFlags.WildBattlePet) != 0;
         public bool IsDead => BaseAddress != 0 && (Health <= 0 || (ReadInt32(UnitFields.DynamicFlags) & (int) UnitDynamicFlags.Dead) != 0);
         public bool IsAlive => BaseAddress != 0 && !IsDead;
         public bool IsLootable => (ReadInt32(UnitFields.DynamicFlags) & (int) UnitDynamicFlags.Lootable) != 0;
