@@ -26,6 +26,8 @@ namespace Bot.Tests
                 if (!WowMemory.Attach(processId))
                     throw new InvalidOperationException("stand-in game not opened");
                 Pulsator.Initialize();
+                // Each world is another character, with the default settings.
+                global::wManager.wManagerSetting.CurrentSetting = new global::wManager.wManagerSetting();
                 SpinWait.SpinUntil(() => ObjectManager.Me.IsValid, 5000);
             }
         }
