@@ -23,6 +23,7 @@ namespace MemoryRobot
         private readonly Script _lua = new Script(CoreModules.Preset_SoftSandbox);
         private uint _scratchNext = Layout.Scratch;
         private uint _stringNext;
+        private uint _laidOut;
         private float _lastCtmX, _lastCtmY, _lastCtmZ;
         private int _lastCtmAction;
 
@@ -176,12 +177,15 @@ namespace MemoryRobot
             WriteUInt64(Layout.ObjectManager + Layout.LocalGuid, World.Me.Guid);
             WriteUInt64(Layout.TargetGuid, World.Me.Target);
 
-            Array.Clear(_image, (int) (Layout.Objects - Layout.ImageBase), (int) (Layout.Strings - Layout.Objects));
+            // Only the places of the objects laid out last time need clearing.
+            Array.Clear(_image, (int) (Layout.Objects - Layout.ImageBase), (int) (_laidOut * Layout.ObjectSize));
+            Array.Clear(_image, (int) (Layout.DescriptorBlocks - Layout.ImageBase), (int) (_laidOut * Layout.DescriptorSize));
             uint previous = Layout.ObjectManager + Layout.FirstObject - Layout.Next;
             Func<int, ulong, int, uint> add = (type, guid, entry) =>
             {
                 // An object keeps its place (by its guid) for as long as it exists.
                 uint obj = Layout.Objects + (uint) (guid - 1) * Layout.ObjectSize;
+                _laidOut = System.Math.Max(_laidOut, (uint) guid);
                 uint descriptor = Layout.DescriptorBlocks + (uint) (guid - 1) * Layout.DescriptorSize;
                 WriteUInt32(previous + Layout.Next, obj);
                 previous = obj;
