@@ -23,8 +23,11 @@ namespace OpenWindow
                 case "GeneralSettings":
                     Application.Run(new GeneralSettings());
                     return 0;
+                case "QuestTools":
+                    Application.Run(new Quester.Profile.ProfilesCreator.QuestTools());
+                    return 0;
                 default:
-                    Console.WriteLine("Usage: OpenWindow.exe GeneralSettings [game process id]");
+                    Console.WriteLine("Usage: OpenWindow.exe GeneralSettings|QuestTools [game process id]");
                     return 1;
             }
         }

@@ -402,7 +402,10 @@ namespace MemoryRobot
             }
             if (unit != null)
                 World.Me.Target = unit.Guid;
+            _gossipUnit = unit;
             Print("interact with " + target.Name);
+            if (unit == null)
+                QuestCredit(target.Entry);
             if (unit != null)
                 RaiseEvent("PLAYER_TARGET_CHANGED");
         }

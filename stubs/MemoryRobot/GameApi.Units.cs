@@ -83,6 +83,7 @@ namespace MemoryRobot
                     target.Lootable = true;
                     me.Attacking = false;
                     Print(target.Name + " dies");
+                    QuestCredit(target.Entry);
                 }
             }
             foreach (var unit in World.Units.Where(u => u.InCombat))

@@ -19,6 +19,7 @@ namespace MemoryRobot
             RegisterEventsLua();
             RegisterConfigLua();
             RegisterRunesLua();
+            RegisterQuestsLua();
             g["GetRealmName"] = (Func<string>) (() => World.Realm);
             g["GetNetStats"] = (Func<DynValue>) (() => DynValue.NewTuple(DynValue.NewNumber(0), DynValue.NewNumber(0), DynValue.NewNumber(World.Latency), DynValue.NewNumber(World.Latency)));
             g["UnitClass"] = (Func<DynValue>) (() => DynValue.NewTuple(DynValue.NewString(World.Me.Class), DynValue.NewString(World.Me.Class.ToUpperInvariant())));

@@ -24,6 +24,41 @@ namespace MemoryRobot
         [XmlElement("Player")] public List<WorldUnit> Players = new List<WorldUnit>();
         [XmlElement("GameObject")] public List<WorldObject> GameObjects = new List<WorldObject>();
         [XmlElement("CVar")] public List<WorldCVar> CVars = new List<WorldCVar>();
+        [XmlElement("Quest")] public List<WorldQuest> Quests = new List<WorldQuest>();
+    }
+
+    /// <summary>
+    /// A quest: given by the unit of entry Giver, handed in to the unit of entry Ender; InLog while
+    /// the player has it, Done once handed in.
+    /// </summary>
+    public class WorldQuest
+    {
+        [XmlAttribute] public int Id;
+        [XmlAttribute] public string Name = "";
+        [XmlAttribute] public int Level = 1;
+        [XmlAttribute] public int Giver;
+        [XmlAttribute] public int Ender;
+        [XmlAttribute] public bool InLog;
+        [XmlAttribute] public bool Done;
+        [XmlAttribute] public int TimeLimit; // seconds; 0: not timed
+        [XmlIgnore] public DateTime Accepted;
+        [XmlElement("Objective")] public List<WorldObjective> Objectives = new List<WorldObjective>();
+
+        public bool Complete
+        {
+            get { return Objectives.TrueForAll(o => o.Have >= o.Count); }
+        }
+    }
+
+    /// <summary>
+    /// Kill Count units, or use Count game objects, of that entry.
+    /// </summary>
+    public class WorldObjective
+    {
+        [XmlAttribute] public int Entry;
+        [XmlAttribute] public string Name = "";
+        [XmlAttribute] public int Count = 1;
+        [XmlAttribute] public int Have;
     }
 
     public class WorldCVar

@@ -8,6 +8,7 @@ using wManager.Wow.Class;
 using wManager.Wow.Enums;
 using Xunit;
 using static wManager.BlackListSerializable;
+using Blackspot = wManager.BlackListSerializable.Blackspot;
 
 namespace Bot.Tests.Gatherer
 {

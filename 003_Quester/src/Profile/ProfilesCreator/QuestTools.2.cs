@@ -19,8 +19,8 @@ namespace Quester.Profile.ProfilesCreator
 			QuesterProfile questerProfile = new QuesterProfile();
 			DeuoANmNKX42NSFtB6P(questerProfile, StringTable.PathSettings.nJ3oP6TQ2a(19728));
 			List<string[]> list = new List<string[]>();
-			List<NpcEntry> npcEntries = new List<NpcEntry>();
-			List<QuestInfo> questInfos = new List<QuestInfo>();
+			List<QuestWebHelper.NpcInfo> npcEntries = new List<QuestWebHelper.NpcInfo>();
+			List<QuestWebHelper.QuestDetails> questInfos = new List<QuestWebHelper.QuestDetails>();
 			// Blocks are split on a single separator character, so the multi-line block separator
 			// is first turned into that character. The two earlier replacements normalise the text
 			// first.
@@ -52,27 +52,27 @@ namespace Quester.Profile.ProfilesCreator
 				{
 					if (text3.Contains(StringTable.PathSettings.nJ3oP6TQ2a(19792)) || text3.Contains(StringTable.PathSettings.nJ3oP6TQ2a(19806)))
 					{
-						currentTalk = amDFndoKaj(text3);
+						currentTalk = WebHelper.ParseLeadingNumber(text3);
 						if (currentTalk > 0)
 						{
 							bool named = text3.Contains(StringTable.PathSettings.nJ3oP6TQ2a(19806));
 							// A named line always adds a new entry, even for a repeated id. An
 							// unnamed id is added only once.
-							if (named || npcEntries.All(n => n.R62FbuDVNh != currentTalk))
+							if (named || npcEntries.All(n => n.Id != currentTalk))
 							{
 								string text4 = "";
 								if (named)
 								{
-									string text5 = qZoFC0HI4F(text3, StringTable.PathSettings.nJ3oP6TQ2a(19822), StringTable.PathSettings.nJ3oP6TQ2a(19840));
+									string text5 = WebHelper.GetBetween(text3, StringTable.PathSettings.nJ3oP6TQ2a(19822), StringTable.PathSettings.nJ3oP6TQ2a(19840));
 									if (!string.IsNullOrWhiteSpace(text5))
 									{
 										text4 = text5;
 									}
 								}
-								npcEntries.Add(new NpcEntry
+								npcEntries.Add(new QuestWebHelper.NpcInfo
 								{
-									R62FbuDVNh = currentTalk,
-									rdoFSi5kxp = named,
+									Id = currentTalk,
+									Flag = named,
 									Name = text4
 								});
 							}
@@ -80,15 +80,15 @@ namespace Quester.Profile.ProfilesCreator
 					}
 					else if (currentTalk > 0 && (text3.Contains(StringTable.PathSettings.nJ3oP6TQ2a(19848)) || text3.Contains(StringTable.PathSettings.nJ3oP6TQ2a(19866))))
 					{
-						int idQuest = amDFndoKaj(text3);
+						int idQuest = WebHelper.ParseLeadingNumber(text3);
 						if (idQuest > 0)
 						{
 							// Quest data is fetched once per id and reused for later lines.
-							if (questInfos.All(qa => qa.nrOF8b7seL != idQuest))
+							if (questInfos.All(qa => qa.Id != idQuest))
 							{
-								questInfos.Add((QuestInfo)jtwFLomCXBjhghqZds7(idQuest));
+								questInfos.Add(WebHelper.LoadQuestDetails(idQuest));
 							}
-							QuestInfo questInfo = questInfos.FirstOrDefault(qj => qj.nrOF8b7seL == idQuest);
+							QuestWebHelper.QuestDetails questInfo = questInfos.FirstOrDefault(qj => qj.Id == idQuest);
 							if (questInfo != null)
 							{
 								// Turn-in is tested first, so a line that matches both markers
@@ -98,7 +98,7 @@ namespace Quester.Profile.ProfilesCreator
 								{
 									// First picks the earliest entry with this id, so quests on a
 									// repeated named NPC attach to its first entry.
-									npcEntries.First(n => n.R62FbuDVNh == currentTalk).aOTFADPOWt.Add(idQuest);
+									npcEntries.First(n => n.Id == currentTalk).EndQuestIds.Add(idQuest);
 									questerProfile.QuestsSorted.Add(new QuestsSorted
 									{
 										Action = QuestAction.TurnIn,
@@ -107,7 +107,7 @@ namespace Quester.Profile.ProfilesCreator
 								}
 								else if (text3.Contains(StringTable.PathSettings.nJ3oP6TQ2a(19866)))
 								{
-									npcEntries.First(n => n.R62FbuDVNh == currentTalk).w3TFxBaC3F.Add(idQuest);
+									npcEntries.First(n => n.Id == currentTalk).StartQuestIds.Add(idQuest);
 									questerProfile.QuestsSorted.Add(new QuestsSorted
 									{
 										Action = QuestAction.PickUp,
@@ -122,10 +122,10 @@ namespace Quester.Profile.ProfilesCreator
 					// earlier line, because this path never fetches quest data.
 					if (text3.Contains(StringTable.PathSettings.nJ3oP6TQ2a(19884)))
 					{
-						int talkQuestId = amDFndoKaj(qZoFC0HI4F(text3, StringTable.PathSettings.nJ3oP6TQ2a(19884), StringTable.PathSettings.nJ3oP6TQ2a(19894)));
+						int talkQuestId = WebHelper.ParseLeadingNumber(WebHelper.GetBetween(text3, StringTable.PathSettings.nJ3oP6TQ2a(19884), StringTable.PathSettings.nJ3oP6TQ2a(19894)));
 						if (talkQuestId > 0)
 						{
-							QuestInfo talkQuest = questInfos.FirstOrDefault(qj => qj.nrOF8b7seL == talkQuestId);
+							QuestWebHelper.QuestDetails talkQuest = questInfos.FirstOrDefault(qj => qj.Id == talkQuestId);
 							if (talkQuest != null)
 							{
 								questerProfile.QuestsSorted.Add(new QuestsSorted
@@ -139,46 +139,46 @@ namespace Quester.Profile.ProfilesCreator
 				}
 			}
 			string text2 = "";
-			foreach (NpcEntry npcEntry in npcEntries)
+			foreach (QuestWebHelper.NpcInfo npcEntry in npcEntries)
 			{
 				// NPCs without any pick-up or turn-in quest are left out of the profile.
-				if (npcEntry.w3TFxBaC3F.Count <= 0 && npcEntry.aOTFADPOWt.Count <= 0)
+				if (npcEntry.StartQuestIds.Count <= 0 && npcEntry.EndQuestIds.Count <= 0)
 				{
 					continue;
 				}
 				NPCQuest npcquest = new NPCQuest();
-				if (npcEntry.rdoFSi5kxp)
+				if (npcEntry.Flag)
 				{
 					npcquest.Name = npcEntry.Name;
 				}
 				else
 				{
 					// For unnamed entries, the name and position come from a lookup by id.
-					NpcEntry npcinfo2 = CWiFRmTy5t(npcEntry.R62FbuDVNh);
+					QuestWebHelper.NpcInfo npcinfo2 = WebHelper.LoadNpcInfo(npcEntry.Id);
 					npcquest.Name = npcinfo2.Name;
-					npcquest.Id = npcEntry.R62FbuDVNh;
-					npcquest.PickUpQuests = npcEntry.w3TFxBaC3F;
-					npcquest.TurnInQuests = npcEntry.aOTFADPOWt;
-					npcquest.Position = npcinfo2.E0PF1Rr53V;
+					npcquest.Id = npcEntry.Id;
+					npcquest.PickUpQuests = npcEntry.StartQuestIds;
+					npcquest.TurnInQuests = npcEntry.EndQuestIds;
+					npcquest.Position = npcinfo2.Position;
 				}
 				questerProfile.NpcQuest.Add(npcquest);
 			}
-			foreach (QuestInfo questJason3 in questInfos)
+			foreach (QuestWebHelper.QuestDetails questJason3 in questInfos)
 			{
 				text2 = string.Concat(text2, StringTable.PathSettings.nJ3oP6TQ2a(17918)
 					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18554), CleanName(questJason3.Name, false))
-					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18580), string.Concat(questJason3.nrOF8b7seL))
-					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18602), questJason3.FSvonZZ8Ja)
+					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18580), string.Concat(questJason3.Id))
+					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18602), questJason3.Kind)
 					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18618), string.Concat(StringTable.PathSettings.nJ3oP6TQ2a(5138), questJason3.Name, StringTable.PathSettings.nJ3oP6TQ2a(5138)))
-					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18654), string.Concat(questJason3.aQHFz5CAJk))
-					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18670), string.Concat(questJason3.S7ooCgvxcL))
-					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18686), string.Concat(questJason3.TrFoGuV5Y5))
-					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18702), string.Concat(questJason3.a9goRTMoIE))
-					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18718), questJason3.PuNoJC7OAI ?? ""));
+					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18654), string.Concat(questJason3.FirstPartValue))
+					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18670), string.Concat(questJason3.SecondPartValue))
+					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18686), string.Concat(questJason3.ThirdPartValue))
+					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18702), string.Concat(questJason3.FourthPartValue))
+					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18718), questJason3.Notes ?? ""));
 			}
 			// The profile lines are read back from the same path given to this call, and the file
 			// is deleted afterwards.
-			WySjCemilRahncka7p4(StringTable.PathSettings.nJ3oP6TQ2a(19900), questerProfile);
+			XmlSerializer.Serialize(StringTable.PathSettings.nJ3oP6TQ2a(19900), questerProfile);
 			string[] profileLines = Others.ReadFileAllLines(StringTable.PathSettings.nJ3oP6TQ2a(19900));
 			if (File.Exists(StringTable.PathSettings.nJ3oP6TQ2a(19900)))
 			{

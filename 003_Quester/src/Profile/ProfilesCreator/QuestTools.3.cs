@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using wManager.Wow.Class;
 using System.IO;
+using System.Linq;
 using QuestScripts;
 
 
@@ -20,7 +21,9 @@ namespace Quester.Profile.ProfilesCreator
             {
                 return;
             }
-            foreach (KeyValuePair<string, QuestClass> quest in QuestScriptLoader.LoadQuests(text))
+            // The loader compiles one script file: each C# or VB file of the folder is loaded.
+            foreach (string file in Directory.GetFiles(text, "*.cs").Concat(Directory.GetFiles(text, "*.vb")))
+            foreach (KeyValuePair<string, QuestClass> quest in QuestScriptLoader.LoadQuests(file))
             {
                 // A Windows TextBox breaks lines on "\r\n", giving one key per line.
                 this.OutputBox.Text = this.OutputBox.Text + quest.Key + "\r\n";

@@ -229,7 +229,7 @@ namespace Quester.Profile.ProfilesCreator
             this.ResetButton.TabIndex = 19;
             this.ResetButton.Text = StringTable.PathSettings.GetString(27948);
             this.ResetButton.UseVisualStyleBackColor = true;
-            this.ResetButton.Click += new System.EventHandler(this.OnResetButtonClick);
+            this.ResetButton.Click += new System.EventHandler(this.ConvertHbProfile_Click);
 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

@@ -26,7 +26,7 @@ namespace Quester.Profile.ProfilesCreator
             {
                 return "";
             }
-            name = Xl9FgKeMCy(name.Replace(StringTable.PathSettings.nJ3oP6TQ2a(6692), "").Replace(StringTable.PathSettings.nJ3oP6TQ2a(6708), ""));
+            name = WebHelper.KeepLetters(name.Replace(StringTable.PathSettings.nJ3oP6TQ2a(6692), "").Replace(StringTable.PathSettings.nJ3oP6TQ2a(6708), ""));
             // Checked again because stripping can leave nothing, and the capitalize step below
             // reads name[0], which would throw on an empty string.
             if (string.IsNullOrWhiteSpace(name))
@@ -114,20 +114,20 @@ namespace Quester.Profile.ProfilesCreator
             // fallback message is shown.
             if (int.TryParse(ItemTextBox.Text, out questId))
             {
-                QuestInfo quest = mEnFGndP3I(questId);
+                QuestWebHelper.QuestDetails quest = WebHelper.LoadQuestDetails(questId);
                 // Each placeholder in the template is replaced in turn. The quest name appears
                 // twice: once passed through CleanName, and once raw with the same fixed string on
                 // both sides. A null value for the last field becomes "".
                 text += StringTable.PathSettings.nJ3oP6TQ2a(17918)
                     .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18554), CleanName(quest.Name, false))
-                    .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18580), quest.nrOF8b7seL.ToString())
-                    .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18602), quest.FSvonZZ8Ja)
+                    .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18580), quest.Id.ToString())
+                    .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18602), quest.Kind)
                     .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18618), StringTable.PathSettings.nJ3oP6TQ2a(5138) + quest.Name + StringTable.PathSettings.nJ3oP6TQ2a(5138))
-                    .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18654), quest.aQHFz5CAJk.ToString())
-                    .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18670), string.Concat(quest.S7ooCgvxcL))
-                    .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18686), string.Concat(quest.TrFoGuV5Y5))
-                    .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18702), quest.a9goRTMoIE.ToString())
-                    .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18718), quest.PuNoJC7OAI ?? "");
+                    .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18654), quest.FirstPartValue.ToString())
+                    .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18670), string.Concat(quest.SecondPartValue))
+                    .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18686), string.Concat(quest.ThirdPartValue))
+                    .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18702), quest.FourthPartValue.ToString())
+                    .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18718), quest.Notes ?? "");
             }
             if (string.IsNullOrWhiteSpace(text))
             {
@@ -145,21 +145,21 @@ namespace Quester.Profile.ProfilesCreator
             // id lists, each with its own header and closing line, then the position.
             if (int.TryParse(QuestIdInputBox.Text, out npcId))
             {
-                NpcEntry npc = CWiFRmTy5t(npcId);
-                text = text + string.Format(StringTable.PathSettings.nJ3oP6TQ2a(18804), npc.R62FbuDVNh, npc.Name) + Environment.NewLine;
+                QuestWebHelper.NpcInfo npc = WebHelper.LoadNpcInfo(npcId);
+                text = text + string.Format(StringTable.PathSettings.nJ3oP6TQ2a(18804), npc.Id, npc.Name) + Environment.NewLine;
                 text = text + StringTable.PathSettings.nJ3oP6TQ2a(18914) + Environment.NewLine;
-                foreach (int id in npc.w3TFxBaC3F)
+                foreach (int id in npc.StartQuestIds)
                 {
                     text = text + string.Format(StringTable.PathSettings.nJ3oP6TQ2a(18958), id) + Environment.NewLine;
                 }
                 text = text + StringTable.PathSettings.nJ3oP6TQ2a(19006) + Environment.NewLine;
                 text = text + StringTable.PathSettings.nJ3oP6TQ2a(19052) + Environment.NewLine;
-                foreach (int id in npc.aOTFADPOWt)
+                foreach (int id in npc.EndQuestIds)
                 {
                     text = text + string.Format(StringTable.PathSettings.nJ3oP6TQ2a(18958), id) + Environment.NewLine;
                 }
                 text = text + StringTable.PathSettings.nJ3oP6TQ2a(19096) + Environment.NewLine;
-                text = text + string.Format(StringTable.PathSettings.nJ3oP6TQ2a(19142), npc.E0PF1Rr53V.X.ToString(CultureInfo.InvariantCulture).Replace(StringTable.PathSettings.nJ3oP6TQ2a(5720), StringTable.PathSettings.nJ3oP6TQ2a(5726)), npc.E0PF1Rr53V.Y.ToString(CultureInfo.InvariantCulture).Replace(StringTable.PathSettings.nJ3oP6TQ2a(5720), StringTable.PathSettings.nJ3oP6TQ2a(5726)), npc.E0PF1Rr53V.Z.ToString(CultureInfo.InvariantCulture).Replace(StringTable.PathSettings.nJ3oP6TQ2a(5720), StringTable.PathSettings.nJ3oP6TQ2a(5726))) + Environment.NewLine;
+                text = text + string.Format(StringTable.PathSettings.nJ3oP6TQ2a(19142), npc.Position.X.ToString(CultureInfo.InvariantCulture).Replace(StringTable.PathSettings.nJ3oP6TQ2a(5720), StringTable.PathSettings.nJ3oP6TQ2a(5726)), npc.Position.Y.ToString(CultureInfo.InvariantCulture).Replace(StringTable.PathSettings.nJ3oP6TQ2a(5720), StringTable.PathSettings.nJ3oP6TQ2a(5726)), npc.Position.Z.ToString(CultureInfo.InvariantCulture).Replace(StringTable.PathSettings.nJ3oP6TQ2a(5720), StringTable.PathSettings.nJ3oP6TQ2a(5726))) + Environment.NewLine;
                 text = text + StringTable.PathSettings.nJ3oP6TQ2a(19308) + Environment.NewLine;
             }
             if (string.IsNullOrWhiteSpace(text))

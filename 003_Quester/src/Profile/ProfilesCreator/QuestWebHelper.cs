@@ -112,14 +112,14 @@ namespace Quester.Profile.ProfilesCreator
             quest = new QuestFromWeb();
             // Only a fetched page is cached. A blank, rejected or non-matching page returns false
             // before the Add, so the next call fetches again.
-            string page = GetWebContent(BotTextTable.EnocuxaukouIbaex() + questId, "");
+            string page = GetWebContent(BotTextTable.GetText233() + questId, "");
             // The page must contain the requested id as text. Pages that do not mention it are
             // treated as not found.
-            if (string.IsNullOrWhiteSpace(page) || page.Contains(BotTextTable.OfibuKuvupalur()) || !page.Contains(questId.ToString(CultureInfo.InvariantCulture)))
+            if (string.IsNullOrWhiteSpace(page) || page.Contains(BotTextTable.GetText234()) || !page.Contains(questId.ToString(CultureInfo.InvariantCulture)))
                 return false;
-            quest.QuestId = ParseInt(GetBetween(page, BotTextTable.GetText235(), BotTextTable.EtekuaWuici()));
-            quest.Title = GetBetween(page, BotTextTable.Asasabiq(), BotTextTable.GetText238());
-            quest.ReqLevel = ParseInt(this.GetBetween(page, BotTextTable.Galuguxakaup(), BotTextTable.GetText240()));
+            quest.QuestId = ParseInt(GetBetween(page, BotTextTable.GetText235(), BotTextTable.GetText236()));
+            quest.Title = GetBetween(page, BotTextTable.GetText237(), BotTextTable.GetText238());
+            quest.ReqLevel = ParseInt(this.GetBetween(page, BotTextTable.GetText239(), BotTextTable.GetText240()));
             _questCache.Add(questId, quest);
         }
 
@@ -175,7 +175,7 @@ namespace Quester.Profile.ProfilesCreator
     internal QuestDetails LoadQuestDetails(int questId)
     {
         QuestDetails details = new QuestDetails{ Id = questId};
-        string page = GetWebContent(BotTextTable.AfeteXaumiuguc(), BotTextTable.GetText245() + questId);
+        string page = GetWebContent(BotTextTable.GetText244(), BotTextTable.GetText245() + questId);
         if (!string.IsNullOrWhiteSpace(page))
         {
             if (page.Contains(BotTextTable.GetText246()))
@@ -184,24 +184,24 @@ namespace Quester.Profile.ProfilesCreator
                 if (!string.IsNullOrWhiteSpace(name))
                     details.Name = name;
             }
-            if (page.Contains(BotTextTable.TaepuifodipeteIjeu()))
+            if (page.Contains(BotTextTable.GetText249()))
             {
-                string block = GetBetween(page, BotTextTable.Afero(), BotTextTable.GetText251());
+                string block = GetBetween(page, BotTextTable.GetText250(), BotTextTable.GetText251());
                 if (!string.IsNullOrWhiteSpace(block))
                 {
-                    string[] parts = block.Replace(BotTextTable.Caimopik(), BotTextTable.Ixioqueweica()).Split('¤');
+                    string[] parts = block.Replace(BotTextTable.GetText252(), BotTextTable.GetText253()).Split('¤');
                     List<string> matching = new List<string>();
                     // This walks backwards, so matching holds the parts in reverse page order.
                     // FirstPartValue therefore comes from the last matching part on the page.
                     for (int a = parts.Length - 1; a >= 0; a--)
                     {
-                        if (parts[a].Contains(BotTextTable.EduwefWodotau()))
+                        if (parts[a].Contains(BotTextTable.GetText254()))
                             matching.Add(parts[a]);
                     }
                     parts = matching.ToArray();
                     if (parts.Length > 0)
                     {
-                        details.Kind = BotTextTable.EqeulubaodeafuCiudusome();
+                        details.Kind = BotTextTable.GetText255();
                         // Only the first four matching parts set a value. Later parts still add to
                         // Notes.
                         for (int b = 0; b <= parts.Length - 1; b++)
@@ -210,15 +210,15 @@ namespace Quester.Profile.ProfilesCreator
                             {
                                 if (parts[b].Contains(BotTextTable.GetText256()))
                                 {
-                                    details.Notes += BotTextTable.GetText257() + GetBetween(parts[b], BotTextTable.GetText258(), BotTextTable.Aluwa()) + Environment.NewLine;
+                                    details.Notes += BotTextTable.GetText257() + GetBetween(parts[b], BotTextTable.GetText258(), BotTextTable.GetText259()) + Environment.NewLine;
                                 }
                                 if (parts[b].Contains(BotTextTable.GetText260()))
                                 {
-                                    details.Notes += BotTextTable.EgoakiocRue() + GetBetween(parts[b], BotTextTable.Jajaisek(), BotTextTable.Xulias()) + BotTextTable.GetText264() + Environment.NewLine;
+                                    details.Notes += BotTextTable.GetText261() + GetBetween(parts[b], BotTextTable.GetText262(), BotTextTable.GetText263()) + BotTextTable.GetText264() + Environment.NewLine;
                                 }
-                                if (parts[b].Contains(BotTextTable.UpisauweikaepaDutie()))
+                                if (parts[b].Contains(BotTextTable.GetText265()))
                                 {
-                                    string countText = GetBetween(parts[b], BotTextTable.WopoepHeota(), BotTextTable.DenitaoveijaoIsiba());
+                                    string countText = GetBetween(parts[b], BotTextTable.GetText266(), BotTextTable.GetText267());
                                     int count;
                                     // A count that is present but unparsable leaves the value at
                                     // 0. A part with no count marker counts as 1.
@@ -272,22 +272,22 @@ namespace Quester.Profile.ProfilesCreator
     internal NpcInfo LoadNpcInfo(int npcId)
     {
         NpcInfo npc = new NpcInfo {Id = npcId};
-        string page = GetWebContent(BotTextTable.GetText268(), BotTextTable.EruenaorauwoPaomu() + npcId);
+        string page = GetWebContent(BotTextTable.GetText268(), BotTextTable.GetText269() + npcId);
 
         if (!string.IsNullOrWhiteSpace(page))
         {
             if (page.Contains(BotTextTable.GetText270()))
             {
-                string name = this.GetBetween(page, BotTextTable.IbounoitiaHuniqima(), BotTextTable.Efika());
+                string name = this.GetBetween(page, BotTextTable.GetText271(), BotTextTable.GetText272());
                 if (!string.IsNullOrWhiteSpace(name))
                     npc.Name = name;
             }
             if (page.Contains(BotTextTable.GetText273()))
             {
-                string block = this.GetBetween(page, BotTextTable.GetText274(), BotTextTable.UsoumuawafJec());
+                string block = this.GetBetween(page, BotTextTable.GetText274(), BotTextTable.GetText275());
                 if (!string.IsNullOrWhiteSpace(block))
                 {
-                    string[] parts = block.Replace(BotTextTable.GetText276(), BotTextTable.Poneoxeluabud()).Split('¤');
+                    string[] parts = block.Replace(BotTextTable.GetText276(), BotTextTable.GetText277()).Split('¤');
                     // Ids are gathered last to first, unparsable ids are skipped, and duplicates
                     // are kept.
                     for (int a = parts.Length - 1; a >= 0; a--)
@@ -295,25 +295,25 @@ namespace Quester.Profile.ProfilesCreator
                         if (parts[a].Contains(BotTextTable.GetText278()))
                         {
                             int id;
-                            string idText = this.GetBetween(parts[a], BotTextTable.GetText279(), BotTextTable.Jokolefei());
+                            string idText = this.GetBetween(parts[a], BotTextTable.GetText279(), BotTextTable.GetText280());
                             if (int.TryParse(idText, out id))
                                 npc.StartQuestIds.Add(id);
                         }
                     }
                 }
             }
-            if (page.Contains(BotTextTable.IcaulAsiec()))
+            if (page.Contains(BotTextTable.GetText281()))
             {
-                string block = this.GetBetween(page, BotTextTable.FuafitogobubiUveacatio(), BotTextTable.GetText283());
+                string block = this.GetBetween(page, BotTextTable.GetText282(), BotTextTable.GetText283());
                 if (!string.IsNullOrWhiteSpace(block))
                 {
-                    string[] parts = block.Replace(BotTextTable.Wotiegekuex(), BotTextTable.GetText285()).Split('¤');
+                    string[] parts = block.Replace(BotTextTable.GetText284(), BotTextTable.GetText285()).Split('¤');
                     for (int a = parts.Length - 1; a >= 0; a--)
                     {
                         if (parts[a].Contains(BotTextTable.GetText286()))
                         {
                             int id;
-                            string idText = this.GetBetween(parts[a], BotTextTable.FocunokovaBoucoeboc(), BotTextTable.GetText288());
+                            string idText = this.GetBetween(parts[a], BotTextTable.GetText287(), BotTextTable.GetText288());
                             if (int.TryParse(idText, out id))
                                 npc.EndQuestIds.Add(id);
                         }
@@ -396,13 +396,13 @@ namespace Quester.Profile.ProfilesCreator
         {
             // The separator is added only when a query is given.
             if (!string.IsNullOrWhiteSpace(query))
-                url = url + BotTextTable.Avovipa() + query;
+                url = url + BotTextTable.GetText241() + query;
             HttpWebRequest request = (HttpWebRequest) WebRequest.Create(url);
             request.UserAgent = BotTextTable.GetText242();
             // 30000 ms is a 30 second limit for the request.
             request.Timeout = 30000;
             response = (HttpWebResponse) request.GetResponse();
-            reader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(BotTextTable.Buicoeraemiu()));
+            reader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(BotTextTable.GetText243()));
             content = reader.ReadToEnd();
         }
         catch (Exception)

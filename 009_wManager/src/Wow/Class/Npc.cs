@@ -1,4 +1,5 @@
 using System;
+using System.Xml.Serialization;
 using robotManager.Helpful;
 using wManager.Wow.Enums;
 
@@ -13,11 +14,24 @@ namespace wManager.Wow.Class
     {
         public string Name { get; set; }
         public int Entry { get; set; }
-        public Vector3 Position { get; set; }
+        public Vector3 Position { get; set; } = new Vector3();
         public ContinentId ContinentId { get; set; }
         public NpcType Type { get; set; }
         public FactionType Faction { get; set; }
         public bool CanFlyTo { get; set; }
+
+        /// <summary>
+        /// The position's coordinates, as a quest profile gives them (not written to XML: Position
+        /// holds them).
+        /// </summary>
+        [XmlIgnore]
+        public float PosX { get => Position.X; set => Position.X = value; }
+
+        [XmlIgnore]
+        public float PosY { get => Position.Y; set => Position.Y = value; }
+
+        [XmlIgnore]
+        public float PosZ { get => Position.Z; set => Position.Z = value; }
 
         /// <summary>
         /// Known well enough to go to: a name, an entry, a place and what it serves for.

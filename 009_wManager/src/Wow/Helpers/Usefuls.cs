@@ -58,6 +58,14 @@ namespace wManager.Wow.Helpers
         }
 
         /// <summary>
+        /// Chooses the index-th (from 1) option of the open gossip window.
+        /// </summary>
+        public static void SelectGossipOption(int index)
+        {
+            Lua.LuaDoString("SelectGossipOption(" + index + ")");
+        }
+
+        /// <summary>
         /// Waits while the player casts.
         /// </summary>
         public static void WaitIsCasting()
