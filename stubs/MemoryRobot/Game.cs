@@ -177,13 +177,12 @@ namespace MemoryRobot
             WriteUInt64(Layout.TargetGuid, World.Me.Target);
 
             Array.Clear(_image, (int) (Layout.Objects - Layout.ImageBase), (int) (Layout.Strings - Layout.Objects));
-            uint index = 0;
             uint previous = Layout.ObjectManager + Layout.FirstObject - Layout.Next;
             Func<int, ulong, int, uint> add = (type, guid, entry) =>
             {
-                uint obj = Layout.Objects + index * Layout.ObjectSize;
-                uint descriptor = Layout.DescriptorBlocks + index * Layout.DescriptorSize;
-                index++;
+                // An object keeps its place (by its guid) for as long as it exists.
+                uint obj = Layout.Objects + (uint) (guid - 1) * Layout.ObjectSize;
+                uint descriptor = Layout.DescriptorBlocks + (uint) (guid - 1) * Layout.DescriptorSize;
                 WriteUInt32(previous + Layout.Next, obj);
                 previous = obj;
                 WriteUInt32(obj + Layout.Descriptor, descriptor);
@@ -393,6 +392,8 @@ namespace MemoryRobot
             if (target == null)
                 return;
             var unit = target as WorldUnit;
+            if (unit == null ? Gather(target) : StartPetBattle(unit))
+                return;
             if (unit != null && unit.Lootable && unit.Health <= 0)
             {
                 unit.Lootable = false;

@@ -56,7 +56,7 @@ namespace wManager.Wow.Class
             }
 
             var nearestGameObject = ObjectManager.ObjectManager.GetNearestWoWGameObject(
-                ObjectManager.ObjectManager.GetWoWGameObjectById(EntryIdTarget), true
+                ObjectManager.ObjectManager.GetWoWGameObjectByEntry(EntryIdTarget), true
                 , true);
 
             // Dead units are left out unless IgnoreIfDead is set.
