@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using robotManager.Helpful;
 using wManager.Events;
+using wManager.Wow.Class;
 using wManager.Wow.Helpers;
 using wManager.Wow.ObjectManager;
 using Xunit;
@@ -51,6 +53,30 @@ namespace Bot.Tests.wManager
             Quest.CompleteQuest(1);
             Assert.Empty(Quest.GetLogQuestId());
             Assert.True(Quest.GetQuestCompleted(new List<int> {5, 101}));
+        }
+
+        private class UseHerbs : QuestInteractWithClass
+        {
+            public UseHerbs()
+            {
+                QuestId = new List<int> {101};
+                Step = new List<int> {2};
+                EntryIdTarget = new List<int> {1617};
+            }
+        }
+
+        [Fact]
+        public void AnInteractWithStepUsesEachObjectOfItsEntryOnceUntilTheQuestIsDone()
+        {
+            GameWorld.Start(@"<Me Name='Quester' /><Unit Entry='3158' Name='Duokna' X='10' Y='0' Z='0' />
+<GameObject Entry='1617' Name='Silverleaf' X='0' Y='10' Z='0' Type='3' /><GameObject Entry='1617' Name='Silverleaf' X='0' Y='-10' Z='0' Type='3' />
+<Quest Id='101' Name='Herbs' Giver='3158' Ender='3158'><Objective Entry='1617' Name='Silverleaf used' Count='2' /></Quest>".Replace('\'', '"'), "Latency=\"0\"");
+            Quest.QuesterCurrentContext.NPCList = new List<NPCQuest> {new NPCQuest(3158, new Vector3(10, 0, 0), new List<int> {101}, new List<int> {101})};
+            var quest = new UseHerbs();
+            for (int i = 0; i < 10 && quest.PulseAllInOne(); i++)
+            {
+            }
+            Assert.True(Quest.GetQuestCompleted(101));
         }
 
         [Fact]
