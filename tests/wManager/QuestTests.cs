@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using robotManager.Helpful;
+using wManager;
 using wManager.Events;
 using wManager.Wow.Class;
 using wManager.Wow.Helpers;
@@ -76,6 +77,7 @@ namespace Bot.Tests.wManager
             for (int i = 0; i < 10 && quest.PulseAllInOne(); i++)
             {
             }
+            wManagerSetting.ClearBlacklist(); // the next world's objects take the same guids
             Assert.True(Quest.GetQuestCompleted(101));
         }
 
