@@ -19,6 +19,7 @@ namespace MemoryRobot
             RegisterEventsLua();
             RegisterConfigLua();
             RegisterRunesLua();
+            RegisterQuestsLua();
             RegisterPetBattlesLua();
             RegisterTownLua();
             g["GetRealmName"] = (Func<string>) (() => World.Realm);

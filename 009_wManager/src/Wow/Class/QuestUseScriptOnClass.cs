@@ -56,7 +56,7 @@ namespace wManager.Wow.Class
 			if (EntryIdTarget.Count > 0)
 			{
 				nearestEntryObject = ObjectManager.ObjectManager.GetNearestWoWGameObject(
-					ObjectManager.ObjectManager.GetWoWGameObjectById(EntryIdTarget));
+					ObjectManager.ObjectManager.GetWoWGameObjectByEntry(EntryIdTarget));
 
 				nearestEntryUnit = ObjectManager.ObjectManager.GetNearestWoWUnit(
 					ObjectManager.ObjectManager.GetWoWUnitByEntry(EntryIdTarget));
