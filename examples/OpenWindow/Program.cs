@@ -18,6 +18,9 @@ namespace OpenWindow
         {
             if (args.Length > 1 && WowMemory.Attach(Others.ParseInt(args[1])))
                 Pulsator.Initialize();
+            // An error in a window's handler is logged, and the window stays open.
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+            Application.ThreadException += (sender, e) => Logging.WriteError("OpenWindow: " + e.Exception, true);
             switch (args.Length > 0 ? args[0] : "")
             {
                 case "GeneralSettings":
