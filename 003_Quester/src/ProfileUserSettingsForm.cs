@@ -33,7 +33,7 @@ namespace Quester
             {
                 // When the file is absent, the constructor returns before InitializeComponent, so
                 // the form never gets controls.
-                if (!System.IO.File.Exists(Application.StartupPath + "\\" + profilePath))
+                if (!System.IO.File.Exists(Application.StartupPath + "\\Profiles\\" + profilePath))
                 {
                     MessageBox.Show("Vous devez avoir un profil charger.");
                     return;

@@ -17,14 +17,22 @@ namespace Quester.Profile
     [XmlInclude(typeof(KillAndLootEasyQuestClass))]
     [XmlInclude(typeof(UseSpellOnEasyQuestClass))]
     [XmlInclude(typeof(GathererEasyQuestClass))]
+    [XmlInclude(typeof(OverridePulseCSharpCodeEasyQuestClass))]
+    [XmlInclude(typeof(FollowPathEasyQuestClass))]
+    [XmlInclude(typeof(FollowNpcEasyQuestClass))]
     public class BaseEasyQuestClass
     {
         /// <summary>
-        /// Each step kind overrides this to report its own type.
+        /// Each step kind overrides _type to report its own type; GetQuestType() is the same member.
         /// </summary>
+        internal virtual EasyQuestType _type
+        {
+            get { return EasyQuestType.None; }
+        }
+
         internal virtual EasyQuestType GetQuestType()
         {
-            return EasyQuestType.None;
+            return _type;
         }
     }
 }
