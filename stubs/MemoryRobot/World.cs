@@ -24,6 +24,41 @@ namespace MemoryRobot
         [XmlElement("Player")] public List<WorldUnit> Players = new List<WorldUnit>();
         [XmlElement("GameObject")] public List<WorldObject> GameObjects = new List<WorldObject>();
         [XmlElement("CVar")] public List<WorldCVar> CVars = new List<WorldCVar>();
+        [XmlElement("Quest")] public List<WorldQuest> Quests = new List<WorldQuest>();
+    }
+
+    /// <summary>
+    /// A quest: given by the unit of entry Giver, handed in to the unit of entry Ender; InLog while
+    /// the player has it, Done once handed in.
+    /// </summary>
+    public class WorldQuest
+    {
+        [XmlAttribute] public int Id;
+        [XmlAttribute] public string Name = "";
+        [XmlAttribute] public int Level = 1;
+        [XmlAttribute] public int Giver;
+        [XmlAttribute] public int Ender;
+        [XmlAttribute] public bool InLog;
+        [XmlAttribute] public bool Done;
+        [XmlAttribute] public int TimeLimit; // seconds; 0: not timed
+        [XmlIgnore] public DateTime Accepted;
+        [XmlElement("Objective")] public List<WorldObjective> Objectives = new List<WorldObjective>();
+
+        public bool Complete
+        {
+            get { return Objectives.TrueForAll(o => o.Have >= o.Count); }
+        }
+    }
+
+    /// <summary>
+    /// Kill Count units, or use Count game objects, of that entry.
+    /// </summary>
+    public class WorldObjective
+    {
+        [XmlAttribute] public int Entry;
+        [XmlAttribute] public string Name = "";
+        [XmlAttribute] public int Count = 1;
+        [XmlAttribute] public int Have;
     }
 
     public class WorldCVar
@@ -41,6 +76,7 @@ namespace MemoryRobot
         [XmlAttribute] public float Y;
         [XmlAttribute] public float Z;
         [XmlAttribute] public int Type; // game object type (19: mailbox, 3: chest, ...)
+        public WorldItem Gives; // what gathering it (a herb, a vein) puts in the bags
     }
 
     public class WorldUnit : WorldObject
@@ -62,6 +98,8 @@ namespace MemoryRobot
         [XmlIgnore] public ulong Target;
         [XmlIgnore] public int CastingSpellId;
         [XmlIgnore] public DateTime CastEnd;
+        [XmlElement("Spell")] public List<WorldSpell> Spells = new List<WorldSpell>(); // a trainer's: what it teaches
+        [XmlElement("BattlePet")] public List<WorldBattlePet> BattlePets = new List<WorldBattlePet>(); // the player's pets (the first three fight), or a wild pet's team
     }
 
     public class WorldPlayer : WorldUnit
@@ -71,7 +109,8 @@ namespace MemoryRobot
         [XmlAttribute] public string FactionGroup = "Alliance";
         [XmlIgnore] public bool Attacking; // auto-attack on its target
         [XmlIgnore] public bool Ghost; // released its spirit
-        [XmlElement("Spell")] public List<WorldSpell> Spells = new List<WorldSpell>();
+        [XmlAttribute] public int TalentPoints; // unspent
+        [XmlIgnore] public List<int> Talents = new List<int>(); // learned
         [XmlElement("Bag")] public List<WorldBag> Bags = new List<WorldBag>();
         [XmlElement("Skill")] public List<WorldSkill> Skills = new List<WorldSkill>();
         [XmlElement("Rune")] public List<WorldRune> Runes = new List<WorldRune>();
@@ -105,6 +144,16 @@ namespace MemoryRobot
         [XmlAttribute] public int CastTimeMs;
         [XmlAttribute] public bool Mount; // casting it mounts the player
         [XmlAttribute] public bool OnItem; // cast on the bag item used next (milling, prospecting)
+    }
+
+    public class WorldBattlePet
+    {
+        [XmlAttribute] public string Name = "";
+        [XmlAttribute] public int Species;
+        [XmlAttribute] public int Quality = 2; // 1 poor to 4 rare
+        [XmlAttribute] public int Health = 100;
+        [XmlAttribute] public int MaxHealth = 100;
+        [XmlAttribute] public int Power = 20; // what each of its abilities hits for
     }
 
     public class WorldSkill

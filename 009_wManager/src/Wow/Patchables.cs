@@ -152,10 +152,12 @@ namespace wManager.Wow.Patchables
         {
             Gossip = 0x1,
             QuestGiver = 0x2,
+            ClassTrainer = 0x20,
             Vendor = 0x80,
             VendorFood = 0x200,
             Repair = 0x1000,
             Auctioneer = 0x200000,
+            WildBattlePet = 0x40000000,
         }
 
         /// <summary>
