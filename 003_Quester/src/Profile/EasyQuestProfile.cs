@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using wManager.Wow.Class;
 
 namespace Quester.Profile
 {
@@ -25,5 +26,18 @@ namespace Quester.Profile
         {
             return Name + " (" + QuestType + ")";
         }
+    }
+
+    /// <summary>
+    /// An easy profile: its quests with their steps (EasyQuests), their givers (NpcQuest), and the
+    /// profile's steps in order (QuestsSorted). IsBetaProfile (false) marks the file as one.
+    /// </summary>
+    [Serializable]
+    public class EasyQuestProfile
+    {
+        public bool IsBetaProfile { get; set; }
+        public List<EasyQuest> EasyQuests { get; set; } = new List<EasyQuest>();
+        public List<NPCQuest> NpcQuest { get; set; } = new List<NPCQuest>();
+        public List<QuestsSorted> QuestsSorted { get; set; } = new List<QuestsSorted>();
     }
 }

@@ -3,14 +3,16 @@ using System.Collections;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Quester.Profile.ProfilesCreator.EasyQuestClassUserControl;
 using robotManager.Helpful;
 
 namespace Quester.Profile.ProfilesCreator
 {
     /// <summary>
-    /// The quest profile editor: opens a profile, shows the items of each of its lists (steps,
-    /// quest givers, NPCs, blackspots), edits the selected one in a property grid, adds and removes
-    /// items, and saves the profile. StepEditorPanel is where the selected step's editor goes.
+    /// The quest profile editor: opens a profile (an easy profile when it says IsBetaProfile false),
+    /// shows the items of each of its lists (steps, quests, quest givers, NPCs, blackspots), edits
+    /// the selected one in a property grid, adds and removes items, and saves the profile.
+    /// StepEditorPanel is where the selected easy quest's step editor goes.
     /// </summary>
     public class ProfileEditor : Form
     {
@@ -45,7 +47,7 @@ namespace Quester.Profile.ProfilesCreator
             ItemsBox.SelectedIndexChanged += (s, e) =>
             {
                 ItemGrid.SelectedObject = ItemsBox.SelectedItem;
-                ShowStepEditor(null);
+                ShowStepEditor(StepEditor(ItemsBox.SelectedItem as EasyQuest));
             };
             ItemGrid.PropertyValueChanged += (s, e) =>
             {
@@ -62,7 +64,9 @@ namespace Quester.Profile.ProfilesCreator
 
         public bool LoadProfile(string path)
         {
-            var profile = XmlSerializer.Deserialize<QuesterProfile>(path);
+            object profile = Others.ReadFile(path, false).Contains("<IsBetaProfile>false</IsBetaProfile>")
+                ? XmlSerializer.Deserialize<EasyQuestProfile>(path)
+                : (object) XmlSerializer.Deserialize<QuesterProfile>(path);
             if (profile == null)
                 return false;
             Profile = profile;
@@ -85,6 +89,26 @@ namespace Quester.Profile.ProfilesCreator
                 return;
             editor.Dock = DockStyle.Fill;
             StepEditorPanel.Controls.Add(editor);
+        }
+
+        /// <summary>
+        /// The editor of an easy quest's step, by the step's type (null: that type has none).
+        /// </summary>
+        private static Control StepEditor(EasyQuest quest)
+        {
+            switch (quest?.QuestClass?.GetQuestType() ?? EasyQuestType.None)
+            {
+                case EasyQuestType.FollowNpc:
+                    var followNpc = (FollowNpcEasyQuestClass) quest.QuestClass;
+                    return new FollowNpcUserControl(ref followNpc);
+                case EasyQuestType.FollowPath:
+                    var followPath = (FollowPathEasyQuestClass) quest.QuestClass;
+                    return new FollowPathUserControl(ref followPath);
+                case EasyQuestType.OverridePulseCSharpCode:
+                    var code = (OverridePulseCSharpCodeEasyQuestClass) quest.QuestClass;
+                    return new OverridePulseCSharpCodeUserControl(ref code);
+            }
+            return null;
         }
 
         private void OpenProfile()
