@@ -26,8 +26,15 @@ namespace OpenWindow
                 case "QuestTools":
                     Application.Run(new Quester.Profile.ProfilesCreator.QuestTools());
                     return 0;
+                case "ProfileUserSettings" when args.Length > 2:
+                    new Quester.ProfileUserSettingsForm(args[2]);
+                    return 0;
+                case "Zygor":
+                    new Quester.Profile.Zygor.Idasei();
+                    return 0;
                 default:
-                    Console.WriteLine("Usage: OpenWindow.exe GeneralSettings|QuestTools [game process id]");
+                    Console.WriteLine("Usage: OpenWindow.exe GeneralSettings|QuestTools|Zygor [game process id]");
+                    Console.WriteLine("       OpenWindow.exe ProfileUserSettings <game process id> <profile, relative to Profiles\\>");
                     return 1;
             }
         }

@@ -45,6 +45,13 @@ namespace Quester.Bot
             _Ruviecosiusej, _VawaveiciaceoLijuroqo, _Arufuem, _Axoxoe, _TirajaiduAr,
             _IkomobiuqoPemaroWuav, _Igevu, _Luoko, _NubavUje;
 
+        private static string _IfeadexoiniuTalogexa, _Akulaoqiewaero, _Axoajerotiva,
+            _JiakehoebaolemInaexaiqu, _Bijie, _Teduoqeu, _Omuridusop, _Ewumia, _HijisojeUjiateok,
+            _Asoaja, _Vagohuaraede, _Iviuhuimuaqava, _HekenuxipouAlis, _Ogapiudeifo, _Niaselimi,
+            _OluvawofiqoipeDiudeudis, _Ufuivaum, _Ubeojeigeos, _Raxoriehi, _SoegusoixakAdujoulo,
+            _UqotousaojAsidowu, _EpitaPeu, _Omefeuxefi, _Axabodifeh, _Oxowitow, _Avubeubacomao,
+            _Fabiocuequixe, _Ikuedier, _Becupi, _HohiabeumeuvoeEpiovif, _Udexe;
+
         // The step editors' and the step-skip dialog's texts.
         internal static string Eneguikeup() { return _Eneguikeup; }
         internal static string UxajahiapiabQaipaeleDuap() { return _UxajahiapiabQaipaeleDuap; }
@@ -93,5 +100,38 @@ namespace Quester.Bot
         internal static string Igevu() { return _Igevu; }
         internal static string Luoko() { return _Luoko; }
         internal static string NubavUje() { return _NubavUje; }
+
+        // The web helpers' texts (BaseToolsHelperClass).
+        internal static string IfeadexoiniuTalogexa() { return _IfeadexoiniuTalogexa; }
+        internal static string Akulaoqiewaero() { return _Akulaoqiewaero; }
+        internal static string Axoajerotiva() { return _Axoajerotiva; }
+        internal static string JiakehoebaolemInaexaiqu() { return _JiakehoebaolemInaexaiqu; }
+        internal static string Bijie() { return _Bijie; }
+        internal static string Teduoqeu() { return _Teduoqeu; }
+        internal static string Omuridusop() { return _Omuridusop; }
+        internal static string Ewumia() { return _Ewumia; }
+        internal static string HijisojeUjiateok() { return _HijisojeUjiateok; }
+        internal static string Asoaja() { return _Asoaja; }
+        internal static string Vagohuaraede() { return _Vagohuaraede; }
+        internal static string Iviuhuimuaqava() { return _Iviuhuimuaqava; }
+        internal static string HekenuxipouAlis() { return _HekenuxipouAlis; }
+        internal static string Ogapiudeifo() { return _Ogapiudeifo; }
+        internal static string Niaselimi() { return _Niaselimi; }
+        internal static string OluvawofiqoipeDiudeudis() { return _OluvawofiqoipeDiudeudis; }
+        internal static string Ufuivaum() { return _Ufuivaum; }
+        internal static string Ubeojeigeos() { return _Ubeojeigeos; }
+        internal static string Raxoriehi() { return _Raxoriehi; }
+        internal static string SoegusoixakAdujoulo() { return _SoegusoixakAdujoulo; }
+        internal static string UqotousaojAsidowu() { return _UqotousaojAsidowu; }
+        internal static string EpitaPeu() { return _EpitaPeu; }
+        internal static string Omefeuxefi() { return _Omefeuxefi; }
+        internal static string Axabodifeh() { return _Axabodifeh; }
+        internal static string Oxowitow() { return _Oxowitow; }
+        internal static string Avubeubacomao() { return _Avubeubacomao; }
+        internal static string Fabiocuequixe() { return _Fabiocuequixe; }
+        internal static string Ikuedier() { return _Ikuedier; }
+        internal static string Becupi() { return _Becupi; }
+        internal static string HohiabeumeuvoeEpiovif() { return _HohiabeumeuvoeEpiovif; }
+        internal static string Udexe() { return _Udexe; }
     }
 }

@@ -266,6 +266,13 @@ namespace robotManager.Helpful
             return int.TryParse((text ?? "").Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out result);
         }
 
+        public static int ParseInt(string text, out bool success)
+        {
+            int result;
+            success = ParseInt(text, out result);
+            return result;
+        }
+
         public static uint ParseUInt(string text)
         {
             uint result;
@@ -291,6 +298,13 @@ namespace robotManager.Helpful
         public static bool ParseFloat(string text, out float result)
         {
             return float.TryParse((text ?? "").Trim().Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out result);
+        }
+
+        public static float ParseFloat(string text, out bool success)
+        {
+            float result;
+            success = ParseFloat(text, out result);
+            return result;
         }
 
         /// <summary>

@@ -4,7 +4,7 @@ using Quester.Bot;
 
 namespace Quester.Profile.Zygor
 {
-    class OjitecuiquceAxouqul : Tuxuxaqebifar
+    partial class OjitecuiquceAxouqul : Tuxuxaqebifar
     {
         public EtaupiobouhUxumoibod _ikogoesuih { get; private set; }
         public string _fucioqaevoaboVaqi { get; private set; }
