@@ -22,9 +22,7 @@ namespace Bot.Tests
         /// </summary>
         public static string StartUntilStopped(string name, out int messageBoxes, string stopWhen = null)
         {
-            var log = new StringWriter();
-            TextWriter console = Console.Out;
-            Console.SetOut(TextWriter.Synchronized(log));
+            var log = new ConsoleCapture();
             messageBoxes = 0;
             try
             {
@@ -40,17 +38,17 @@ namespace Bot.Tests
                         SpinWait.SpinUntil(() => Application.OpenForms.Count == 0, 5000);
                         messageBoxes++;
                     }
-                    if (stopWhen != null && log.ToString().Contains(stopWhen))
+                    if (stopWhen != null && log.Text.Contains(stopWhen))
                         Products.ProductStop();
                     Thread.Sleep(100);
                 }
                 Assert.False(Products.IsStarted);
-                return log.ToString();
+                return log.Text;
             }
             finally
             {
                 Products.DisposeProduct();
-                Console.SetOut(console);
+                log.Dispose();
             }
         }
     }

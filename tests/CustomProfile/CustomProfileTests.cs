@@ -72,18 +72,11 @@ namespace Bot.Tests.CustomProfile
 
         private static string CaptureLog(Action action)
         {
-            var output = new StringWriter();
-            TextWriter console = Console.Out;
-            Console.SetOut(TextWriter.Synchronized(output));
-            try
+            using (var output = new ConsoleCapture())
             {
                 action();
+                return output.Text;
             }
-            finally
-            {
-                Console.SetOut(console);
-            }
-            return output.ToString();
         }
 
         [Fact]

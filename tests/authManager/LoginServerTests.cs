@@ -13,19 +13,12 @@ namespace Bot.Tests.authManager
         [Fact]
         public void AKeyTheServerHasNotAcceptedLeavesTheProgramLoggedOut()
         {
-            var log = new StringWriter();
-            TextWriter console = Console.Out;
-            Console.SetOut(TextWriter.Synchronized(log));
-            try
+            using (var log = new ConsoleCapture())
             {
                 LoginServer.BeginLogin("NOT-ACCEPTED-KEY", "Milling");
-                Assert.True(SpinWait.SpinUntil(() => log.ToString().Contains("[E]"), 10000));
+                Assert.True(SpinWait.SpinUntil(() => log.Text.Contains("[E]"), 10000));
                 Assert.False(SpinWait.SpinUntil(() => LoginServer.IsConnected, 2000));
                 Assert.Equal("not-accepted-key", LoginServer.ServerAddress);
-            }
-            finally
-            {
-                Console.SetOut(console);
             }
         }
     }
