@@ -5,7 +5,6 @@ using robotManager.Helpful;
 using wManager.Wow.Bot.Tasks;
 using wManager.Wow.Helpers;
 using wManager.Wow.ObjectManager;
-using static wManager.Wow.Patchables.Descriptors;
 
 namespace wManager.Wow.Bot.States
 {
@@ -18,7 +17,7 @@ namespace wManager.Wow.Bot.States
         public override string DisplayName => "To town";
 
         private static WoWUnit Vendor => ObjectManager.ObjectManager.GetNearestWoWUnit(ObjectManager.ObjectManager.GetObjectWoWUnit()
-            .FindAll(u => (u.NpcFlags & UnitNPCFlags.Vendor) != 0 && u.IsAlive));
+            .FindAll(u => u.IsNpcVendor && u.IsAlive));
 
         private static List<WoWItem> PoorItems => ObjectManager.ObjectManager.GetObjectWoWItem().FindAll(i => i.GetItemInfo.ItemRarity == 0);
 
@@ -38,7 +37,7 @@ namespace wManager.Wow.Bot.States
                 // Used at a vendor, an item is sold.
                 foreach (WoWItem item in PoorItems)
                     ItemsManager.UseItem(item.Name);
-                if ((vendor.NpcFlags & UnitNPCFlags.Repair) != 0)
+                if (vendor.IsNpcRepair)
                     Lua.LuaDoString("RepairAllItems()");
             }
             catch (Exception e)
