@@ -7,7 +7,7 @@ namespace wManager.Wow.Helpers
     {
         public static bool IsWindowed
         {
-            get { return Lua.LuaDoString<string>("return GetCVar(\"gxWindow\")") == "1"; }
+            get { return CVar.GetCVar("gxWindow") == 1; }
         }
     }
 }
