@@ -48,11 +48,6 @@ namespace wManager.Wow.ObjectManager
             get { return Position.DistanceTo2D(ObjectManager.Me.Position); }
         }
 
-        public float GetDistanceZ
-        {
-            get { return System.Math.Abs(Position.Z - ObjectManager.Me.Position.Z); }
-        }
-
         public int Health => ReadInt32(UnitFields.Health);
         public int MaxHealth => ReadInt32(UnitFields.MaxHealth);
         public double HealthPercent => MaxHealth > 0 ? Health * 100.0 / MaxHealth : 0;
@@ -60,7 +55,6 @@ namespace wManager.Wow.ObjectManager
         public int Faction => ReadInt32(UnitFields.FactionTemplate);
         public ulong Target => ReadUInt64(UnitFields.Target);
         public ulong CreatedBy => ReadUInt64(UnitFields.CreatedBy);
-        public ulong SummonedBy => ReadUInt64(UnitFields.SummonedBy);
         public WoWUnitReaction Reaction => (WoWUnitReaction) ReadInt32(UnitFields.Reaction);
         public UnitNPCFlags NpcFlags => (UnitNPCFlags) ReadInt32(UnitFields.NpcFlags);
         public bool IsNpcWildPets => (NpcFlags & UnitNPCFlags.WildBattlePet) != 0;
