@@ -38,10 +38,13 @@ namespace wManager.Wow.Helpers
                         return;
                     if (unit.GetDistance > unit.InteractDistance)
                     {
-                        if (!MovementManager.InMovement && !TraceLine.TraceLineGo(unit.Position))
-                            MovementManager.MoveTo(unit.Position);
-                        else if (!MovementManager.InMovement)
-                            MovementManager.Go(PathFinder.FindPath(unit.Position), false);
+                        if (!MovementManager.InMovement)
+                        {
+                            if (!TraceLine.TraceLineGo(unit.Position))
+                                MovementManager.MoveTo(unit.Position);
+                            else
+                                MovementManager.Go(PathFinder.FindPath(unit.Position), false);
+                        }
                     }
                     else
                     {
