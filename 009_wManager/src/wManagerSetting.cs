@@ -100,9 +100,10 @@ namespace wManager
             {
                 try
                 {
-                    if (System.IO.File.Exists(FilePath))
+                    string path = FilePath;
+                    if (System.IO.File.Exists(path))
                     {
-                        _currentSetting = Load<wManagerSetting>(FilePath);
+                        _currentSetting = Load<wManagerSetting>(path);
                         return true;
                     }
                 }
