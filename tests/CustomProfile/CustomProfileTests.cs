@@ -111,15 +111,18 @@ public class CustomProfile : Custom_Profile.ICustomProfile
         _running = false;
     }
 }");
-            string log = CaptureLog(() =>
+            string log;
+            using (var output = new ConsoleCapture())
             {
                 // A profile that does not compile would wait on its error box: the test fails instead.
                 var load = Task.Run(() => Call("ProfileLoader.ProfileBootstrap", "TryLoadProfile"));
                 Assert.True(load.Wait(30000) && (bool) load.Result);
-                Thread.Sleep(1000);
+                // The pulse thread uses the item, then casts: once the cast is seen, both are.
+                SpinWait.SpinUntil(() => output.Text.Contains("[Game] cast Fireball"), 10000);
                 Call("ProfileLoader.ProfileBootstrap", "ReleaseProfile");
-                Thread.Sleep(500);
-            });
+                SpinWait.SpinUntil(() => output.Text.Contains("PulseProfile ended."), 5000);
+                log = output.Text;
+            }
             Assert.Contains("[Game] use Hearthstone", log);
             Assert.Contains("[Game] cast Fireball", log);
             Assert.Contains("PulseProfile ended.", log);
