@@ -44,7 +44,6 @@ namespace Bot.Tests.Automaton
             Products.DisposeProduct();
             Assert.True(wManagerSetting.CurrentSetting.BlackListZoneWhereDead);
             Assert.True(wManagerSetting.CurrentSetting.AttackBeforeBeingAttacked);
-            wManagerSetting.CurrentSetting.BlackListZoneWhereDead = false;
         }
     }
 }

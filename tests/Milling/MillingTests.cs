@@ -25,22 +25,15 @@ namespace Bot.Tests.Milling
         {
             GameWorld.Start(Herbs.Replace('\'', '"'));
             wManagerSetting.CurrentSetting.MillingList = new List<string> {"Peacebloom", "Mageroyal", "Briarthorn"};
-            try
-            {
-                int messageBoxes;
-                string log = ProductRun.StartUntilStopped("Milling", out messageBoxes);
-                Assert.Equal(0, messageBoxes);
-                Assert.Contains("[Game] cast Milling on Peacebloom", log);
-                Assert.Contains("[Game] cast Milling on Mageroyal", log);
-                Assert.DoesNotContain("on Earthroot", log);
-                Assert.DoesNotContain("on Briarthorn", log);
-                Assert.Contains("[Milling] --> Disable.", log);
-                Assert.Equal(new[] {2, 0, 10, 4, 4}, new[] {"Peacebloom", "Mageroyal", "Earthroot", "Briarthorn", "Alabaster Pigment"}.Select(Count));
-            }
-            finally
-            {
-                wManagerSetting.CurrentSetting.MillingList = new List<string>();
-            }
+            int messageBoxes;
+            string log = ProductRun.StartUntilStopped("Milling", out messageBoxes);
+            Assert.Equal(0, messageBoxes);
+            Assert.Contains("[Game] cast Milling on Peacebloom", log);
+            Assert.Contains("[Game] cast Milling on Mageroyal", log);
+            Assert.DoesNotContain("on Earthroot", log);
+            Assert.DoesNotContain("on Briarthorn", log);
+            Assert.Contains("[Milling] --> Disable.", log);
+            Assert.Equal(new[] {2, 0, 10, 4, 4}, new[] {"Peacebloom", "Mageroyal", "Earthroot", "Briarthorn", "Alabaster Pigment"}.Select(Count));
         }
 
         [Fact]
@@ -48,17 +41,10 @@ namespace Bot.Tests.Milling
         {
             GameWorld.Start(Herbs.Replace('\'', '"'));
             wManagerSetting.CurrentSetting.MillingList = new List<string> {"Earthroot"};
-            try
-            {
-                int messageBoxes;
-                ProductRun.StartUntilStopped("Milling", out messageBoxes, "[Game] cast Milling on Earthroot");
-                Thread.Sleep(3000);
-                Assert.Equal(5, Count("Earthroot"));
-            }
-            finally
-            {
-                wManagerSetting.CurrentSetting.MillingList = new List<string>();
-            }
+            int messageBoxes;
+            ProductRun.StartUntilStopped("Milling", out messageBoxes, "[Game] cast Milling on Earthroot");
+            Thread.Sleep(3000);
+            Assert.Equal(5, Count("Earthroot"));
         }
 
         [Fact]

@@ -30,7 +30,6 @@ namespace Bot.Tests.PartyBot
   <Waypoint X='60' Y='0' Z='0' Mounted='true' />
   <Waypoint X='80' Y='0' Z='0' />
 </Player>".Replace('\'', '"'));
-            wManagerSetting.CurrentSetting.UseMount = true; // another test may have saved it off
             wManagerSetting.CurrentSetting.GroundMountName = "Brown Horse";
             Load(5, "");
             try

@@ -23,20 +23,13 @@ namespace Bot.Tests.Prospecting
         {
             GameWorld.Start(Ores.Replace('\'', '"'));
             wManagerSetting.CurrentSetting.ProspectingList = new List<string> {"Copper Ore", "Tin Ore"};
-            try
-            {
-                int messageBoxes;
-                string log = ProductRun.StartUntilStopped("Prospecting", out messageBoxes);
-                Assert.Equal(0, messageBoxes);
-                Assert.Equal(2, log.Split('\n').Count(l => l.Contains("[Game] cast Prospecting on Copper Ore")));
-                Assert.DoesNotContain("on Tin Ore", log);
-                Assert.DoesNotContain("on Iron Ore", log);
-                Assert.Equal(new[] {0, 4, 5, 2}, new[] {"Copper Ore", "Tin Ore", "Iron Ore", "Malachite"}.Select(Count));
-            }
-            finally
-            {
-                wManagerSetting.CurrentSetting.ProspectingList = new List<string>();
-            }
+            int messageBoxes;
+            string log = ProductRun.StartUntilStopped("Prospecting", out messageBoxes);
+            Assert.Equal(0, messageBoxes);
+            Assert.Equal(2, log.Split('\n').Count(l => l.Contains("[Game] cast Prospecting on Copper Ore")));
+            Assert.DoesNotContain("on Tin Ore", log);
+            Assert.DoesNotContain("on Iron Ore", log);
+            Assert.Equal(new[] {0, 4, 5, 2}, new[] {"Copper Ore", "Tin Ore", "Iron Ore", "Malachite"}.Select(Count));
         }
 
         [Fact]

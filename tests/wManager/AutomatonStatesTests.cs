@@ -85,7 +85,6 @@ namespace Bot.Tests.wManager
             finally
             {
                 Products.DisposeProduct();
-                wManagerSetting.CurrentSetting.HarvestAvoidPlayersRadius = 0;
                 wManagerSetting.ClearBlacklist();
             }
             Assert.True(SpinWait.SpinUntil(() => Count("Copper Ore") == 3, 1000));
@@ -121,7 +120,6 @@ namespace Bot.Tests.wManager
             finally
             {
                 MovementManager.StopMove();
-                wManagerSetting.CurrentSetting.FlyingMountName = "";
             }
         }
 
