@@ -8,7 +8,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
-using System.Xml.Serialization;
 using MoonSharp.Interpreter;
 
 namespace MemoryRobot
@@ -45,9 +44,7 @@ namespace MemoryRobot
                 string path = Environment.GetEnvironmentVariable("GAME_WORLD");
                 if (string.IsNullOrEmpty(path) || !File.Exists(path))
                     return null;
-                World world;
-                using (var reader = new StreamReader(path))
-                    world = (World) new XmlSerializer(typeof(World)).Deserialize(reader);
+                World world = World.Load(path);
                 if (world.ProcessId != processId)
                     return null;
                 game = new Game(world);

@@ -2,6 +2,7 @@
 // that the stand-in game is loaded from. Only what the program reads or asks of the game.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Xml.Serialization;
 
 namespace MemoryRobot
@@ -25,6 +26,12 @@ namespace MemoryRobot
         [XmlElement("GameObject")] public List<WorldObject> GameObjects = new List<WorldObject>();
         [XmlElement("CVar")] public List<WorldCVar> CVars = new List<WorldCVar>();
         [XmlElement("Quest")] public List<WorldQuest> Quests = new List<WorldQuest>();
+
+        public static World Load(string path)
+        {
+            using (var reader = new StreamReader(path))
+                return (World) new XmlSerializer(typeof(World)).Deserialize(reader);
+        }
     }
 
     /// <summary>

@@ -12,7 +12,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using System.Xml.Serialization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -129,8 +128,7 @@ namespace PathServer
 
         private static float GroundZ()
         {
-            using (var reader = new StreamReader(Environment.GetEnvironmentVariable("GAME_WORLD")))
-                return ((MemoryRobot.World) new XmlSerializer(typeof(MemoryRobot.World)).Deserialize(reader)).GroundZ;
+            return MemoryRobot.World.Load(Environment.GetEnvironmentVariable("GAME_WORLD")).GroundZ;
         }
 
         private static string Unpack(string base64)

@@ -6,8 +6,6 @@
 // FindZ gives the ground's height. No walls, so nothing moves a path away from them.
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Xml.Serialization;
 
 namespace RDManaged
 {
@@ -93,8 +91,7 @@ namespace RDManaged
 
         private static float GroundZ()
         {
-            using (var reader = new StreamReader(Environment.GetEnvironmentVariable("GAME_WORLD")))
-                return ((MemoryRobot.World) new XmlSerializer(typeof(MemoryRobot.World)).Deserialize(reader)).GroundZ;
+            return MemoryRobot.World.Load(Environment.GetEnvironmentVariable("GAME_WORLD")).GroundZ;
         }
     }
 
