@@ -315,24 +315,30 @@ namespace MemoryRobot
             _lastCtmX = x;
             _lastCtmY = y;
             _lastCtmZ = z;
-            var me = World.Me;
-            float dx = x - me.X, dy = y - me.Y, dz = z - me.Z;
-            float distance = (float) Math.Sqrt(dx * dx + dy * dy + dz * dz);
-            float step = World.StepPerTick;
-            if (distance <= Math.Max(step, ReadFloat(Layout.CtmDistance)))
-            {
-                if (distance <= step)
-                {
-                    me.X = x;
-                    me.Y = y;
-                    me.Z = z;
-                }
+            // Further than a step but within the click-to-move distance, the player stops where it is.
+            float distance = Distance(World.Me, x, y, z);
+            if ((distance > World.StepPerTick && distance <= ReadFloat(Layout.CtmDistance)) || StepToward(World.Me, x, y, z))
                 WriteInt32(Layout.CtmAction, 13);
-                return;
+        }
+
+        /// <summary>
+        /// Moves the object a step toward the point, onto it when it is a step away or less; true
+        /// when it is there.
+        /// </summary>
+        private bool StepToward(WorldObject o, float x, float y, float z)
+        {
+            float distance = Distance(o, x, y, z);
+            if (distance <= World.StepPerTick)
+            {
+                o.X = x;
+                o.Y = y;
+                o.Z = z;
+                return true;
             }
-            me.X += dx / distance * step;
-            me.Y += dy / distance * step;
-            me.Z += dz / distance * step;
+            o.X += (x - o.X) / distance * World.StepPerTick;
+            o.Y += (y - o.Y) / distance * World.StepPerTick;
+            o.Z += (z - o.Z) / distance * World.StepPerTick;
+            return false;
         }
 
         public WorldObject FindObject(ulong guid)

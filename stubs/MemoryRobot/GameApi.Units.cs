@@ -56,19 +56,11 @@ namespace MemoryRobot
             foreach (var unit in World.Units.Concat(World.Players).Where(u => u.RouteIndex < u.Route.Count && u.Health > 0))
             {
                 var point = unit.Route[unit.RouteIndex];
-                float distance = Distance(unit, point.X, point.Y, point.Z);
-                if (distance <= World.StepPerTick)
+                if (StepToward(unit, point.X, point.Y, point.Z))
                 {
-                    unit.X = point.X;
-                    unit.Y = point.Y;
-                    unit.Z = point.Z;
                     unit.Mounted = point.Mounted;
                     unit.RouteIndex++;
-                    continue;
                 }
-                unit.X += (point.X - unit.X) / distance * World.StepPerTick;
-                unit.Y += (point.Y - unit.Y) / distance * World.StepPerTick;
-                unit.Z += (point.Z - unit.Z) / distance * World.StepPerTick;
             }
 
             var me = World.Me;
