@@ -57,7 +57,7 @@ namespace MemoryRobot
         {
             World = world;
             ulong guid = 1;
-            foreach (var o in new WorldObject[] {world.Me}.Concat(world.Units).Concat(world.Players).Concat(world.GameObjects))
+            foreach (var o in WorldObjects)
                 o.Guid = guid++;
             foreach (var bag in world.Me.Bags)
             {
@@ -341,12 +341,17 @@ namespace MemoryRobot
             return false;
         }
 
+        /// <summary>
+        /// The player, the units, the other players and the game objects.
+        /// </summary>
+        private IEnumerable<WorldObject> WorldObjects
+        {
+            get { return new WorldObject[] {World.Me}.Concat(World.Units).Concat(World.Players).Concat(World.GameObjects); }
+        }
+
         public WorldObject FindObject(ulong guid)
         {
-            if (guid == 0)
-                return null;
-            return new WorldObject[] {World.Me}.Concat(World.Units).Concat(World.Players).Concat(World.GameObjects)
-                .FirstOrDefault(o => o.Guid == guid);
+            return guid == 0 ? null : WorldObjects.FirstOrDefault(o => o.Guid == guid);
         }
 
         /// <summary>
