@@ -74,6 +74,14 @@ namespace MemoryRobot
                 EndPetBattle("lost");
         }
 
+        /// <summary>
+        /// The trap catches the enemy's active pet under 35% of its health.
+        /// </summary>
+        private bool TrapAvailable()
+        {
+            return _petBattle != null && Active(2).Health * 100 < Active(2).MaxHealth * 35;
+        }
+
         private void EndPetBattle(string result)
         {
             Print("pet battle " + result);
@@ -115,10 +123,10 @@ namespace MemoryRobot
                 if (_petBattle != null)
                     Round(false);
             });
-            battles["IsTrapAvailable"] = (Func<bool>) (() => _petBattle != null && Active(2).Health * 100 < Active(2).MaxHealth * 35);
+            battles["IsTrapAvailable"] = (Func<bool>) TrapAvailable;
             battles["UseTrap"] = (Action) (() =>
             {
-                if (_petBattle == null || Active(2).Health * 100 >= Active(2).MaxHealth * 35)
+                if (!TrapAvailable())
                     return;
                 World.Me.BattlePets.Add(Active(2));
                 Print("trap catches " + Active(2).Name);
