@@ -14,8 +14,6 @@ namespace Bot
     /// </summary>
     internal static class Program
     {
-        private static int _processId;
-
         private static int Main(string[] args)
         {
             if (args.Length < 3)
@@ -24,7 +22,7 @@ namespace Bot
                 return 1;
             }
             string product = args[0];
-            _processId = Others.ParseInt(args[2]);
+            int processId = Others.ParseInt(args[2]);
             int exitCode = 1;
             try
             {
@@ -34,7 +32,7 @@ namespace Bot
                     Thread.Sleep(100);
                 Logging.Write("Logged in.");
 
-                if (WowMemory.Attach(_processId))
+                if (WowMemory.Attach(processId))
                     Pulsator.Initialize();
                 if (WowMemory.ThreadHooked && Products.LoadProducts(product) && Products.ProductStart())
                 {
