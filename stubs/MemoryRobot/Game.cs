@@ -8,7 +8,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
-using System.Xml.Serialization;
 using MoonSharp.Interpreter;
 
 namespace MemoryRobot
@@ -45,9 +44,7 @@ namespace MemoryRobot
                 string path = Environment.GetEnvironmentVariable("GAME_WORLD");
                 if (string.IsNullOrEmpty(path) || !File.Exists(path))
                     return null;
-                World world;
-                using (var reader = new StreamReader(path))
-                    world = (World) new XmlSerializer(typeof(World)).Deserialize(reader);
+                World world = World.Load(path);
                 if (world.ProcessId != processId)
                     return null;
                 game = new Game(world);
@@ -60,7 +57,7 @@ namespace MemoryRobot
         {
             World = world;
             ulong guid = 1;
-            foreach (var o in new WorldObject[] {world.Me}.Concat(world.Units).Concat(world.Players).Concat(world.GameObjects))
+            foreach (var o in WorldObjects)
                 o.Guid = guid++;
             foreach (var bag in world.Me.Bags)
             {
@@ -318,32 +315,43 @@ namespace MemoryRobot
             _lastCtmX = x;
             _lastCtmY = y;
             _lastCtmZ = z;
-            var me = World.Me;
-            float dx = x - me.X, dy = y - me.Y, dz = z - me.Z;
-            float distance = (float) Math.Sqrt(dx * dx + dy * dy + dz * dz);
-            float step = World.StepPerTick;
-            if (distance <= Math.Max(step, ReadFloat(Layout.CtmDistance)))
-            {
-                if (distance <= step)
-                {
-                    me.X = x;
-                    me.Y = y;
-                    me.Z = z;
-                }
+            // Further than a step but within the click-to-move distance, the player stops where it is.
+            float distance = Distance(World.Me, x, y, z);
+            if ((distance > World.StepPerTick && distance <= ReadFloat(Layout.CtmDistance)) || StepToward(World.Me, x, y, z))
                 WriteInt32(Layout.CtmAction, 13);
-                return;
+        }
+
+        /// <summary>
+        /// Moves the object a step toward the point, onto it when it is a step away or less; true
+        /// when it is there.
+        /// </summary>
+        private bool StepToward(WorldObject o, float x, float y, float z)
+        {
+            float distance = Distance(o, x, y, z);
+            if (distance <= World.StepPerTick)
+            {
+                o.X = x;
+                o.Y = y;
+                o.Z = z;
+                return true;
             }
-            me.X += dx / distance * step;
-            me.Y += dy / distance * step;
-            me.Z += dz / distance * step;
+            o.X += (x - o.X) / distance * World.StepPerTick;
+            o.Y += (y - o.Y) / distance * World.StepPerTick;
+            o.Z += (z - o.Z) / distance * World.StepPerTick;
+            return false;
+        }
+
+        /// <summary>
+        /// The player, the units, the other players and the game objects.
+        /// </summary>
+        private IEnumerable<WorldObject> WorldObjects
+        {
+            get { return new WorldObject[] {World.Me}.Concat(World.Units).Concat(World.Players).Concat(World.GameObjects); }
         }
 
         public WorldObject FindObject(ulong guid)
         {
-            if (guid == 0)
-                return null;
-            return new WorldObject[] {World.Me}.Concat(World.Units).Concat(World.Players).Concat(World.GameObjects)
-                .FirstOrDefault(o => o.Guid == guid);
+            return guid == 0 ? null : WorldObjects.FirstOrDefault(o => o.Guid == guid);
         }
 
         /// <summary>
