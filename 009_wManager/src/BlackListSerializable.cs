@@ -152,7 +152,7 @@ namespace wManager
                     }
                     catch { }
 
-                    return blackListSerializable;
+                    return blackListSerializable ?? new BlackListSerializable();
                 }
             }
             catch (Exception e)

@@ -42,5 +42,17 @@ namespace Bot.Tests.wManager
             Assert.False(wManagerSetting.IsBlackListedZone(new Vector3(90, 90, 0)));
             Assert.Single(PathFinder.DangerAreas);
         }
+
+        [Fact]
+        public void ABrokenBlacklistFileStillBlacklistsTheTrainingDummies()
+        {
+            GameWorld.Start("<Me Name='Hero' />".Replace('\'', '"'));
+            wManagerSetting.CurrentSetting.BlackListTrainingDummy = true;
+            Others.WriteFile(BlackListSerializable.FilePath, "<BlackListSerializable><Blackspots>");
+
+            BlackListSerializable.AddBlackListToWRobotSession();
+
+            Assert.True(wManagerSetting.IsBlackListedNpcEntry(44548));
+        }
     }
 }

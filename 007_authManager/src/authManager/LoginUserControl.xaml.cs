@@ -20,6 +20,7 @@ namespace authManager
         public LoginUserControl()
         {
             InitializeComponent();// indispensable
+            LoginCompleter();
         }
 
         #region Completion of the graphic components of the page

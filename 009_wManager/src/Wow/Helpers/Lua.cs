@@ -42,6 +42,7 @@ namespace wManager.Wow.Helpers
                 Memory.WowMemory.LockFrame();
                 try
                 {
+                    Execute(ResultVariable + " = ''");
                     Execute("local r = (function() " + command + "\nend)(); if r == nil then " + ResultVariable + " = '' else " + ResultVariable + " = tostring(r) end");
                     uint name = WriteString(ResultVariable);
                     uint text = Memory.WowMemory.CallWowFunction(Addresses.FunctionWow.FrameScript_GetLocalizedText, ObjectManager.ObjectManager.Me.GetBaseAddress, name, uint.MaxValue);
