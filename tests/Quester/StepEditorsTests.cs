@@ -33,6 +33,19 @@ namespace Bot.Tests.Quester
         }
 
         /// <summary>
+        /// Runs the window's messages (the path recorder's timer ticks) until the condition holds.
+        /// </summary>
+        private static bool Pump(Func<bool> until, int milliseconds)
+        {
+            return SpinWait.SpinUntil(() =>
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+                return until();
+            }, milliseconds);
+        }
+
+        /// <summary>
         /// Selects the quest in the editor's list of easy quests, and gives the editor of its step.
         /// </summary>
         private static Control SelectQuest(ProfileEditor editor, int index)
@@ -81,7 +94,6 @@ namespace Bot.Tests.Quester
             string file = Path.Combine(Path.GetTempPath(), "EasySteps.xml");
             var profile = new EasyQuestProfile();
             profile.EasyQuests.Add(new EasyQuest {Name = "Follow", QuestType = EasyQuestType.FollowNpc, QuestClass = new FollowNpcEasyQuestClass()});
-            profile.EasyQuests.Add(new EasyQuest {Name = "Walk", QuestType = EasyQuestType.FollowPath, QuestClass = new FollowPathEasyQuestClass()});
             profile.EasyQuests.Add(new EasyQuest {Name = "Code", QuestType = EasyQuestType.OverridePulseCSharpCode, QuestClass = new OverridePulseCSharpCodeEasyQuestClass()});
             profile.EasyQuests.Add(new EasyQuest {Name = "Kill", QuestType = EasyQuestType.KillAndLoot, QuestClass = new KillAndLootEasyQuestClass()});
             Assert.True(XmlSerializer.Serialize(file, profile));
@@ -99,26 +111,30 @@ namespace Bot.Tests.Quester
                 Field<CheckBox>(followNpc, "_followAssistCheckBox").Checked = false;
                 Field<NumericUpDown>(followNpc, "_followDistance").Value = 6;
 
-                var followPath = Assert.IsType<FollowPathUserControl>(SelectQuest(editor, 1));
+                editor.AddItem();
+                var quest = (EasyQuest) Field<ListBox>(editor, "ItemsBox").SelectedItem;
+                GridItem type = Field<PropertyGrid>(editor, "ItemGrid").SelectedGridItem.Parent.GridItems.Cast<GridItem>().Single(i => i.Label == "QuestType");
+                type.GetType().GetMethod("SetValue", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(type, new object[] {EasyQuestType.FollowPath, null});
+                var followPath = Assert.IsType<FollowPathUserControl>(Field<Panel>(editor, "StepEditorPanel").Controls[0]);
+                var recorded = ((FollowPathEasyQuestClass) quest.QuestClass).Path;
                 Call(followPath, "tryToAddPositionToFollowPath");
                 Call(followPath, "followPathRecordClick");
-                Call(followPath, "tryToAddPositionToFollowPath");
-                ClickToMove.CGPlayer_C__ClickToMove(130, 100, 12, 0, ClickToMoveType.Move, 0.5f);
-                Assert.True(SpinWait.SpinUntil(() =>
-                {
-                    Thread.Sleep(100);
-                    Call(followPath, "tryToAddPositionToFollowPath");
-                    return ObjectManager.Me.Position.X > 129.9f;
-                }, 5000));
+                Assert.True(Pump(() => recorded.Count == 1, 2000));
+                Assert.False(Pump(() => recorded.Count > 1, 1200));
                 Call(followPath, "followPathRecordClick");
-                ClickToMove.CGPlayer_C__ClickToMove(130, 120, 12, 0, ClickToMoveType.Move, 0.5f);
-                Assert.True(SpinWait.SpinUntil(() => ObjectManager.Me.Position.Y > 119.9f, 5000));
-                Call(followPath, "tryToAddPositionToFollowPath");
+                ClickToMove.CGPlayer_C__ClickToMove(110, 100, 12, 0, ClickToMoveType.Move, 0.5f);
+                Assert.True(SpinWait.SpinUntil(() => ObjectManager.Me.Position.X > 109.9f, 5000));
+                Assert.False(Pump(() => recorded.Count > 1, 1200));
+                Call(followPath, "followPathRecordClick");
+                Assert.True(Pump(() => recorded.Count == 2, 2000));
 
                 var code = Assert.IsType<OverridePulseCSharpCodeUserControl>(SelectQuest(editor, 2));
                 Field<RichTextBox>(code, "_overridePulseCSharpRichTextBox").Text = "Logging.Write(\"pulse\");";
 
                 Assert.Null(SelectQuest(editor, 3));
+                ClickToMove.CGPlayer_C__ClickToMove(130, 100, 12, 0, ClickToMoveType.Move, 0.5f);
+                Assert.True(Pump(() => ObjectManager.Me.Position.X > 129.9f, 5000));
+                Assert.Equal(2, recorded.Count);
                 Assert.True(editor.SaveProfile(file));
             }
 
@@ -128,12 +144,7 @@ namespace Bot.Tests.Quester
             Assert.Equal(new Vector3(102, 100, 12), npc.StartPosition);
             Assert.False(npc.Assist);
             Assert.Equal(6f, npc.FollowDistance);
-            var path = ((FollowPathEasyQuestClass) saved.EasyQuests[1].QuestClass).Path;
-            Assert.Equal(new Vector3(100, 100, 12), path.First());
-            Assert.True(path.Last().DistanceTo(new Vector3(130, 100, 12)) < 3.5f);
-            Assert.True(path.Count >= 4);
-            for (int i = 1; i < path.Count; i++)
-                Assert.True(path[i].DistanceTo(path[i - 1]) >= 3.5f);
+            Assert.Equal(new[] {new Vector3(100, 100, 12), new Vector3(110, 100, 12)}, ((FollowPathEasyQuestClass) saved.EasyQuests[1].QuestClass).Path);
             Assert.Equal("Logging.Write(\"pulse\");", ((OverridePulseCSharpCodeEasyQuestClass) saved.EasyQuests[2].QuestClass).Code);
         }
     }

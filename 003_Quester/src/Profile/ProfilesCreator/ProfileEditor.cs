@@ -53,6 +53,12 @@ namespace Quester.Profile.ProfilesCreator
             {
                 if (ItemsBox.SelectedIndex >= 0)
                     ItemsBox.Items[ItemsBox.SelectedIndex] = ItemsBox.SelectedItem;
+                var quest = ItemsBox.SelectedItem as EasyQuest;
+                if (quest == null || e.ChangedItem.PropertyDescriptor?.Name != "QuestType" || quest.QuestType == (quest.QuestClass?.GetQuestType() ?? EasyQuestType.None))
+                    return;
+                quest.QuestClass = typeof(BaseEasyQuestClass).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(BaseEasyQuestClass)))
+                    .Select(t => (BaseEasyQuestClass) Activator.CreateInstance(t)).FirstOrDefault(c => c.GetQuestType() == quest.QuestType);
+                ShowStepEditor(StepEditor(quest));
             };
             ShowProfile();
         }
@@ -80,11 +86,13 @@ namespace Quester.Profile.ProfilesCreator
         }
 
         /// <summary>
-        /// Shows a step's editor in StepEditorPanel, in place of the one shown (none: null).
+        /// Shows a step's editor in StepEditorPanel, in place of the one shown (none: null), which is
+        /// disposed (a path recorder's timer stops with it).
         /// </summary>
         public void ShowStepEditor(Control editor)
         {
-            StepEditorPanel.Controls.Clear();
+            foreach (Control shown in StepEditorPanel.Controls.Cast<Control>().ToList())
+                shown.Dispose();
             if (editor == null)
                 return;
             editor.Dock = DockStyle.Fill;
