@@ -1,8 +1,13 @@
 extern alias AutomatonProduct;
 
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
 using AutomatonProduct::Automaton.Bot;
+using robotManager.Helpful;
 using robotManager.Products;
 using wManager;
+using wManager.Wow.ObjectManager;
 using Xunit;
 
 namespace Bot.Tests.Automaton
@@ -29,21 +34,54 @@ namespace Bot.Tests.Automaton
         }
 
         /// <summary>
-        /// Its start shows a WPF message box on one branch, so it cannot run under Mono; stopping
-        /// the product then leaves the user's settings as they were.
+        /// Started from Products, it gathers the node, kills and loots the mob of its circle, leaves
+        /// the one outside, then roams within the circle; stopped, it puts back the host settings.
         /// </summary>
         [Fact]
-        public void StoppingTheProductKeepsTheSettingsItDidNotChange()
+        public void FromProductsItGathersKillsInItsCircleRoamsAndStopsPuttingBackTheSettings()
         {
-            GameWorld.Start("<Me Name=\"Farmer\" />");
-            wManagerSetting.CurrentSetting.BlackListZoneWhereDead = true;
+            GameWorld.Start(@"<GroundZ>12</GroundZ><Me Name='Roamer' X='100' Y='100' Z='12'><Bag /></Me>
+<GameObject Entry='2041' Name='Swiftthistle' X='110' Y='100' Z='12' Type='3'><Gives Entry='2452' Name='Swiftthistle' Count='2' /></GameObject>
+<Unit Entry='1' Name='Wolf' X='85' Y='100' Z='12' Reaction='1' Health='30' />
+<Unit Entry='2' Name='Bear' X='100' Y='160' Z='12' Reaction='1' />".Replace('\'', '"'));
+            wManager.MovementTests.UsePathService(true);
+            AutomatonSetting.CurrentSetting = new AutomatonSetting {Gather = true, KillMobs = true, MaxDistanceFromStartPosition = 30, BlackListWhereIAmDead = true, DisableAttackBeforeAttacked = true};
+            Assert.True(AutomatonSetting.CurrentSetting.Save());
+            wManagerSetting.CurrentSetting.BlackListZoneWhereDead = false;
             wManagerSetting.CurrentSetting.AttackBeforeBeingAttacked = true;
-            Assert.True(Products.LoadProducts("Automaton"));
-            Products.ProductStart();
-            Products.ProductStop();
-            Products.DisposeProduct();
-            Assert.True(wManagerSetting.CurrentSetting.BlackListZoneWhereDead);
+            var log = new ConsoleCapture();
+            try
+            {
+                Assert.True(Products.LoadProducts("Automaton"));
+                Assert.True(Products.ProductStart());
+                Assert.True(SpinWait.SpinUntil(() => Roamed(log.Text).Length >= 3, 60000));
+                Assert.True(wManagerSetting.CurrentSetting.BlackListZoneWhereDead);
+                Assert.False(wManagerSetting.CurrentSetting.AttackBeforeBeingAttacked);
+                Products.ProductStop();
+                Assert.False(Products.IsStarted);
+            }
+            finally
+            {
+                Products.DisposeProduct();
+                log.Dispose();
+            }
+            Assert.All(Roamed(log.Text), p => Assert.True(p.DistanceTo2D(new Vector3(100, 100, 12)) < 30));
+            Assert.True(ObjectManager.GetWoWUnitByName("Wolf").Single().IsDead && !ObjectManager.GetWoWUnitByName("Wolf").Single().IsLootable);
+            Assert.True(ObjectManager.GetWoWUnitByName("Bear").Single().IsAlive);
+            Assert.False(wManagerSetting.CurrentSetting.BlackListZoneWhereDead);
             Assert.True(wManagerSetting.CurrentSetting.AttackBeforeBeingAttacked);
+        }
+
+        /// <summary>
+        /// The points moved to once the node is gathered and the wolf looted.
+        /// </summary>
+        private static Vector3[] Roamed(string log)
+        {
+            int gathered = log.IndexOf("[Game] Swiftthistle gathered"), looted = log.IndexOf("[Game] loot Wolf");
+            if (gathered < 0 || looted < 0)
+                return new Vector3[0];
+            return Regex.Matches(log.Substring(System.Math.Max(gathered, looted)), @"\[Game\] move to \(([-\d.]+), ([-\d.]+), ([-\d.]+)\)").Cast<Match>()
+                .Select(m => new Vector3(float.Parse(m.Groups[1].Value), float.Parse(m.Groups[2].Value), float.Parse(m.Groups[3].Value))).ToArray();
         }
     }
 }

@@ -42,9 +42,7 @@ namespace Automaton.Controllers
                 if (!AutomatonSetting.CurrentSetting.KillMobs &&
                     !AutomatonSetting.CurrentSetting.Gather && !AutomatonSetting.CurrentSetting.PetBattle)
                 {
-                    MessageBox.Show(Translate.Get(Translate.Id.No_State_selected),
-                        Translate.Get(Translate.Id.Warning_You_will_do_nothing_in_game),
-                        MessageBoxButton.OK, MessageBoxImage.Hand);
+                    ShowNothingToDo();
                     StopBot();
                     return false;
                 }
@@ -165,6 +163,17 @@ namespace Automaton.Controllers
                 Logging.WriteError("RefreshStates(): " + e, true);
                 return false;
             }
+        }
+
+        /// <summary>
+        /// The WPF box of StartBot's refused start, in a method of its own so that StartBot runs
+        /// where WPF cannot load.
+        /// </summary>
+        private static void ShowNothingToDo()
+        {
+            MessageBox.Show(Translate.Get(Translate.Id.No_State_selected),
+                Translate.Get(Translate.Id.Warning_You_will_do_nothing_in_game),
+                MessageBoxButton.OK, MessageBoxImage.Hand);
         }
 
         /// <summary>
