@@ -1,6 +1,8 @@
 using System.Linq;
 using System.Threading;
+using robotManager.Helpful;
 using robotManager.Products;
+using wManager;
 using wManager.Wow.Bot.States;
 using wManager.Wow.Helpers;
 using wManager.Wow.ObjectManager;
@@ -22,6 +24,78 @@ namespace Bot.Tests.wManager
         private static int Count(string name)
         {
             return ObjectManager.GetObjectWoWItem().Where(i => i.Name == name).Sum(i => i.StackCount);
+        }
+
+        [Fact]
+        public void ForExperienceGrindingAlsoTakesTheNeutralMobsOfTheZone()
+        {
+            GameWorld.Start("<Me Name='Hero' X='0' Y='0' Z='0' /><Unit Entry='3' Name='Deer' X='8' Y='0' Z='0' Reaction='3' />".Replace('\'', '"'));
+            var grinding = new GrindingNearestMobs {CenterGinderZone = ObjectManager.Me.Position, RadiusGrinderZone = 30};
+            ScratchProduct.Start();
+            try
+            {
+                Assert.False(grinding.NeedToRun);
+                grinding.AttackMobsForExperience = true;
+                Assert.True(grinding.NeedToRun);
+                Assert.Equal("Deer", grinding.UnitTarget.Name);
+            }
+            finally
+            {
+                Products.DisposeProduct();
+            }
+        }
+
+        [Fact]
+        public void FarmingGathersTheNodesWithinReachThatNoPlayerOrMobsGuard()
+        {
+            GameWorld.Start(@"<Me Name='Hero' X='0' Y='0' Z='0'><Bag /></Me>
+<GameObject Entry='2041' Name='Swiftthistle' X='10' Y='0' Z='0' Type='3'><Gives Entry='2452' Name='Swiftthistle' Count='2' /></GameObject>
+<GameObject Entry='1731' Name='Copper Vein' X='0' Y='20' Z='0' Type='3'><Gives Entry='2770' Name='Copper Ore' Count='3' /></GameObject>
+<GameObject Entry='1618' Name='Peacebloom' X='-20' Y='0' Z='0' Type='3'><Gives Entry='2447' Name='Peacebloom' Count='1' /></GameObject>
+<Player Name='Rival' X='-22' Y='0' Z='0' />
+<GameObject Entry='1619' Name='Earthroot' X='0' Y='-20' Z='0' Type='3'><Gives Entry='2449' Name='Earthroot' Count='1' /></GameObject>
+<Unit Name='Kobold' X='2' Y='-22' Z='0' Reaction='1' /><Unit Name='Kobold' X='-2' Y='-22' Z='0' Reaction='1' /><Unit Name='Kobold' X='0' Y='-24' Z='0' Reaction='1' />
+<GameObject Entry='1620' Name='Mageroyal' X='90' Y='0' Z='0' Type='3'><Gives Entry='785' Name='Mageroyal' Count='1' /></GameObject>".Replace('\'', '"'));
+            wManagerSetting.CurrentSetting.HarvestAvoidPlayersRadius = 10;
+            int farms = Statistics.Farms;
+            var farming = new Farming();
+            ScratchProduct.Start();
+            try
+            {
+                while (farming.NeedToRun)
+                    farming.Run();
+            }
+            finally
+            {
+                Products.DisposeProduct();
+                wManagerSetting.ClearBlacklist();
+            }
+            Assert.True(SpinWait.SpinUntil(() => Count("Copper Ore") == 3, 1000));
+            Assert.Equal(new[] {2, 0, 0, 0}, new[] {"Swiftthistle", "Peacebloom", "Earthroot", "Mageroyal"}.Select(Count));
+            Assert.Equal(farms + 2, Statistics.Farms);
+            Assert.Equal(3, ObjectManager.GetObjectWoWGameObject().Count);
+        }
+
+        [Fact]
+        public void ARandomMoveNeedsAFoundPathAndFliesWithAFlyingMount()
+        {
+            GameWorld.Start("<GroundZ>12</GroundZ><Me Name='Hero' X='100' Y='100' Z='12' />".Replace('\'', '"'), "Flyable=\"true\"");
+            var center = new Vector3(100, 100, 12);
+            MovementTests.UsePathService(false);
+            new MovementRandomInCircle {CenterCircle = center, RadiusCircle = 20}.Run();
+            Assert.False(MovementManager.InMovement);
+
+            MovementTests.UsePathService(true);
+            wManagerSetting.CurrentSetting.FlyingMountName = "Gryphon";
+            try
+            {
+                new MovementRandomInCircle {CenterCircle = center, RadiusCircle = 20, UseFlyingMount = true, HeightFlight = 30}.Run();
+                Assert.All(MovementManager.CurrentPathOrigine, p => Assert.True(p.IsFlying() && p.Z >= 42));
+            }
+            finally
+            {
+                MovementManager.StopMove();
+            }
         }
 
         private const string PetWorld = @"<GroundZ>12</GroundZ><Me Name='Hero' X='100' Y='100' Z='12'>
