@@ -1,6 +1,6 @@
 // Stand-in for the game client: a spell cast on a bag item (milling, prospecting). Casting such a
-// spell waits for the item that UseItemByName names next; when the cast ends it takes five of that
-// item and adds what the item gives to the bags.
+// spell waits for the item used next (UseItemByName, UseContainerItem); when the cast ends it takes
+// five of that item and adds what the item gives to the bags.
 using System;
 using System.Linq;
 
