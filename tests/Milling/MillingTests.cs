@@ -10,10 +10,11 @@ namespace Bot.Tests.Milling
     public class MillingTests
     {
         private const string Herbs = @"<Me Name='Hero'><Spell Id='51005' Name='Milling' CastTimeMs='100' OnItem='true' />
-<Bag><Item Entry='2447' Name='Peacebloom' Count='7'><Gives Entry='39151' Name='Alabaster Pigment' Count='2' /></Item>
+<Bag><Item Entry='2447' Name='Peacebloom' Count='3'><Gives Entry='39151' Name='Alabaster Pigment' Count='2' /></Item>
 <Item Entry='785' Name='Mageroyal' Count='5'><Gives Entry='39151' Name='Alabaster Pigment' Count='2' /></Item>
 <Item Entry='2449' Name='Earthroot' Count='10'><Gives Entry='39151' Name='Alabaster Pigment' Count='2' /></Item>
-<Item Entry='2450' Name='Briarthorn' Count='4'><Gives Entry='39334' Name='Dusky Pigment' Count='2' /></Item></Bag></Me>";
+<Item Entry='2450' Name='Briarthorn' Count='4'><Gives Entry='39334' Name='Dusky Pigment' Count='2' /></Item></Bag>
+<Bag Entry='4496' Name='Small Brown Pouch' Slots='6'><Item Entry='2447' Name='Peacebloom' Count='7'><Gives Entry='39151' Name='Alabaster Pigment' Count='2' /></Item></Bag></Me>";
 
         private static int Count(string name)
         {
@@ -32,8 +33,9 @@ namespace Bot.Tests.Milling
             Assert.Contains("[Game] cast Milling on Mageroyal", log);
             Assert.DoesNotContain("on Earthroot", log);
             Assert.DoesNotContain("on Briarthorn", log);
+            Assert.DoesNotContain("cannot cast", log);
             Assert.Contains("[Milling] --> Disable.", log);
-            Assert.Equal(new[] {2, 0, 10, 4, 4}, new[] {"Peacebloom", "Mageroyal", "Earthroot", "Briarthorn", "Alabaster Pigment"}.Select(Count));
+            Assert.Equal(new[] {5, 0, 10, 4, 4}, new[] {"Peacebloom", "Mageroyal", "Earthroot", "Briarthorn", "Alabaster Pigment"}.Select(Count));
         }
 
         [Fact]
@@ -56,7 +58,7 @@ namespace Bot.Tests.Milling
             string log = ProductRun.StartUntilStopped("Milling", out messageBoxes);
             Assert.Equal(1, messageBoxes);
             Assert.DoesNotContain("cast Milling", log);
-            Assert.Equal(7, Count("Peacebloom"));
+            Assert.Equal(10, Count("Peacebloom"));
         }
     }
 }

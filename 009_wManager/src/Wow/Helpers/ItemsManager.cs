@@ -1,6 +1,7 @@
 using System;
 using robotManager.Helpful;
 using wManager.Wow.Class;
+using wManager.Wow.ObjectManager;
 using wManager.Wow.Patchables;
 
 namespace wManager.Wow.Helpers
@@ -39,6 +40,42 @@ namespace wManager.Wow.Helpers
             catch (Exception e)
             {
                 Logging.WriteError("ItemsManager > UseItem(string name): " + e, true);
+            }
+        }
+
+        /// <summary>
+        /// Uses that stack of the bags, by its bag (0 the backpack, 1 to 4 the bags) and slot, as a
+        /// right click on it.
+        /// </summary>
+        public static void UseItem(WoWItem item)
+        {
+            try
+            {
+                var memory = Memory.WowMemory.Memory;
+                ulong guid = item.Guid;
+                // InvSlots holds the 4 bags at 19 to 22 and the backpack's 16 slots at 23 to 38; a
+                // bag's slots hold the low 32 bits of the guids.
+                uint invSlots = ObjectManager.ObjectManager.Me.GetDescriptorAddress(Descriptors.PlayerFields.InvSlots);
+                for (int slot = 1; slot <= 16; slot++)
+                    if (memory.ReadUInt64(invSlots + (uint) (22 + slot) * 8) == guid)
+                    {
+                        Lua.LuaDoString("UseContainerItem(0, " + slot + ")");
+                        return;
+                    }
+                for (int bag = 1; bag <= 4; bag++)
+                {
+                    var container = ObjectManager.ObjectManager.GetObjectByGuid(memory.ReadUInt64(invSlots + (uint) (18 + bag) * 8)) as WoWContainer;
+                    for (int slot = 1; container != null && slot <= container.NumberSlot; slot++)
+                        if ((uint) container.GetSlot(slot) == (uint) guid)
+                        {
+                            Lua.LuaDoString("UseContainerItem(" + bag + ", " + slot + ")");
+                            return;
+                        }
+                }
+            }
+            catch (Exception e)
+            {
+                Logging.WriteError("ItemsManager > UseItem(WoWItem item): " + e, true);
             }
         }
 

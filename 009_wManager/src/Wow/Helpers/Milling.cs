@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using robotManager.Helpful;
+using wManager.Wow.ObjectManager;
 
 namespace wManager.Wow.Helpers
 {
@@ -33,7 +34,7 @@ namespace wManager.Wow.Helpers
         {
             try
             {
-                string herb = Herb(herbs);
+                WoWItem herb = Herb(herbs);
                 if (herb == null)
                     return;
                 new Spell(MillingSpellId).Cast();
@@ -45,9 +46,9 @@ namespace wManager.Wow.Helpers
             }
         }
 
-        private static string Herb(List<string> herbs)
+        private static WoWItem Herb(List<string> herbs)
         {
-            return ObjectManager.ObjectManager.GetObjectWoWItem().Where(i => i.StackCount >= 5).Select(i => i.Name).FirstOrDefault(herbs.Contains);
+            return ObjectManager.ObjectManager.GetObjectWoWItem().FirstOrDefault(i => i.StackCount >= 5 && herbs.Contains(i.Name));
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using robotManager.Helpful;
+using wManager.Wow.ObjectManager;
 
 namespace wManager.Wow.Helpers
 {
@@ -33,7 +34,7 @@ namespace wManager.Wow.Helpers
         {
             try
             {
-                string ore = Ore(ores);
+                WoWItem ore = Ore(ores);
                 if (ore == null)
                     return;
                 new Spell(ProspectingSpellId).Cast();
@@ -45,9 +46,9 @@ namespace wManager.Wow.Helpers
             }
         }
 
-        private static string Ore(List<string> ores)
+        private static WoWItem Ore(List<string> ores)
         {
-            return ObjectManager.ObjectManager.GetObjectWoWItem().Where(i => i.StackCount >= 5).Select(i => i.Name).FirstOrDefault(ores.Contains);
+            return ObjectManager.ObjectManager.GetObjectWoWItem().FirstOrDefault(i => i.StackCount >= 5 && ores.Contains(i.Name));
         }
     }
 }
