@@ -142,9 +142,8 @@ namespace DetourLayer
         {
             set
             {
-                // The vertex count is the array length, not the length divided by three, so a flat
-                // x,y,z array reports three times as many vertices as it holds.
-                _params->FieldVerticeCount = value.Length;
+                // Vertices are flat x,y,z triples, so 9 values give 3 vertices.
+                _params->FieldVerticeCount = value.Length / 3;
                 int i;
                 // Setting the array again frees the block held from the previous set before
                 // allocating the new one, so only the most recent copy stays owned by the native
@@ -192,8 +191,13 @@ namespace DetourLayer
             set
             {
                 // Polygons, PolygonFlags and PolygonAreas all write the same polygon count from
-                // their own array length, so whichever of them is set last decides PolygonCount.
-                _params->FieldPolygonCount = value.Length;
+                // their own array, so whichever of them is set last decides PolygonCount. This
+                // array holds two entries (vertex, neighbour) per vertex slot of each polygon, so it
+                // gives the count only once VerticesPerPolygon is set.
+                if (_params->FieldVerticesPerPolygon > 0)
+                {
+                    _params->FieldPolygonCount = value.Length / (_params->FieldVerticesPerPolygon * 2);
+                }
                 int i;
                 uint num = (uint)_params->FieldPolygons;
                 if (num != 0u)

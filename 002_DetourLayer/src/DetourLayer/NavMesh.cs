@@ -135,11 +135,11 @@ namespace DetourLayer
         [HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			// The native mesh is freed only from the finalizer; Dispose() suppresses finalization,
-			// so it is not freed on that path.
-			if (!disposing)
+			// The native mesh is freed on both paths, once; Dispose() then suppresses finalization.
+			if (_mesh != null)
 			{
 				NativeMethods.dtFreeNavMesh(_mesh);
+				_mesh = null;
 			}
 		}
         public void Dispose()

@@ -89,11 +89,11 @@ namespace DetourLayer
         [HandleProcessCorruptedStateExceptions]
 		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-            // Frees only on explicit Dispose; the finalizer never frees, so an owned block leaks
-            // unless Dispose is called.
-            if (disposing && _ownReference)
+            // An owned block is freed once, on explicit Dispose or from the finalizer.
+            if (_ownReference)
             {
                 NativeMethods.operator_delete(_params);
+                _ownReference = false;
             }
         }
 

@@ -60,10 +60,11 @@ namespace DetourLayer
         [HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			// The query is freed only from the finalizer.
-			if (!disposing)
+			// The query is freed on both paths, once.
+			if (_query != null)
 			{
 				NativeMethods.dtFreeNavMeshQuery(_query);
+				_query = null;
 			}
 		}
         public void Dispose()

@@ -45,10 +45,9 @@ namespace DetourLayer
             }
             set
             {
-                // In native mode the setter writes the side field, while the getter reads flags,
-                // so a value set here does not read back through Type.
+                // In native mode the type is written to the native flags field.
                 if( _isNative ) 
-                    _connection->side = (byte)value;
+                    _connection->flags = (byte)value;
                 else
                     _type = value;
             }
@@ -93,11 +92,13 @@ namespace DetourLayer
 
                 return _userID;
             }
-            // Setters always write the managed field, even in native mode, where the getters keep
-            // reading native data.
+            // Setters write native data in native mode, as the getters read it.
             set
             {
-                _userID = value;
+                if( _isNative )
+                    _connection->userId = value;
+                else
+                    _userID = value;
             }
         }
 
@@ -126,7 +127,10 @@ namespace DetourLayer
             }
             set
             {
-                _radius = value;
+                if( _isNative )
+                    _connection->rad = value;
+                else
+                    _radius = value;
             }
         }
 
@@ -151,6 +155,12 @@ namespace DetourLayer
             }
             set
             {
+                if (_isNative)
+                {
+                    for (int i = 0; i < 3; i++)
+                        _connection->pos[i] = value[i];
+                    return;
+                }
                 _to = value;
             }
         }
@@ -171,6 +181,12 @@ namespace DetourLayer
             }
             set
             {
+                if (_isNative)
+                {
+                    for (int i = 0; i < 3; i++)
+                        _connection->pos[i + 3] = value[i];
+                    return;
+                }
                 _from = value;
             }
         }

@@ -81,11 +81,12 @@ namespace DetourLayer
         [HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			// Memory is freed only from the finalizer; Dispose() suppresses finalization and frees
-			// nothing. No native destructor runs before the delete.
-			if (!disposing)
+			// Memory is freed on both paths, once; Dispose() then suppresses finalization. No native
+			// destructor runs before the delete.
+			if (_filter != null)
 			{
 				NativeMethods.operator_delete((void*)_filter);
+				_filter = null;
 			}
 		}
         public void Dispose()

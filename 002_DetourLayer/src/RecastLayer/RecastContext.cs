@@ -9,7 +9,7 @@ namespace RecastLayer
         NativeBuildContext* _context;
 
         /// <summary>
-        /// The finalizer passes false, which is the only path that frees the native context.
+        /// Frees the native context when Dispose was not called.
         /// </summary>
         ~RecastContext()
         {
@@ -139,11 +139,11 @@ namespace RecastLayer
 			[MarshalAs(UnmanagedType.U1)]
 			bool disposing)
 		{
-			// Only the finalizer path (disposing false) frees the context; Dispose() alone
-			// suppresses finalization, so the context is not freed on that path.
-			if (!disposing)
+			// Both paths free the context, once; Dispose() then suppresses finalization.
+			if (_context != null)
 			{
 				FreeNativeContext();
+				_context = null;
 			}
 		}
 		public void Dispose()
