@@ -56,8 +56,7 @@ namespace wManager.Events
             // All handlers share this one CancelEventArgs, so the last handler to set Cancel
             // decides the result.
             var parms = new CancelEventArgs();
-            if (_OnLoadPlugin != null)
-                _OnLoadPlugin(filePath, parms);
+            _OnLoadPlugin?.Invoke(filePath, parms);
             return parms.Cancel;
         }
 

@@ -143,6 +143,7 @@ namespace wManager.Wow.Helpers
                         {
                             Logging.WriteDebug("StartFight, pathfinding not complete, setting to blacklist");
                             wManagerSetting.AddBlackList(unitAttack.Guid, wManagerSetting.CurrentSetting.BlacklistUnitDefaultTimeMs, false);
+                            return;
                         }
                         // When the character is already moving, leading waypoints are trimmed. A
                         // waypoint goes if it is within 3 units, or if it is no farther from the

@@ -359,6 +359,7 @@ namespace wManager.Wow.Helpers
                 Width = (int) (retW * Zoom);
                 Height = (int) (retH * Zoom);
 
+                Dispose();
                 Background = new MinimapImage(World, Width, Height, fromTileX, toTileX, fromTileY, toTileY);
                 Background.Generate();
 
@@ -386,15 +387,15 @@ namespace wManager.Wow.Helpers
                         // Opacity maps to alpha as Opacity * 255. Color.FromArgb throws for alpha
                         // outside 0 to 255, so Opacity must lie within 0 to 1.
                         if (landmark.Filled)
-                            graphics.FillEllipse(
-                                new SolidBrush(Color.FromArgb((int) (landmark.Opacity * 255), landmark.Color)),
-                                point.X - landmark.Size / 2, point.Y - landmark.Size / 2,
-                                landmark.Size, landmark.Size);
+                            using (var brush = new SolidBrush(Color.FromArgb((int) (landmark.Opacity * 255), landmark.Color)))
+                                graphics.FillEllipse(brush,
+                                    point.X - landmark.Size / 2, point.Y - landmark.Size / 2,
+                                    landmark.Size, landmark.Size);
                         else
-                            graphics.DrawEllipse(
-                                new Pen(Color.FromArgb((int) (landmark.Opacity * 255), landmark.Color), 2),
-                                point.X - landmark.Size / 2, point.Y - landmark.Size / 2,
-                                landmark.Size, landmark.Size);
+                            using (var pen = new Pen(Color.FromArgb((int) (landmark.Opacity * 255), landmark.Color), 2))
+                                graphics.DrawEllipse(pen,
+                                    point.X - landmark.Size / 2, point.Y - landmark.Size / 2,
+                                    landmark.Size, landmark.Size);
                     }
 
                     // Lines are drawn after all circles, so they sit on top. A landmark connects
@@ -436,8 +437,8 @@ namespace wManager.Wow.Helpers
                         // Id is not present.
                         if (path.Count > 1)
                         {
-                            graphics.DrawLines(
-                                new Pen(landmarkConnection.Color, 2), path.ToArray());
+                            using (var pen = new Pen(landmarkConnection.Color, 2))
+                                graphics.DrawLines(pen, path.ToArray());
                         }
                     }
                 }

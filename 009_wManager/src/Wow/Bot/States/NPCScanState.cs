@@ -79,13 +79,17 @@ namespace wManager.Wow.Bot.States
                     {
                         // The index moves on before sending, so a failed request is not retried.
                         i++;
-                        // The guid is replaced by null in what is sent.
-                        json = GZip.CompressInMemoryToBase64(JsonConvert.SerializeObject(
-                            new GOFound(null, _gameObjectFounds[i].Name, _gameObjectFounds[i].Entry,
-                                _gameObjectFounds[i].ContinentName, _gameObjectFounds[i].TilePath,
-                                _gameObjectFounds[i].GameObjectType, _gameObjectFounds[i].Matrix, 0,
-                                _gameObjectFounds[i].ModelName, _gameObjectFounds[i].Server,
-                                _gameObjectFounds[i].Build)));
+                        // The guid is replaced by null in what is sent. The entry is read under
+                        // the scan's lock, so an Add in progress is not seen half done.
+                        lock (_gameObjectFounds)
+                        {
+                            json = GZip.CompressInMemoryToBase64(JsonConvert.SerializeObject(
+                                new GOFound(null, _gameObjectFounds[i].Name, _gameObjectFounds[i].Entry,
+                                    _gameObjectFounds[i].ContinentName, _gameObjectFounds[i].TilePath,
+                                    _gameObjectFounds[i].GameObjectType, _gameObjectFounds[i].Matrix, 0,
+                                    _gameObjectFounds[i].ModelName, _gameObjectFounds[i].Server,
+                                    _gameObjectFounds[i].Build)));
+                        }
                         Others.GetRequest(_webAddPOI,
                             Wow.Helpers.PathFinderClass.Packets.GO.ToString() + "&Duel=" + json, false, wManagerSetting.CurrentSetting.PathFinderRequestTimeoutMs).Wait();
                     }
@@ -125,7 +129,7 @@ namespace wManager.Wow.Bot.States
                     _gameObjectFounds = new List<GOFound>();
                 if (_threadPushBot == null)
                 {
-                    _threadPushBot = new Thread(ProcessFoundLoop) {Name = "ThreadProcessFoundLoop"};
+                    _threadPushBot = new Thread(ProcessFoundLoop) {Name = "ThreadProcessFoundLoop", IsBackground = true};
                     _threadPushBot.Start();
                 }
             }

@@ -45,7 +45,7 @@ namespace wManager.Wow.Helpers.FightClassCreator
 
 		private bool _addToSettingsActiveByDefault;
 
-		private string _addToSettingsName;
+		private string _addToSettingsName = string.Empty;
 
 		private int _timer;
 
