@@ -369,8 +369,9 @@ namespace DetourLayer
         {
             set
             {
-                // Detail triangles are counted three bytes each, so 12 bytes give 4 triangles.
-                _params->FieldDetailTriangleCount = value.Length / 3;
+                // Detail triangles are counted four bytes each (three vertex indices and a flags
+                // byte), so 16 bytes give 4 triangles.
+                _params->FieldDetailTriangleCount = value.Length / 4;
                 int i;
                 uint num = (uint)_params->FieldDetailTriangles;
                 if (num != 0u)
