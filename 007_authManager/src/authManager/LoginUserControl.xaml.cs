@@ -8,6 +8,7 @@ using robotManager;
 using robotManager.Helpful;
 using System.IO;
 using System.Threading;
+using System.Windows.Threading;
 using Application = System.Windows.Forms.Application;
 
 namespace authManager
@@ -188,9 +189,13 @@ namespace authManager
 
                     // Returns only once LoginServer reports connected, checked every 100 ms on the
                     // calling thread. The result is therefore always true when this line is
-                    // reached.
+                    // reached. The window's queue runs between checks, so it keeps drawing and
+                    // answering while it waits; a refused key ends the program from LoginServer.
                     while (!LoginServer.IsConnected)
+                    {
+                        Dispatcher.Invoke(DispatcherPriority.Background, new Action(() => { }));
                         Thread.Sleep(100);
+                    }
                     return LoginServer.IsConnected;
                 }
             }
