@@ -195,7 +195,7 @@ namespace KeyManager
 			// An identical key already in the list is not added a second time.
 			foreach (object item in listBoxListKey.Items)
 			{
-				if ((string)item == (string)GetTextBoxText(textBoxCurrentKey))
+				if ((string)item == ((string)GetTextBoxText(textBoxCurrentKey)).Trim())
 				{
 					return;
 				}
@@ -225,7 +225,9 @@ namespace KeyManager
 				}
 
 				// This must run before the item is removed. RemoveLoginDate needs the current
-				// SelectedIndex, and it needs the selected item to still equal the text box text.
+				// SelectedIndex, and it needs the selected item to still equal the text box text,
+				// so a typed key is selected first.
+				SetSelectedIndex(listBoxListKey, listBoxListKey.Items.IndexOf(item));
 				RemoveLoginDate(listBoxListKey.SelectedIndex);
 				listBoxListKey.Items.Remove(item);
 				SaveKeys();
