@@ -666,10 +666,10 @@ namespace wManager.Wow.Helpers.PathFinderClass
                         }
 
                         resultPartial = false;
-                        resultSuccess = true;
+                        resultSuccess = false;
                         // The first attempt keeps the horizontal extents but limits the vertical
                         // search to 6. The full extents are tried only when that attempt fails or
-                        // is partial.
+                        // is partial, or at once with bigExtents.
                         if (!bigExtents) // first we look if we can find close position without navigate it really require(prevent failing when we not really need)(eg: vineyard next to booty bay seem really bug)
                             resultSuccess = _rd.FindPath(start, end, new[] { exts[0], 6, exts[2] }, maxPathCount, ref path, ref resultPartial);
                         if (resultPartial || !resultSuccess)
