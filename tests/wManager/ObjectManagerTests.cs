@@ -53,5 +53,17 @@ namespace Bot.Tests.wManager
             Assert.Equal(3, info.ItemSellPrice);
             Assert.Equal(-1, new ItemInfo(999999).ItemSellPrice);
         }
+
+        [Fact]
+        public void APulseBesideThePulsatorsLoopRefreshesOnceAndReturns()
+        {
+            GameWorld.Start("<Me Name='Hero' />".Replace('\'', '"'));
+
+            var pulse = new Thread(Pulsator.Pulse) {IsBackground = true};
+            pulse.Start();
+
+            Assert.True(pulse.Join(5000));
+            Assert.True(Pulsator.IsActive);
+        }
     }
 }

@@ -18,7 +18,7 @@ namespace wManager.Wow.ObjectManager
                     // Stops a running loop first so two loops never refresh the list at once.
                     if (_pulsatorThread != null)
                         Shutdown();
-                    // The field is set before Start, so Pulse on the new thread sees it non-null
+                    // The field is set before Start, so Pulse on the new thread finds itself there
                     // and enters the loop.
                     _pulsatorThread = new Thread(Pulse) { IsBackground = true, Name = "Pulsator" };
                     _pulsatorThread.Start();
@@ -39,8 +39,8 @@ namespace wManager.Wow.ObjectManager
         {
             try
             {
-                // With no loop thread, as from Initialize(false), this is one synchronous refresh.
-                if (_pulsatorThread == null)
+                // Off the loop thread, as from Initialize(false), this is one synchronous refresh.
+                if (_pulsatorThread != Thread.CurrentThread)
                     ObjectManager.RefreshObjects();
                 else
                 {
