@@ -36,8 +36,8 @@ namespace wManager.Wow.Helpers
                 _oldSoundMounts = CVar.GetCVar(StringLookup.tu(-1493564856));
                 _oldSoundCreatureLoop = CVar.GetCVar(StringLookup.tu(-1493564813));
                 _oldcameraHeightModel = CVar.GetCVar(StringLookup.tu(-1493564827));
-                // The files load on their own thread so ConfigWow returns at once. This catch
-                // covers only starting the thread, not failures inside ioManager_OnStart.
+                // The files load and run on their own thread so ConfigWow returns at once. This
+                // catch covers only starting the thread, not failures inside ioManager_OnStart.
                 new Thread(new ThreadStart(ioManager_OnStart)) { Name = StringLookup.tu(-1493533228) }.Start();
             }
             catch (Exception exception)
@@ -48,10 +48,10 @@ namespace wManager.Wow.Helpers
 
         private static void ioManager_OnStart()
         {
-            File.LoadInternalFileInString(StringLookup.tu(-1493533259));
-            // The second file is loaded only when the client runs windowed.
+            Lua.LuaDoString(File.LoadInternalFileInString(StringLookup.tu(-1493533259)));
+            // The second file is run only when the client runs windowed.
             if (WowDisplay.IsWindowed)
-                File.LoadInternalFileInString(StringLookup.tu(-1493533245));
+                Lua.LuaDoString(File.LoadInternalFileInString(StringLookup.tu(-1493533245)));
         }
 
         public static void ResetConfigWow()
