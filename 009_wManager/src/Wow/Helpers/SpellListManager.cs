@@ -141,8 +141,11 @@ namespace wManager.Wow.Helpers
                             }
                         }
                     }
-                    catch (Exception)
+                    catch (Exception e)
                     {
+                        // A scan cut short saves nothing: its file would lack the later spells.
+                        Logging.WriteError("CreateSpellList > " + e, true);
+                        return false;
                     }
                 }
                 finally
@@ -174,13 +177,15 @@ namespace wManager.Wow.Helpers
                 // Writes a compressed copy next to the text file; the text file is kept.
                 GZip.Compress(fileName, fileName + ".gz");
                 Console.WriteLine("SAVED!");
-
-                Win32.Native.FreeConsole();
                 return true;
             }
             catch (Exception e)
             {
                 Logging.WriteError("CreateSpellList > " + e, true);
+            }
+            finally
+            {
+                Win32.Native.FreeConsole();
             }
             return false;
         }
