@@ -437,8 +437,11 @@ namespace wManager.Wow.Helpers.PathFinderClass
                 else
                 {
                     // Any good reply clears the failure count and the pending reset.
-                    _failedTilesCount = 0;
-                    ResetPending = false;
+                    lock (PathFinderLocker)
+                    {
+                        _failedTilesCount = 0;
+                        ResetPending = false;
+                    }
                 }
 
                 try
@@ -603,6 +606,7 @@ namespace wManager.Wow.Helpers.PathFinderClass
                                     && ext.End.ToVector3().DistanceTo(endVec) < 0.3
                                     && ext.OffMeshConnections.Count == findPath.OffMeshConnections.Count
                                     && ext.SkipIfPartiel == findPath.SkipIfPartiel
+                                    && ext.IgnoreServerRoadsWater == findPath.IgnoreServerRoadsWater
                                     && ext.Areas.Count == findPath.Areas.Count)
                                 {
                                     // We already used the path on this instance , no need to contact the server again
@@ -705,10 +709,13 @@ namespace wManager.Wow.Helpers.PathFinderClass
                         }
                     }
                 }
-                else
+                else if (!inMemory)
                 {
-                    _failedTilesCount = 0;
-                    ResetPending = false;
+                    lock (PathFinderLocker)
+                    {
+                        _failedTilesCount = 0;
+                        ResetPending = false;
+                    }
                 }
 
                 try
