@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Quester.Profile;
 using Quester.Profile.ProfilesCreator;
 using Quester.Profile.ProfilesCreator.EasyQuestClassUserControl;
+using Quester.Profile.Zygor;
 using robotManager.Helpful;
 using wManager.Wow.Class;
 using wManager.Wow.Enums;
@@ -18,7 +19,8 @@ using Xunit;
 namespace Bot.Tests.Quester
 {
     /// <summary>
-    /// Easy profiles: their XML, and their steps edited in the profile editor by each step's editor.
+    /// Easy profiles: their XML, their steps edited in the profile editor by each step's editor, and
+    /// the guide list that the guide converter makes them from.
     /// </summary>
     public class StepEditorsTests
     {
@@ -146,6 +148,16 @@ namespace Bot.Tests.Quester
             Assert.Equal(6f, npc.FollowDistance);
             Assert.Equal(new[] {new Vector3(100, 100, 12), new Vector3(110, 100, 12)}, ((FollowPathEasyQuestClass) saved.EasyQuests[1].QuestClass).Path);
             Assert.Equal("Logging.Write(\"pulse\");", ((OverridePulseCSharpCodeEasyQuestClass) saved.EasyQuests[2].QuestClass).Code);
+        }
+
+        [Fact]
+        public void AGuideFileThatIsMissingOrEmptyHasNoGuideToSelect()
+        {
+            foreach (var guides in new[] {new EtaupiobouhUxumoibod(Path.Combine(Path.GetTempPath(), "NoSuchGuide.lua")), new EtaupiobouhUxumoibod("", true)})
+            {
+                Assert.False(guides._upaiforejiufij);
+                Assert.False(guides.Uvuapeacehu("Elwynn Forest")._upaiforejiufij);
+            }
         }
     }
 }

@@ -31,12 +31,13 @@ namespace Quester.Profile.Zygor
         {
             _upaiforejiufij = false;
             _xifiosaekoucOdi = string.Empty;
+            _edajoxuiwirobItio = new List<OjitecuiquceAxouqul>();
 
             if (!notPathIsFileText)
             {
                 if (!File.Exists(pathToFile))
                 {
-                    // A missing file leaves _upaiforejiufij false and the guide list null.
+                    // A missing file leaves _upaiforejiufij false and the guide list empty.
                     return;
                 }
                 pathToFile = File.ReadAllText(pathToFile);

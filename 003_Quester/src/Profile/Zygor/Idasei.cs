@@ -38,9 +38,8 @@ namespace Quester.Profile.Zygor
             _edajoxuiwirobItio = new EtaupiobouhUxumoibod(robotManager.Helpful.Others.DialogBoxOpenFile(Iruatotoad.Upievad(),
                                                          Iruatotoad.Upepauto()));
 
-            // The guide list is built only once the file has been found and read, so Count is
-            // tested only after _upaiforejiufij is true. A file with no guide marker still parses
-            // as valid with zero guides, and stops here.
+            // The guide list stays empty unless the file has been found and read. A file with no
+            // guide marker still parses as valid with zero guides, and stops here.
             if (!_edajoxuiwirobItio._upaiforejiufij || _edajoxuiwirobItio._edajoxuiwirobItio.Count <= 0)
             {
                 MessageBox.Show(Iruatotoad.Roirawiego());
@@ -56,6 +55,7 @@ namespace Quester.Profile.Zygor
             // Uvuapeacehu never returns null. When no valid guide has exactly this name, it
             // returns a placeholder whose _upaiforejiufij is false.
             _ijituehoguf = _edajoxuiwirobItio.Uvuapeacehu(f.SelectedGuide);
+            f.Dispose();
             if (!_ijituehoguf._upaiforejiufij)
             {
                 MessageBox.Show(Iruatotoad.UmopoxXoeqiuhi());
