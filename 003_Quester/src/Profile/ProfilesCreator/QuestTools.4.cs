@@ -54,12 +54,14 @@ namespace Quester.Profile.ProfilesCreator
             // Vendors, blackspots, NPC quest spots and the step order go into typedProfile. Quest
             // definitions only go into questsString as text.
             QuesterProfile typedProfile = new QuesterProfile();
+            // The names and ids of the quests whose blocks are written so far.
+            HashSet<string> writtenNames = new HashSet<string>();
+            HashSet<int> writtenIds = new HashSet<int>();
             foreach (Quester.Profile.HB.Quest quest in hbp.Quests)
             {
-                // Duplicates are found by substring search on everything written so far, the
-                // header included. A quest whose name already appears anywhere in that text is
-                // skipped.
-                if (questsString.Contains(quest.Name)) continue;
+                // A quest whose name was already written is a duplicate and is skipped.
+                if (!writtenNames.Add(quest.Name)) continue;
+                writtenIds.Add(quest.Id);
                 questsString += FormatQuest(quest, "");
             }
 
@@ -126,8 +128,8 @@ namespace Quester.Profile.ProfilesCreator
                                                           NameClass = CleanName(cq.QuestName, false)
                                                       });
                     // A quest that appears only in a turn-in or pick-up step still gets a quest
-                    // block, unless its id text is already written.
-                    if (!questsString.Contains(PathSettings.Get(20768) + cq.QuestId))
+                    // block, unless a block with its id is already written.
+                    if (writtenIds.Add(cq.QuestId))
                         questsString += FormatQuest(new Quester.Profile.HB.Quest { Id = cq.QuestId, Name = cq.QuestName }, "");
 
                     // NPC quest spots are keyed by position alone. The first step at a spot fixes
@@ -158,7 +160,7 @@ namespace Quester.Profile.ProfilesCreator
                                                           Action = QuestAction.PickUp,
                                                           NameClass = CleanName(pickUpTool.QuestName, false)
                                                       });
-                    if (!questsString.Contains(PathSettings.Get(20768) + pickUpTool.QuestId))
+                    if (writtenIds.Add(pickUpTool.QuestId))
                         questsString +=
                             FormatQuest(
                                 new Quester.Profile.HB.Quest
@@ -218,29 +220,40 @@ namespace Quester.Profile.ProfilesCreator
                 }
                 else if (line.GetType() == typeof(Else))
                 {
-                    // i starts at the count taken before any entry is added here, so new entries
-                    // are never revisited and the loop ends. Each earlier If entry has its
-                    // condition text wrapped between two fixed strings.
-                    for (int i = typedProfile.QuestsSorted.Count - 1; i >= 0; i--)
-                        if (typedProfile.QuestsSorted[i].Action == QuestAction.If)
+                    // Walks back to the matching If: the one that the EndIf just before this Else
+                    // closes, skipping the If ... EndIf blocks nested in it. Only that If's
+                    // condition text is wrapped between two fixed strings, in one new If entry.
+                    for (int i = typedProfile.QuestsSorted.Count - 1, depth = 0; i >= 0; i--)
+                        if (typedProfile.QuestsSorted[i].Action == QuestAction.EndIf)
+                            depth++;
+                        else if (typedProfile.QuestsSorted[i].Action == QuestAction.If && --depth == 0)
+                        {
                             typedProfile.QuestsSorted.Add(new QuestsSorted
                                                               {
                                                                   Action = QuestAction.If,
                                                                   NameClass = PathSettings.Get(20846) + typedProfile.QuestsSorted[i].NameClass + PathSettings.Get(16992)
                                                               });
+                            break;
+                        }
                 }
                 else if (line.GetType() == typeof(ElseIf))
                 {
-                    // This works like Else, but the ElseIf condition is appended inside the
-                    // wrapper after the earlier If's text.
-                    for (int i = typedProfile.QuestsSorted.Count - 1; i >= 0; i--)
-                        if (typedProfile.QuestsSorted[i].Action == QuestAction.If)
+                    // This works like Else, but the ElseIf condition, converted as the If and
+                    // While conditions are, is appended inside the wrapper after the matching
+                    // If's text.
+                    for (int i = typedProfile.QuestsSorted.Count - 1, depth = 0; i >= 0; i--)
+                        if (typedProfile.QuestsSorted[i].Action == QuestAction.EndIf)
+                            depth++;
+                        else if (typedProfile.QuestsSorted[i].Action == QuestAction.If && --depth == 0)
+                        {
                             typedProfile.QuestsSorted.Add(new QuestsSorted
                                                               {
                                                                   Action = QuestAction.If,
                                                                   NameClass = PathSettings.Get(20846) + typedProfile.QuestsSorted[i].NameClass +
-                                                                              PathSettings.Get(20854) + ifCondition.Condition + PathSettings.Get(16992)
+                                                                              PathSettings.Get(20854) + EditCondition(ifCondition.Condition) + PathSettings.Get(16992)
                                                               });
+                            break;
+                        }
                 }
 
                 if (line.GetType() == typeof(EndWhile))
