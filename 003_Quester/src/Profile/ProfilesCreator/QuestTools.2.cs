@@ -147,20 +147,21 @@ namespace Quester.Profile.ProfilesCreator
 					continue;
 				}
 				NPCQuest npcquest = new NPCQuest();
+				// The position, and the name of an unnamed entry, come from a lookup by id; a
+				// named entry keeps the name of its line.
+				QuestWebHelper.NpcInfo npcinfo2 = WebHelper.LoadNpcInfo(npcEntry.Id);
 				if (npcEntry.Flag)
 				{
 					npcquest.Name = npcEntry.Name;
 				}
 				else
 				{
-					// For unnamed entries, the name and position come from a lookup by id.
-					QuestWebHelper.NpcInfo npcinfo2 = WebHelper.LoadNpcInfo(npcEntry.Id);
 					npcquest.Name = npcinfo2.Name;
-					npcquest.Id = npcEntry.Id;
-					npcquest.PickUpQuests = npcEntry.StartQuestIds;
-					npcquest.TurnInQuests = npcEntry.EndQuestIds;
-					npcquest.Position = npcinfo2.Position;
 				}
+				npcquest.Id = npcEntry.Id;
+				npcquest.PickUpQuests = npcEntry.StartQuestIds;
+				npcquest.TurnInQuests = npcEntry.EndQuestIds;
+				npcquest.Position = npcinfo2.Position;
 				questerProfile.NpcQuest.Add(npcquest);
 			}
 			foreach (QuestWebHelper.QuestDetails questJason3 in questInfos)
