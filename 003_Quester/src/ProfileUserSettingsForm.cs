@@ -27,8 +27,8 @@ namespace Quester
         /// </summary>
         public ProfileUserSettingsForm(string profilePath)
         {
-            // Any exception while reading, deserialising or saving ends the constructor silently.
-            // Nothing is saved in that case.
+            // Any exception while reading, deserialising or saving ends the constructor; it is
+            // logged as an error. Nothing is saved in that case.
             try
             {
                 // When the file is absent, the constructor returns before InitializeComponent, so
@@ -69,8 +69,9 @@ namespace Quester
                     QuesterSetting.CurrentSetting.Save();
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                Logging.WriteError("ProfileUserSettingsForm > ProfileUserSettingsForm(string profilePath): " + e, true);
             }
         }
 

@@ -22,10 +22,12 @@ namespace Quester.Profile.ProfilesCreator
                 return "";
 
             // An empty start means take from the beginning. An empty end means take to the end of
-            // source.
+            // source. A start that is not found gives "".
             int from;
             if (string.IsNullOrEmpty(start))
                 from = 0;
+            else if (source.IndexOf(start, System.StringComparison.Ordinal) < 0)
+                return "";
             else
                 from = source.IndexOf(start, System.StringComparison.Ordinal) + start.Length;
 

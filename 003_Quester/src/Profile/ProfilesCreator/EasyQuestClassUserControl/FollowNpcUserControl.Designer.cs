@@ -102,7 +102,7 @@ namespace Quester.Profile.ProfilesCreator.EasyQuestClassUserControl
             this._followDistance.ValueChanged += new System.EventHandler(this.FollowDistanceValueChanged);
 
             this._followNpcEntry.Location = new System.Drawing.Point(74, 66);
-            this._followNpcEntry.Maximum = new decimal(new int[] { -727379969, 232, 0, 0 });
+            this._followNpcEntry.Maximum = new decimal(new int[] { 2147483647, 0, 0, 0 });
             this._followNpcEntry.Name = Quester.Bot.Iruatotoad.Reosuqoabai();
             this._followNpcEntry.Size = new System.Drawing.Size(141, 20);
             this._followNpcEntry.TabIndex = 38;

@@ -82,7 +82,8 @@ namespace Quester.Profile.ProfilesCreator.EasyQuestClassUserControl
 
         private void UpDownFollownpcChanged(object sender, EventArgs e)
         {
-            // The control has no decimal places, so the cast to int keeps whole ids unchanged.
+            // The control has no decimal places and goes no higher than int.MaxValue, so the cast
+            // to int keeps whole ids unchanged.
             _followNpcEasyQuestClass.NpcEntry = (int)(_followNpcEntry.Value);
             // The update method unhooks this handler while it sets Value, so this call cannot
             // recurse.
