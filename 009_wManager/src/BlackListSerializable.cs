@@ -247,6 +247,7 @@ namespace wManager
                         GuidNpc = value;
                         return true;
                     }
+                    return false;
                 }
                 catch { }
 

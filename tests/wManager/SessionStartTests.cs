@@ -29,6 +29,10 @@ namespace Bot.Tests.wManager
             wManagerSetting.CurrentSetting.BlackListTrainingDummy = true;
             var file = new BlackListSerializable {BlackGuids = new List<ulong> {0xF130001234}};
             file.BlackNpcTypes.Add(new BlackListSerializable.BlackNpcType {EntryId = 500});
+            var npc = new BlackListSerializable.BlackNpc();
+            npc.ToStringGuidFormat(0xF130005678);
+            Assert.False(npc.ToStringGuidFormat(0xF130005678)); // the same guid again: kept
+            file.BlackNpcs.Add(npc);
             file.Blackspots.Add(new BlackListSerializable.Blackspot {X = 50, Y = 50, Radius = 10, Continent = ContinentId.Azeroth});
             file.Blackspots.Add(new BlackListSerializable.Blackspot {X = 90, Y = 90, Radius = 10, Continent = ContinentId.Kalimdor});
             Assert.True(BlackListSerializable.Save(file));
@@ -36,6 +40,7 @@ namespace Bot.Tests.wManager
             BlackListSerializable.AddBlackListToWRobotSession();
 
             Assert.True(wManagerSetting.IsBlackListed(0xF130001234));
+            Assert.True(wManagerSetting.IsBlackListed(0xF130005678));
             Assert.True(wManagerSetting.IsBlackListedNpcEntry(500));
             Assert.True(wManagerSetting.IsBlackListedNpcEntry(44548)); // a training dummy
             Assert.True(wManagerSetting.IsBlackListedZone(new Vector3(52, 50, 0)));
