@@ -38,6 +38,11 @@ namespace wManager.Wow.Bot.States
         /// The path to follow or the loop to execute.
         /// </summary>
         private List<Vector3> _pathLoop;
+        /// <summary>
+        /// The points the loop moves along: PathLoop, or after a randomised run its copy with the
+        /// random offsets.
+        /// </summary>
+        private List<Vector3> _thePathLoop;
         public List<Vector3> PathLoop
         {
             get { return _pathLoop; }
@@ -46,7 +51,7 @@ namespace wManager.Wow.Bot.States
                 // The saved index belongs to the previous list, so it is cleared with every new
                 // path.
                 _lastIndexOnLoad = -1;
-                _pathLoop = value;
+                _pathLoop = _thePathLoop = value;
             }
         }
         public override string DisplayName => "MovementLoop : Main State";
@@ -83,7 +88,7 @@ namespace wManager.Wow.Bot.States
                         IsLoop &&
                         MovementManager.InMovementLoop &&
                         MovementManager.PointId != _lastIndexOnLoad &&
-                        MathLib.SameListVectors3(MovementManager.CurrentPathOrigine, PathLoop))
+                        MathLib.SameListVectors3(MovementManager.CurrentPathOrigine, _thePathLoop))
                     {
                         _lastIndexOnLoad = MovementManager.PointId;
                         _lasContinentId2 = Usefuls.ContinentId;
@@ -128,9 +133,9 @@ namespace wManager.Wow.Bot.States
                     return;
                 }
             }
-            // Same list instance as PathLoop, so random offsets are written into the stored
-            // points.
-            List<Vector3> ThePathLoop = PathLoop;
+            // Random offsets go into a copy of the points, so each run starts from the recorded
+            // route.
+            List<Vector3> ThePathLoop = _thePathLoop = RandomisePath ? PathLoop.Select(p => new Vector3(p)).ToList() : PathLoop;
             try
             {
                 if (RandomisePath)

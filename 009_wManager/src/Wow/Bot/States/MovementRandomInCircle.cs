@@ -90,8 +90,8 @@ namespace wManager.Wow.Bot.States
                         }
                         bool mountIsNeed;
                         path = PathFinder.FindPath(positionMe, vectorOfRandomCircle, Usefuls.ContinentNameMpq, out mountIsNeed);
-                        // An empty path is rejected, as is one with no mount need unless a flying
-                        // mount is forced and available.
+                        // An empty path is rejected, as is a failed one (mountIsNeed receives
+                        // FindPath's success) unless a flying mount is forced and available.
                         if (path.Count > 0 && (mountIsNeed || (UseFlyingMount && MountTask.GetMountCapacity() == MountTask.MountCapacity.Fly)))
                         {
                             if (UseFlyingMount && MountTask.GetMountCapacity() == MountTask.MountCapacity.Fly)
