@@ -92,7 +92,9 @@ namespace wManager.Wow.Class
 
                 ItemInfo itemInfo;
                 // A null cached entry counts as a miss and is looked up again.
-                if (!_dicItemInfos.TryGetValue(itemId, out itemInfo) || itemInfo == null)
+                lock (LockItemInfo)
+                    _dicItemInfos.TryGetValue(itemId, out itemInfo);
+                if (itemInfo == null)
                 {
                     string getItemInfosLua;
                     lock (LockItemInfo)
@@ -138,7 +140,8 @@ namespace wManager.Wow.Class
                         // The instance itself becomes the cache entry. Add throws on an existing
                         // key; the catch below logs it, and this instance keeps the values just
                         // read.
-                        _dicItemInfos.Add(itemId, this);
+                        lock (LockItemInfo)
+                            _dicItemInfos.Add(itemId, this);
                     }
                 }
                 else
