@@ -81,6 +81,62 @@ namespace Bot.Tests.wManager
             Assert.True(Quest.GetQuestCompleted(101));
         }
 
+        private class SayHello : QuestGrinderGathererClass
+        {
+            public SayHello()
+            {
+                QuestId = new List<int> {102};
+                EntryGrinderTarget = new List<EntryIndexQuest> {null, new EntryIndexQuest {Entry = 3158, Index = -1}};
+            }
+        }
+
+        [Fact]
+        public void TurnInFailsWithoutItsEnderAndTargetsOfNoObjectiveLeaveTheQuestComplete()
+        {
+            GameWorld.Start("<Me Name='Quester' /><Quest Id='102' Name='Say Hello' Giver='3158' Ender='3158' InLog='true' />".Replace('\'', '"'), "Latency=\"0\"");
+            Quest.QuesterCurrentContext.NPCList = new List<NPCQuest> {new NPCQuest(3158, new Vector3(0, 0, 0), new List<int>(), new List<int> {102})};
+            var quest = new SayHello();
+
+            Assert.False(quest.TurnIn()); // its ender is not there
+            Assert.True(quest.IsComplete());
+        }
+
+        private class WaterTheGuard : QuestUseItemOnClass
+        {
+            public WaterTheGuard() { EntryIdTarget = new List<int> {500}; }
+        }
+
+        private class BlessTheGuard : QuestUseScriptOnClass
+        {
+            public BlessTheGuard() { EntryIdTarget = new List<int> {500}; }
+        }
+
+        private class TalkToTheGuard : QuestInteractWithClass
+        {
+            public TalkToTheGuard() { EntryIdTarget = new List<int> {500}; }
+        }
+
+        [Fact]
+        public void AStepTurnsFromAnObjectInABlacklistedZoneToTheUnitOfItsEntryAndBlacklistsIt()
+        {
+            foreach (QuestClass step in new QuestClass[] {new WaterTheGuard(), new BlessTheGuard(), new TalkToTheGuard()})
+            {
+                GameWorld.Start(@"<Me Name='Quester' /><Unit Entry='500' Name='Guard' X='2' Y='0' Z='0' />
+<GameObject Entry='500' Name='Well' X='0' Y='3' Z='0' />".Replace('\'', '"'), "Latency=\"0\"");
+                wManagerSetting.ClearBlacklist(); // the session's blacklist may hold entry 500
+                wManagerSetting.AddBlackListZone(new BlackListSerializable.Blackspot {Y = 3, Radius = 1});
+                try
+                {
+                    step.Pulse();
+                    Assert.True(wManagerSetting.IsBlackListed(ObjectManager.GetWoWUnitByEntry(500).Single().Guid));
+                }
+                finally
+                {
+                    wManagerSetting.ClearBlacklist();
+                }
+            }
+        }
+
         [Fact]
         public void APlugInThatCancelsTheRewardChoiceKeepsTheQuestInTheLog()
         {

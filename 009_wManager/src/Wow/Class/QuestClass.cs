@@ -400,7 +400,7 @@ public abstract class QuestClass
             return !HasQuest();
         }
 
-        return true;
+        return false;
     }
 
     /// <summary>

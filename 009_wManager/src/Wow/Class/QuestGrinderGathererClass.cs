@@ -135,10 +135,12 @@ namespace wManager.Wow.Class
         /// <summary>
         /// A positive QuestId uses the entry's own required count and auto-detect flag. Otherwise
         /// both come from this step's Step and StepAutoDetect at Index, and stay 0 and false when
-        /// Index lies past their end.
+        /// Index is negative or lies past their end. A null entry, skipped by Pulse, counts as met.
         /// </summary>
         private bool IsCompleteObjectiveIndexForQuestEntry(EntryIndexQuest questEntry)
         {
+            if (questEntry == null)
+                return true;
             var requiredCount = 0;
             var requiredCountIsAutoDetect = false;
             if (questEntry.QuestId > 0)
@@ -146,7 +148,7 @@ namespace wManager.Wow.Class
                 requiredCount = questEntry.ObjectiveRequiredCount;
                 requiredCountIsAutoDetect = questEntry.ObjectiveRequiredAutoDetectCount;
             }
-            else
+            else if (questEntry.Index >= 0)
             {
                 if (questEntry.Index <= Step.Count - 1)
                     requiredCount = Step[questEntry.Index];

@@ -97,7 +97,7 @@ namespace wManager.Wow.Class
                 MovementManager.StopMove();
                 Thread.Sleep(100);
                 //interact
-                if (nearestGameObject.IsValid)
+                if (nearestGameObject.IsValid && !wManagerSetting.IsBlackListedAllConditions(nearestGameObject))
                 {
                     Interact.InteractGameObject(nearestGameObject.GetBaseAddress);
                     // Blacklisting right after the interaction makes the next pulse pick a

@@ -109,7 +109,7 @@ namespace wManager.Wow.Class
 				// just used is blacklisted for BlacklistTimeMs so another is picked.
 				if (EntryIdTarget.Count <= 0)
 					_indexHotspot++;
-				else if (nearestEntryObject.IsValid)
+				else if (nearestEntryObject.IsValid && !wManagerSetting.IsBlackListedAllConditions(nearestEntryObject))
 					wManagerSetting.AddBlackList(nearestEntryObject.Guid, BlacklistTimeMs);
 				else if (nearestEntryUnit.IsValid)
 					wManagerSetting.AddBlackList(nearestEntryUnit.Guid, BlacklistTimeMs);

@@ -112,7 +112,7 @@ namespace wManager.Wow.Class
 				// handled is blacklisted so the next pulse picks another.
 				if (EntryIdTarget.Count <= 0)
 					_indexHotspot++;
-				else if (nearestEntryObject.IsValid)
+				else if (nearestEntryObject.IsValid && !wManagerSetting.IsBlackListedAllConditions(nearestEntryObject))
 					wManagerSetting.AddBlackList(nearestEntryObject.Guid, BlacklistTimeMs);
 				else if (nearestEntryUnit.IsValid)
 					wManagerSetting.AddBlackList(nearestEntryUnit.Guid, BlacklistTimeMs);
