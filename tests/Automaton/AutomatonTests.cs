@@ -73,6 +73,31 @@ namespace Bot.Tests.Automaton
         }
 
         /// <summary>
+        /// With gathering, killing and pet battles all off, the start is refused and the host
+        /// settings stay as the user set them.
+        /// </summary>
+        [Fact]
+        public void WithNothingToDoTheStartIsRefusedLeavingTheSettings()
+        {
+            GameWorld.Start("<Me Name=\"Idler\" />");
+            AutomatonSetting.CurrentSetting = new AutomatonSetting();
+            Assert.True(AutomatonSetting.CurrentSetting.Save());
+            wManagerSetting.CurrentSetting.BlackListZoneWhereDead = true;
+            wManagerSetting.CurrentSetting.AttackBeforeBeingAttacked = true;
+            try
+            {
+                Assert.True(Products.LoadProducts("Automaton"));
+                Assert.False(Products.ProductStart());
+            }
+            finally
+            {
+                Products.DisposeProduct();
+            }
+            Assert.True(wManagerSetting.CurrentSetting.BlackListZoneWhereDead);
+            Assert.True(wManagerSetting.CurrentSetting.AttackBeforeBeingAttacked);
+        }
+
+        /// <summary>
         /// The points moved to once the node is gathered and the wolf looted.
         /// </summary>
         private static Vector3[] Roamed(string log)
