@@ -73,6 +73,7 @@ namespace BotControl
             {
                 wManager.Wow.Helpers.CustomClass.DisposeCustomClass();
                 _engine.StopEngine();
+                wManager.Wow.Helpers.EventsLua.DetachEventLua(wManager.Wow.Enums.LuaEventsId.LFG_ROLE_CHECK_SHOW, _luaEventHandler);
                 wManager.Wow.Helpers.Fight.StopFight();
                 wManager.Wow.Helpers.MovementManager.StopMove();
             }

@@ -187,6 +187,7 @@ namespace Automaton.Controllers
 
                 // We stop states
                 StatesMachine.StopEngine();
+                EventsLua.DetachEventLua(LuaEventsId.UI_ERROR_MESSAGE, EventsLuaWithArgsHandler);
 
                 // We stop navigation if running
                 Fight.StopFight();

@@ -50,6 +50,25 @@ namespace wManager.Wow.Helpers
         }
 
         /// <summary>
+        /// The handler is no longer called on these events.
+        /// </summary>
+        public static void DetachEventLua(LuaEventsId id, MethodDelegate method)
+        {
+            try
+            {
+                lock (_handlers)
+                {
+                    if (_handlers.ContainsKey(id))
+                        _handlers[id].Remove(method);
+                }
+            }
+            catch (Exception e)
+            {
+                Logging.WriteError("EventsLua > DetachEventLua(LuaEventsId id, MethodDelegate method): " + e, true);
+            }
+        }
+
+        /// <summary>
         /// Makes the recording frame when the game's Lua has none, and registers it for the
         /// attached events. Each record is the event's name and its arguments up to the first nil,
         /// tab-separated.
