@@ -44,14 +44,14 @@ namespace Bot.Tests.CustomProfile
 
         /// <summary>
         /// Writes the profile into Profiles\CustomPath (the folder Main.Initialize makes and the
-        /// panel lists) and selects it.
+        /// panel lists) and selects it by the name the panel lists, "\" and the file's name.
         /// </summary>
         private static void WriteProfile(string fileName, string code)
         {
             string folder = Path.Combine(Others.GetCurrentDirectory, "Profiles", "CustomPath");
             Directory.CreateDirectory(folder);
             System.IO.File.WriteAllText(Path.Combine(folder, fileName), code);
-            SelectProfile(@"Profiles\CustomPath\" + fileName);
+            SelectProfile(@"\" + fileName);
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ public class CustomProfile : Custom_Profile.ICustomProfile
         public void AMissingProfileShowsTheMessageAndAsksForSettings()
         {
             GameWorld.Start("<Me Name=\"Hero\" />");
-            SelectProfile(@"Profiles\CustomPath\NoSuchProfile.cs");
+            SelectProfile(@"\NoSuchProfile.cs");
             string text = null;
             string log = CaptureLog(() => text = TryLoadProfileClosingItsMessageBox());
             Assert.Equal("Please check form and load a valid profile.", text);

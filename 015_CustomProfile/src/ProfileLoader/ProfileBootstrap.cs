@@ -25,9 +25,9 @@ namespace ProfileLoader
 		private static Thread pulseThread;
 
 		/// <summary>
-		/// Loads the profile named in the saved settings from the application folder. A blank name
-		/// or a missing file asks for settings and returns false. Any exception releases the
-		/// profile and returns false.
+		/// Loads the profile named in the saved settings from Profiles\CustomPath in the application
+		/// folder, where the panel lists it as "\FarmBot.xml". A blank name or a missing file asks
+		/// for settings and returns false. Any exception releases the profile and returns false.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static bool TryLoadProfile()
@@ -36,10 +36,10 @@ namespace ProfileLoader
 			try
 			{
 				// CurrentSetting must already be loaded, or this throws into the catch below.
-				bool flag = !string.IsNullOrWhiteSpace(Custom_Profile.Bot.CustomProfileSetting.CurrentSetting.ProfileName) && File.Exists(Application.StartupPath + "\\" + Custom_Profile.Bot.CustomProfileSetting.CurrentSetting.ProfileName);
+				bool flag = !string.IsNullOrWhiteSpace(Custom_Profile.Bot.CustomProfileSetting.CurrentSetting.ProfileName) && File.Exists(Application.StartupPath + "\\Profiles\\CustomPath" + Custom_Profile.Bot.CustomProfileSetting.CurrentSetting.ProfileName);
 				if (flag)
 				{
-					result = LoadProfileFile(Application.StartupPath + "\\" + Custom_Profile.Bot.CustomProfileSetting.CurrentSetting.ProfileName);
+					result = LoadProfileFile(Application.StartupPath + "\\Profiles\\CustomPath" + Custom_Profile.Bot.CustomProfileSetting.CurrentSetting.ProfileName);
 				}
 				else
 				{

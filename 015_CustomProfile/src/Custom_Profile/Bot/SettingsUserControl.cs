@@ -78,10 +78,9 @@ namespace Custom_Profile.Bot
                     // "settings.xml", ignoring case.
                     if (!file.EndsWith("Bot.xml", true, System.Globalization.CultureInfo.CurrentCulture) && !file.EndsWith(@"\settings.xml", true, System.Globalization.CultureInfo.CurrentCulture))
                         continue;
-                    // Entries are relative to the application folder, where the bootstrap opens
-                    // them: "...\Profiles\CustomPath\FarmBot.xml" becomes
-                    // "Profiles\CustomPath\FarmBot.xml".
-                    ProfileComboBox.Items.Add(file.Replace(Application.StartupPath + @"\", ""));
+                    // Entries keep the leading backslash, e.g.
+                    // "...\Profiles\CustomPath\FarmBot.xml" becomes "\FarmBot.xml".
+                    ProfileComboBox.Items.Add(file.Replace(Application.StartupPath + @"\Profiles\CustomPath", ""));
                 }
                 ProfileComboBox.Text = s;
             }
