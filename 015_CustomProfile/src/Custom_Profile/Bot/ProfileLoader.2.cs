@@ -14,7 +14,7 @@ using Microsoft.VisualBasic;
 
 namespace Custom_Profile.Bot
 {
-    internal static class ProfileLoader
+    internal static class ProfileLoader2
     {
         private static ICustomProfile _profile;
         private static Assembly _compiledAssembly;
@@ -95,8 +95,9 @@ namespace Custom_Profile.Bot
                 // CodeBase contains the process name plus a fixed suffix are left out.
                 var addedAssemblies = AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic && !a.CodeBase.Contains(Process.GetCurrentProcess().ProcessName + CustomProfileSetting.Leaceasosu())).Select(a => a.Location);
                 sconstruct.ReferencedAssemblies.AddRange(addedAssemblies.ToArray());
-                StreamReader reader = File.OpenText(profilePath);
-                string fileContent = reader.ReadToEnd();
+                string fileContent;
+                using (StreamReader reader = File.OpenText(profilePath))
+                    fileContent = reader.ReadToEnd();
 
                 var result = codeProvider.CompileAssemblyFromSource(sconstruct, fileContent);
                 if (result.Errors.HasErrors)
