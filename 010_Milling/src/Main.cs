@@ -47,9 +47,6 @@ public class Main : robotManager.Products.IProduct
     {
         try
         {
-            // The worker runs on its own thread, so Start returns while milling goes on.
-            MillingRunner.StartWorker();
-
             _isStarted = true;
 
             wManager.Plugin.PluginsManager.LoadAllPlugins();
@@ -58,6 +55,10 @@ public class Main : robotManager.Products.IProduct
             wManager.Wow.Helpers.ConfigWowForThisBot.ConfigWow();
 
             Logging.Status = "[Milling] --> Started.";
+
+            // The worker runs on its own thread, so Start returns while milling goes on. It starts
+            // last, as it may stop the product at once.
+            MillingRunner.StartWorker();
         }
         catch (Exception e)
         {
