@@ -141,8 +141,9 @@ namespace Profiles_Converters.Converters.Buddy
                     }
                 }
             }
-            catch
+            catch (Exception e)
             {
+                Logging.WriteError("GatherBuddy > Convert(string path): " + e, true);
             }
 
             // Reached for a missing or unrecognised file, any exception, or a failed save.
