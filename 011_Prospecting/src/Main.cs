@@ -39,13 +39,14 @@ public class Main : robotManager.Products.IProduct
     {
         try
         {
-            ProspectingLauncher.StartProspecting();
             _isStarted = true;
             wManager.Plugin.PluginsManager.LoadAllPlugins();
             wManager.BlackListSerializable.AddBlackListToWRobotSession();
             wManager.Wow.Bot.States.NPCScanState.LaunchNewThread();
             wManager.Wow.Helpers.ConfigWowForThisBot.ConfigWow();
             Logging.Status = "[Prospecting] --> Started.";
+            // Started last: its thread may stop the product at once.
+            ProspectingLauncher.StartProspecting();
         }
         catch (Exception e)
         {
