@@ -26,10 +26,13 @@ namespace Quester.Profile.ProfilesCreator
             int from;
             if (string.IsNullOrEmpty(start))
                 from = 0;
-            else if (source.IndexOf(start, System.StringComparison.Ordinal) < 0)
-                return "";
             else
-                from = source.IndexOf(start, System.StringComparison.Ordinal) + start.Length;
+            {
+                from = source.IndexOf(start, System.StringComparison.Ordinal);
+                if (from < 0)
+                    return "";
+                from += start.Length;
+            }
 
             int to;
             if (string.IsNullOrEmpty(end))
