@@ -64,45 +64,45 @@ namespace QuestScripts
                         ).ToArray()
                     );
 
-                string nLocalCode;
+                string code;
                 using (StreamReader streamReader = File.OpenText(filePath))
                 {
-                    nLocalCode = streamReader.ReadToEnd();
+                    code = streamReader.ReadToEnd();
                 }
 
-                CompilerResults nLocalCompiler = codeProvider.CompileAssemblyFromSource(parameters, new string[] { nLocalCode });
+                CompilerResults results = codeProvider.CompileAssemblyFromSource(parameters, new string[] { code });
 
-                if( nLocalCompiler.Errors.HasErrors )
+                if( results.Errors.HasErrors )
                 {
                     // Each error is followed by "\r\n>\t", so the first error sits on the header
                     // line: "Compile errors:" + e1 + "\r\n>\t" + e2 + "\r\n>\t".
-                    var nLocalErrors = (from CompilerError compilerError in nLocalCompiler.Errors
+                    var errors = (from CompilerError compilerError in results.Errors
                         select compilerError).Aggregate(
                             "Compile errors:",
                             (current, compilerError) => current + compilerError + "\r\n>\t"
                         );
 
                     /// If the code can't be compiled, notify developer
-                    Logging.WriteError( nLocalErrors, true );
+                    Logging.WriteError( errors, true );
                     // Blocks the calling thread until dismissed.
-                    MessageBox.Show( nLocalErrors );
+                    MessageBox.Show( errors );
 
                     return new Dictionary<string, QuestClass>();
                 }
                 else
                 {
-                    compiledAssembly = nLocalCompiler.CompiledAssembly;
+                    compiledAssembly = results.CompiledAssembly;
 
                 /// Finish loading files
                 #endregion
                 
-                    Type[] type = compiledAssembly.GetTypes();
+                    Type[] types = compiledAssembly.GetTypes();
 
                     Dictionary<string, QuestClass> quests = new Dictionary<string, QuestClass>();
 
                     // Nested types are skipped because IsPublic is false for them. The first type
                     // with a given full name wins.
-                    foreach (var questType in type)
+                    foreach (var questType in types)
                     {
                         /// Ignore types without a full name, types already added, and non-public classes
                         if ((questType.FullName != null) && (!quests.ContainsKey(questType.FullName)) && (questType.IsPublic))
