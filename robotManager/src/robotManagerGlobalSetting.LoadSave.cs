@@ -12,7 +12,7 @@ namespace robotManager
         static robotManagerGlobalSetting()
         {
             // Created before the call below, since every load and save locks on it.
-            _otiusikiwe = new object();
+            _lock = new object();
             Elaifoduleicu();
         }
 
@@ -20,20 +20,20 @@ namespace robotManager
         {
             get
             {
-                lock (_otiusikiwe)
+                lock (_lock)
                 {
-                    if (_eloer == null)
+                    if (_instance == null)
                     {
                         // Loads on first access; if that load fails, this returns null and the
                         // next access tries again.
                         robotManagerGlobalSetting.Load();
                     }
                 }
-                return _eloer;
+                return _instance;
             }
             set
             {
-                _eloer = value;
+                _instance = value;
             }
         }
 
@@ -47,7 +47,7 @@ namespace robotManager
 
         public bool Save()
         {
-            lock (_otiusikiwe)
+            lock (_lock)
             {
                 try
                 {
@@ -64,20 +64,20 @@ namespace robotManager
 
         public static bool Load()
         {
-            lock (_otiusikiwe)
+            lock (_lock)
             {
                 try
                 {
                     if (System.IO.File.Exists(robotManagerGlobalSetting.FilePath))
                     {
-                        robotManagerGlobalSetting._eloer = robotManagerGlobalSetting.Load<robotManagerGlobalSetting>(robotManagerGlobalSetting.FilePath);
+                        robotManagerGlobalSetting._instance = robotManagerGlobalSetting.Load<robotManagerGlobalSetting>(robotManagerGlobalSetting.FilePath);
                         return true;
                     }
                     else
                     {
-                        _eloer = new robotManagerGlobalSetting();
+                        _instance = new robotManagerGlobalSetting();
                         // The install date is stamped only when no file exists.
-                        _eloer.InstallDateTime = System.DateTime.Now;
+                        _instance.InstallDateTime = System.DateTime.Now;
                     }
                 }
                 catch (Exception e)

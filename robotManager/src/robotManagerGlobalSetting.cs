@@ -11,8 +11,8 @@ namespace robotManager
     [Serializable]
     public partial class robotManagerGlobalSetting : robotManager.Helpful.Settings
     {
-        static private object _otiusikiwe;
-        static private robotManagerGlobalSetting _eloer;
+        static private object _lock;
+        static private robotManagerGlobalSetting _instance;
         /// <summary>
         /// Starts at 1 January of year 100 until loaded settings replace it.
         /// </summary>
