@@ -1,5 +1,5 @@
 /// <summary>
-/// Named by DownloadContents for its thread name.
+/// The machine's logical processor count (DownloadContents names its window thread by it).
 /// </summary>
 internal static class nManagerSetting
 {
