@@ -12,7 +12,7 @@ namespace wManager
 
 	public partial class GeneralSettings : Form
 	{
-		private void SaveSettings(object sender, EventArgs e)
+		private void ResetToDefault(object sender, EventArgs e)
 		{
 			try
 			{
@@ -63,7 +63,7 @@ namespace wManager
 		{
 			try
 			{
-				string text = Others.GetCurrentDirectory + StringLookup.tu(-1493513733) + comboBox1.Text;
+				string text = Others.GetCurrentDirectory + StringLookup.tu(-1493513733) + fightClassComboBox.Text;
 				CustomClass.ShowConfigurationCustomClass(text);
 			}
 			catch (Exception ex)
@@ -125,7 +125,7 @@ namespace wManager
 			{
 				if (e.Control && e.KeyCode == Keys.S)
 				{
-					HandleFormClosing(sender, e);
+					SaveOnShortcut(sender, e);
 				}
 			}
 			catch (Exception)

@@ -21,7 +21,7 @@ namespace wManager
     public partial class GeneralSettings
     {
         private IContainer components = null;
-        private ComboBox comboBox1;
+        private ComboBox fightClassComboBox;
         private readonly Dictionary<FieldInfo, Control> _settingControls = new Dictionary<FieldInfo, Control>();
 
         public GeneralSettings()
@@ -54,13 +54,13 @@ namespace wManager
 
             var buttonsPanel = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
             buttonsPanel.Controls.Add(new Label { Text = Translate.Get("Fight class"), AutoSize = true, Anchor = AnchorStyles.Left });
-            comboBox1 = new ComboBox { Name = "comboBox1", Width = 200 };
-            comboBox1.Items.AddRange(Others.GetFilesDirectory(Path.Combine(Others.GetCurrentDirectory, "FightClasses")));
-            buttonsPanel.Controls.Add(comboBox1);
+            fightClassComboBox = new ComboBox { Name = "fightClassComboBox", Width = 200 };
+            fightClassComboBox.Items.AddRange(Others.GetFilesDirectory(Path.Combine(Others.GetCurrentDirectory, "FightClasses")));
+            buttonsPanel.Controls.Add(fightClassComboBox);
             AddButton(buttonsPanel, "Fight class settings", ShowCustomClassConfig);
             AddButton(buttonsPanel, "Fight class creator", OpenFightClassCreator);
             AddButton(buttonsPanel, "Ignored players", ShowIgnoredPlayersGrid);
-            AddButton(buttonsPanel, "Reset to default", SaveSettings);
+            AddButton(buttonsPanel, "Reset to default", ResetToDefault);
             AddButton(buttonsPanel, "Buy", OpenBuyWindow);
             AddButton(buttonsPanel, "Close", CloseForm);
             var homePageLink = new LinkLabel { Text = Translate.Get("Home page"), AutoSize = true };
@@ -95,7 +95,7 @@ namespace wManager
 
         private void LoadSettingsToForm(wManagerSetting settings)
         {
-            comboBox1.Text = settings.CustomClass;
+            fightClassComboBox.Text = settings.CustomClass;
             foreach (var pair in _settingControls)
             {
                 object value = pair.Key.GetValue(settings);
@@ -135,7 +135,7 @@ namespace wManager
                         values[pair.Key] = Convert.ChangeType(pair.Value.Text, type, CultureInfo.InvariantCulture);
                 }
                 wManagerSetting settings = wManagerSetting.CurrentSetting;
-                settings.CustomClass = comboBox1.Text;
+                settings.CustomClass = fightClassComboBox.Text;
                 foreach (var value in values)
                     value.Key.SetValue(settings, value.Value);
                 settings.Save();
@@ -149,7 +149,7 @@ namespace wManager
         /// <summary>
         /// Ctrl+S: saves the settings shown; the window stays open.
         /// </summary>
-        private void HandleFormClosing(object sender, KeyEventArgs e)
+        private void SaveOnShortcut(object sender, KeyEventArgs e)
         {
             SaveSettingsFromForm();
         }
