@@ -20,9 +20,7 @@ namespace wManager
 			}
 			catch (Exception ex)
 			{
-				string text = StringLookup.tu(-1493507584);
-				string text2 = ex.ToString();
-				Logging.WriteError(text + text2, true);
+				Logging.WriteError(StringLookup.tu(-1493507584) + ex, true);
 			}
 		}
 
@@ -34,9 +32,7 @@ namespace wManager
 			}
 			catch (Exception ex)
 			{
-				string text = StringLookup.tu(-1493507516);
-				string text2 = ex.ToString();
-				Logging.WriteError(text + text2, true);
+				Logging.WriteError(StringLookup.tu(-1493507516) + ex, true);
 			}
 		}
 
@@ -53,9 +49,7 @@ namespace wManager
 			}
 			catch (Exception ex)
 			{
-				string text = StringLookup.tu(-1493507378);
-				string text2 = ex.ToString();
-				Logging.WriteError(text + text2, true);
+				Logging.WriteError(StringLookup.tu(-1493507378) + ex, true);
 			}
 		}
 
@@ -68,9 +62,7 @@ namespace wManager
 			}
 			catch (Exception ex)
 			{
-				string text2 = StringLookup.tu(-1493507283);
-				string text3 = ex.ToString();
-				Logging.WriteError(text2 + text3, true);
+				Logging.WriteError(StringLookup.tu(-1493507283) + ex, true);
 			}
 		}
 
@@ -84,9 +76,7 @@ namespace wManager
 			}
 			catch (Exception ex)
 			{
-				string text = StringLookup.tu(-1493507174);
-				string text2 = ex.ToString();
-				Logging.WriteError(text + text2, true);
+				Logging.WriteError(StringLookup.tu(-1493507174) + ex, true);
 			}
 		}
 
