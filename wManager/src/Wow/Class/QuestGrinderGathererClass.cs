@@ -110,15 +110,13 @@ namespace wManager.Wow.Class
             {
                 if (IsCompleteObjectiveIndexForQuestEntry(entryGrinderTarget))
                     continue;
-                var grindingComplete = false;
-                return grindingComplete;
+                return false;
             }
 
             foreach (var entryGathererTarget in EntryGathererTarget)
                 if (!IsCompleteObjectiveIndexForQuestEntry(entryGathererTarget))
                 {
-                    var gathererComplete = false;
-                    return gathererComplete;
+                    return false;
                 }
 
             return base.IsComplete();

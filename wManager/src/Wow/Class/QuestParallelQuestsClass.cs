@@ -105,8 +105,7 @@ namespace wManager.Wow.Class
             foreach (var subQuester in SubQuests)
                 if (!subQuester.IsComplete())
                 {
-                    var subQuesterIsComplete = false;
-                    return subQuesterIsComplete;
+                    return false;
                 }
 
             return true;
@@ -117,8 +116,7 @@ namespace wManager.Wow.Class
             foreach (var subQuester in SubQuests)
                 if (!subQuester.IsCompleted())
                 {
-                    var subQuesterIsCompleted = false;
-                    return subQuesterIsCompleted;
+                    return false;
                 }
 
             return true;
@@ -129,8 +127,7 @@ namespace wManager.Wow.Class
             foreach (var subQuester in SubQuests)
                 if (!subQuester.HasQuest())
                 {
-                    var subQuesterHasQuest = false;
-                    return subQuesterHasQuest;
+                    return false;
                 }
 
             return true;
@@ -143,8 +140,7 @@ namespace wManager.Wow.Class
             foreach (var subQuester in SubQuests)
                 if (subQuester.CanConditions())
                 {
-                    var conditionCompleted = true;
-                    return conditionCompleted;
+                    return true;
                 }
 
             return false;
