@@ -73,8 +73,8 @@ namespace wManager.Wow.Class
             // As a pure grinder the step ends once the level leaves MinLevel..MaxLevel. For
             // example, with Min 10 and Max 20 it finishes at level 21.
             if (IsGrinderNotQuest)
-                return (long) ObjectManager.ObjectManager.Me.Level < MinLevel ||
-                       (long) ObjectManager.ObjectManager.Me.Level > MaxLevel;
+                return ObjectManager.ObjectManager.Me.Level < MinLevel ||
+                       ObjectManager.ObjectManager.Me.Level > MaxLevel;
             return base.IsComplete();
         }
 
@@ -82,8 +82,8 @@ namespace wManager.Wow.Class
         {
             // The step is held only while the level lies inside the inclusive range.
             if (IsGrinderNotQuest)
-                return (long) ObjectManager.ObjectManager.Me.Level >= MinLevel &&
-                       (long) ObjectManager.ObjectManager.Me.Level <= MaxLevel;
+                return ObjectManager.ObjectManager.Me.Level >= MinLevel &&
+                       ObjectManager.ObjectManager.Me.Level <= MaxLevel;
             return base.HasQuest();
         }
     }

@@ -102,8 +102,8 @@ namespace wManager.Wow.Class
         public override bool IsComplete()
         {
             if (IsGrinderNotQuest)
-                return (long) ObjectManager.ObjectManager.Me.Level < MinLevel ||
-                       (long) ObjectManager.ObjectManager.Me.Level > MaxLevel;
+                return ObjectManager.ObjectManager.Me.Level < MinLevel ||
+                       ObjectManager.ObjectManager.Me.Level > MaxLevel;
             // Every grinder objective and every gatherer objective must be met before the base
             // check is reached. Empty lists fall straight through to that check.
             foreach (var entryGrinderTarget in EntryGrinderTarget)
@@ -125,8 +125,8 @@ namespace wManager.Wow.Class
         public override bool HasQuest()
         {
             if (IsGrinderNotQuest)
-                return (long) ObjectManager.ObjectManager.Me.Level >= MinLevel &&
-                       (long) ObjectManager.ObjectManager.Me.Level <= MaxLevel;
+                return ObjectManager.ObjectManager.Me.Level >= MinLevel &&
+                       ObjectManager.ObjectManager.Me.Level <= MaxLevel;
             return base.HasQuest();
         }
 

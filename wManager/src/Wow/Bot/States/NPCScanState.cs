@@ -196,7 +196,7 @@ namespace wManager.Wow.Bot.States
                                         {
                                             float tileX, tileY;
                                             Wow.Helpers.PathFinderClass.Pather.GetTileByLocation(gameobject.Position, out tileX, out tileY);
-                                            string tilePath = string.Format(@"world\maps\{0}\{0}_{1}_{2}.adt", Usefuls.ContinentNameMpq, (int)System.Math.Floor((double)tileX), (int)System.Math.Floor((double)tileY));
+                                            string tilePath = string.Format(@"world\maps\{0}\{0}_{1}_{2}.adt", Usefuls.ContinentNameMpq, (int)System.Math.Floor(tileX), (int)System.Math.Floor(tileY));
                                             GOFound goFound = new GOFound(gameobject.Guid, gameobject.Name, gameobject.Entry, Usefuls.ContinentNameMpq, tilePath, gameobject.GOType.ToString(), gameobject.Matrix, 0, gameobject.ModelName(), realmName, build);
                                             Logging.WriteDebugDev("GameObject found = " + goFound.ToString());
                                             _gameObjectFounds.Add(goFound);
