@@ -60,13 +60,13 @@ namespace wManager.Wow.Class
                 , true);
 
             // Dead units are left out unless IgnoreIfDead is set.
-            var agoWoWUnits = new List<WoWUnit>();
+            var targetUnits = new List<WoWUnit>();
             foreach (var objectWoWUnit in ObjectManager.ObjectManager.GetObjectWoWUnit())
                 if (EntryIdTarget.Contains(objectWoWUnit.Entry))
                     if (!objectWoWUnit.IsDead || IgnoreIfDead)
-                        agoWoWUnits.Add(objectWoWUnit);
+                        targetUnits.Add(objectWoWUnit);
 
-            var nearestWoWUnit = ObjectManager.ObjectManager.GetNearestWoWUnit(agoWoWUnits);
+            var nearestWoWUnit = ObjectManager.ObjectManager.GetNearestWoWUnit(targetUnits);
 
             robotManager.Helpful.Vector3 vector;
             // Game objects win over units. Blacklisted targets are passed over, so each one is
