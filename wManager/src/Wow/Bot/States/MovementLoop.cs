@@ -17,7 +17,7 @@ namespace wManager.Wow.Bot.States
         /// none.
         /// </summary>
         private int _lastIndexOnLoad = -1;
-        private int _lasContinentId2 = -1;
+        private int _lastContinentId = -1;
         /// <summary>
         /// Set to true to create additional tasks that will randomise movement at each iteration.
         /// </summary>
@@ -91,7 +91,7 @@ namespace wManager.Wow.Bot.States
                         MathLib.SameListVectors3(MovementManager.CurrentPathOrigine, _thePathLoop))
                     {
                         _lastIndexOnLoad = MovementManager.PointId;
-                        _lasContinentId2 = Usefuls.ContinentId;
+                        _lastContinentId = Usefuls.ContinentId;
                     }
                     // Never interrupts movement already in progress, whoever started it.
                     return false;
@@ -108,7 +108,7 @@ namespace wManager.Wow.Bot.States
             if (ReturnToLastPositionWhenLoop)
             {
                 if (IsLoop && _lastIndexOnLoad >= 0 && _lastIndexOnLoad < PathLoop.Count &&
-                    _lasContinentId2 == Usefuls.ContinentId)
+                    _lastContinentId == Usefuls.ContinentId)
                 {
                     i = _lastIndexOnLoad;
                 }
@@ -143,18 +143,18 @@ namespace wManager.Wow.Bot.States
                     int r;
                     // Offsets are drawn in tenths of a yard: with 2.5 the draw is between -25 and
                     // 25, about -2.5 to 2.5 yards. Z changes only for flying points.
-                    double doubleValue = RandomiseDistanceMax * 10;
+                    double offsetMaxTenths = RandomiseDistanceMax * 10;
                     for (int i2 = 0; i2 < ThePathLoop.Count; i2++)
                     {
                         try
                         {
-                            r = Others.Random(-(int)doubleValue, (int)doubleValue);
+                            r = Others.Random(-(int)offsetMaxTenths, (int)offsetMaxTenths);
                             if (r != 0) ThePathLoop[i2].X += (r / 10.0f);
 
-                            r = Others.Random(-(int)doubleValue, (int)doubleValue);
+                            r = Others.Random(-(int)offsetMaxTenths, (int)offsetMaxTenths);
                             if (r != 0) ThePathLoop[i2].Y += (r / 10.0f);
 
-                            r = Others.Random(-(int)doubleValue, (int)doubleValue);
+                            r = Others.Random(-(int)offsetMaxTenths, (int)offsetMaxTenths);
                             if (ThePathLoop[i2].IsFlying() && r != 0) ThePathLoop[i2].Z += (r / 10.0f);
                         }
                         catch
