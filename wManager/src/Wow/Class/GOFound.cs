@@ -55,7 +55,7 @@ namespace wManager.Wow.Class
             "Orc_box_A.m2"
         };
 
-        internal static readonly List<int> KnownEntryIds = new List<int>
+        internal static readonly List<int> IgnoredEntryIds = new List<int>
         {
             191605,
             32638,

@@ -36,7 +36,7 @@ namespace wManager.Wow.Bot.States
         private static List<GOFound> _gameObjectFounds;
         private static readonly string _gameObjectsFile = Path.Combine(Others.GetCurrentDirectory, @"Data\Game\", @"GameObjects.txt");
         private static Engine _checkGOEngine = new Engine(false);
-        private static Thread _threadPushBot;
+        private static Thread _processFoundThread;
         private static object _sync = new object();
         /// <summary>
         /// Realms where game object extraction is skipped.
@@ -127,10 +127,10 @@ namespace wManager.Wow.Bot.States
                 }
                 else
                     _gameObjectFounds = new List<GOFound>();
-                if (_threadPushBot == null)
+                if (_processFoundThread == null)
                 {
-                    _threadPushBot = new Thread(ProcessFoundLoop) {Name = "ThreadProcessFoundLoop", IsBackground = true};
-                    _threadPushBot.Start();
+                    _processFoundThread = new Thread(ProcessFoundLoop) {Name = "ThreadProcessFoundLoop", IsBackground = true};
+                    _processFoundThread.Start();
                 }
             }
         }
@@ -140,7 +140,7 @@ namespace wManager.Wow.Bot.States
             get
             {
                 // With every scan option off, the scan engine stops itself.
-                if (!DungeonMustHave())
+                if (!AnyScanEnabled())
                 {
                     StopThread();
                     return false;
@@ -190,7 +190,7 @@ namespace wManager.Wow.Bot.States
                                         // stored entry serializes the same with its values, and
                                         // its model name is non-empty and not yet stored.
                                         if (!GOFound.LookupNames.Contains(to)
-                                            && !GOFound.KnownEntryIds.Contains(gameobject.Entry)
+                                            && !GOFound.IgnoredEntryIds.Contains(gameobject.Entry)
                                             && _gameObjectFounds.All(o => o.Json() != new GOFound(null, gameobject.Name, gameobject.Entry, Usefuls.ContinentNameMpq, o.TilePath, gameobject.GOType.ToString(), gameobject.Matrix, 0, gameobject.ModelName(), o.Server, o.Build).Json())
                                             && !string.IsNullOrWhiteSpace(gameobject.ModelName()) && !_gameObjectFounds.Any(c => c.ModelName == gameobject.ModelName()))
                                         {
@@ -222,7 +222,7 @@ namespace wManager.Wow.Bot.States
                         // Only living, selectable, non-attackable units that no one created, of an
                         // enabled kind, with no similar entry already in NpcDB.
                         if (searchNpc.IsValid && !searchNpc.NotSelectable && searchNpc.IsAlive && !searchNpc.IsAttackable && !Extensions.IsNotZero(searchNpc.CreatedBy)
-                            && !GOFound.KnownEntryIds.Contains(searchNpc.Entry)
+                            && !GOFound.IgnoredEntryIds.Contains(searchNpc.Entry)
                             && (wManagerSetting.CurrentSetting.NpcScanRepair && searchNpc.IsNpcRepair || (wManagerSetting.CurrentSetting.NpcScanVendor && searchNpc.IsNpcVendor ||
                             (wManagerSetting.CurrentSetting.NpcScanVendor && searchNpc.IsNpcVendorFood || wManagerSetting.CurrentSetting.NpcScanAuctioneer && searchNpc.IsAuctioneer)))
                             && !NpcDB.NpcSimilarExist(continentId, searchNpc.Entry, searchNpc.Position, faction))
@@ -262,7 +262,7 @@ namespace wManager.Wow.Bot.States
                         WoWGameObject mailbox = gameobjects[i];
                         // Skipped while any hostile unit in combat is within 40 yards of the
                         // mailbox.
-                        if (mailbox.IsValid && !Extensions.IsNotZero(mailbox.CreatedBy) && !GOFound.KnownEntryIds.Contains(mailbox.Entry)
+                        if (mailbox.IsValid && !Extensions.IsNotZero(mailbox.CreatedBy) && !GOFound.IgnoredEntryIds.Contains(mailbox.Entry)
                             && mailbox.IsMailbox 
                             && !NpcDB.NpcSimilarExist(continentId, mailbox.Entry, mailbox.Position, faction) && ObjectManager.ObjectManager.GetWoWUnitHostile().Count(wowUnit => wowUnit.Position.DistanceTo(mailbox.Position) < 40 && wowUnit.InCombatFlagOnly) <= 0) // No enemy to danger station
                         {
@@ -290,7 +290,7 @@ namespace wManager.Wow.Bot.States
             }
         }
 
-        private static bool DungeonMustHave()
+        private static bool AnyScanEnabled()
         {
             return wManagerSetting.CurrentSetting.NpcScanRepair || wManagerSetting.CurrentSetting.NpcScanAuctioneer || wManagerSetting.CurrentSetting.NpcScanVendor || wManagerSetting.CurrentSetting.NpcScanMailboxes || ExtractGameObjects;
         }
@@ -305,7 +305,7 @@ namespace wManager.Wow.Bot.States
                     StopThread();
 
                 // Init new thread
-                if (DungeonMustHave())
+                if (AnyScanEnabled())
                 {
                     // A fresh engine holding only this state.
                     _checkGOEngine = new Engine(false);
