@@ -62,10 +62,10 @@ namespace wManager
 
                 var blackListSerializable = Load();
 
-                foreach (var blackGuid in blackListSerializable.BlackNpcs)
+                foreach (var blackNpc in blackListSerializable.BlackNpcs)
                 {
                     // An empty or unparseable GuidNpc gives 0 and is skipped.
-                    var guid = BlackNpc.ToULong(blackGuid.GuidNpc);
+                    var guid = BlackNpc.ToULong(blackNpc.GuidNpc);
                     if (guid.IsNotZero())
                         wManagerSetting.AddBlackList(guid, -1, false);
                 }
@@ -76,9 +76,9 @@ namespace wManager
                         wManagerSetting.AddBlackListZone(blackspot, false);
                 }
                 
-                foreach (var blackspot in blackListSerializable.BlackNpcTypes)
+                foreach (var blackNpcType in blackListSerializable.BlackNpcTypes)
                 {
-                    wManagerSetting.AddBlackListNpcEntry(blackspot.EntryId, false);
+                    wManagerSetting.AddBlackListNpcEntry(blackNpcType.EntryId, false);
                 }
 
                 if (wManagerSetting.CurrentSetting.BlackListTrainingDummy)
