@@ -266,8 +266,7 @@ namespace wManager
                     var guidNpc = guid.ToString("x");
                     if (!string.IsNullOrWhiteSpace(guidNpc))
                     {
-                        var value = guidNpc.Trim();
-                        return value;
+                        return guidNpc.Trim();
                     }
                 }
                 catch { }
@@ -310,8 +309,7 @@ namespace wManager
 
             public override string ToString()
             {
-                var entryId = EntryId;
-                return NameNpc + " : " + entryId;
+                return NameNpc + " : " + EntryId;
             }
         }
 
