@@ -121,7 +121,7 @@ namespace wManager.Wow.Class
                     if (string.IsNullOrWhiteSpace(getItemInfosLua))
                         return;
                     
-                    string[] processing = getItemInfosLua.Split(Convert.ToChar("&"));
+                    string[] processing = getItemInfosLua.Split('&');
                     ItemName = processing[0];
                     ItemLink = processing[1];
                     ItemRarity = Others.ParseInt(processing[2]);
