@@ -31,7 +31,7 @@ namespace wManager.Wow.Helpers.PathFinderClass
         public string Continent => _continent;
 
 
-        void SetConintent(string continent)
+        void SetContinent(string continent)
         {
             _continent = continent;
         }
@@ -61,7 +61,7 @@ namespace wManager.Wow.Helpers.PathFinderClass
             {
                 try
                 {
-                    SetConintent(continent);
+                    SetContinent(continent);
 
                     string folderPath = Others.GetCurrentDirectory;
                     _pathMeshsFolder = folderPath + @"\FlightmasterMesh\";
@@ -131,25 +131,25 @@ namespace wManager.Wow.Helpers.PathFinderClass
                 if (!string.IsNullOrEmpty(task.Result) && task.Result.Trim().Length > 0 &&
                     task.Result.Trim().Length < 30)
                 {
-                    string currentLastVersionTextFile = _pathMeshsFolder + @"\" + Continent + @"\";
-                    Directory.CreateDirectory(currentLastVersionTextFile);
+                    string continentFolder = _pathMeshsFolder + @"\" + Continent + @"\";
+                    Directory.CreateDirectory(continentFolder);
 
                     // A missing marker file or a different version wipes the cached tiles. The
                     // marker is written only after the deletes, so if a delete throws, the old
                     // marker stays and the wipe is retried on the next run.
-                    if (!File.Exists(currentLastVersionTextFile + @"lastVersion.txt") ||
-                        File.ReadAllText(currentLastVersionTextFile + @"lastVersion.txt").Trim() != (task.Result.Trim()))
+                    if (!File.Exists(continentFolder + @"lastVersion.txt") ||
+                        File.ReadAllText(continentFolder + @"lastVersion.txt").Trim() != (task.Result.Trim()))
                     {
-                        foreach (var file in Directory.GetFiles(currentLastVersionTextFile)) // delete previous version
+                        foreach (var file in Directory.GetFiles(continentFolder)) // delete previous version
                         {
                             if (file.EndsWith(".wrd") || file.EndsWith(".wrdz") || file.EndsWith(".wrd.zip"))
                                 File.Delete(file);
                         }
 
-                        File.WriteAllText(currentLastVersionTextFile + @"lastVersion.txt", task.Result.Trim());
+                        File.WriteAllText(continentFolder + @"lastVersion.txt", task.Result.Trim());
                     }
 
-                    string[] files = Directory.GetFiles(currentLastVersionTextFile);
+                    string[] files = Directory.GetFiles(continentFolder);
                     // A .wrdz file whose first two bytes are the gzip magic number 0x1F 0x8B is
                     // removed. Files shorter than two bytes leave the buffer at zero and are kept.
                     // Files that can't be opened are skipped silently.
@@ -352,7 +352,7 @@ namespace wManager.Wow.Helpers.PathFinderClass
                     {
                         for (int x = 0; x < 64; x++)
                         {
-                            OnMeshFileAdded2(x, y);
+                            DownloadTile(x, y);
                             if (File.Exists(Path.Combine(GetTilePath(x, y))))
                                 LoadTile(x, y);
                         }
@@ -423,9 +423,9 @@ namespace wManager.Wow.Helpers.PathFinderClass
                     else
                     {
                         tilePath = GetTilePath(x, y);
-                        // The int overload may download the file first, so the existence check
+                        // DownloadTile may download the file first, so the existence check
                         // below can succeed on the first request.
-                        OnMeshFileAdded2(x, y);
+                        DownloadTile(x, y);
 
                         if (!File.Exists(tilePath))
                         {
@@ -458,7 +458,7 @@ namespace wManager.Wow.Helpers.PathFinderClass
                                 bool isLoaded = _rd.AddTile(pathDecompressed);
 
                                 if (isLoaded)
-                                    OnMeshFileAdded2((float)x, (float)y);
+                                    RaiseMeshFileAdded(x, y);
 
                                 result = isLoaded;
                             }
@@ -506,7 +506,7 @@ namespace wManager.Wow.Helpers.PathFinderClass
         /// Downloads a missing tile file once per name. The name is recorded before the request, so
         /// a failed download is not retried while the list holds it.
         /// </summary>
-        bool OnMeshFileAdded2(int x, int y)
+        bool DownloadTile(int x, int y)
         {
             string tileName;
 
@@ -562,7 +562,7 @@ namespace wManager.Wow.Helpers.PathFinderClass
                     bool status = _rd.RemoveTileAt(x, y);
                     // Listeners are told only when RD reports that a tile was actually removed.
                     if (status)
-                        OnMeshFileRemoved2(x, y);
+                        RaiseMeshFileRemoved(x, y);
                     result = status;
                 }
             }
@@ -743,9 +743,9 @@ namespace wManager.Wow.Helpers.PathFinderClass
         /// PathFinderLocker, in no fixed order relative to each other, and any exception they throw
         /// is swallowed.
         /// </summary>
-        void OnMeshFileAdded2(float x, float y)
+        void RaiseMeshFileAdded(float x, float y)
         {
-            Thread loadMesh = new Thread(new ParameterizedThreadStart(OnMeshFileAdded2))
+            Thread loadMesh = new Thread(new ParameterizedThreadStart(RaiseMeshFileAdded))
             {
                 Name = "loadMesh",
                 Priority = ThreadPriority.Lowest
@@ -753,7 +753,7 @@ namespace wManager.Wow.Helpers.PathFinderClass
             float[] request = { x, y };
             loadMesh.Start(request);
         }
-        void OnMeshFileAdded2(object o)
+        void RaiseMeshFileAdded(object o)
         {
             try
             {
@@ -770,11 +770,11 @@ namespace wManager.Wow.Helpers.PathFinderClass
         /// <summary>
         /// Same threading rules as the add notification. A failure to start the thread is ignored.
         /// </summary>
-        void OnMeshFileRemoved2(float x, float y)
+        void RaiseMeshFileRemoved(float x, float y)
         {
             try
             {
-                Thread loadMesh = new Thread(new ParameterizedThreadStart(OnMeshFileRemoved2))
+                Thread loadMesh = new Thread(new ParameterizedThreadStart(RaiseMeshFileRemoved))
                 {
                     Name = "UnloadMesh",
                     Priority = ThreadPriority.Lowest
@@ -786,7 +786,7 @@ namespace wManager.Wow.Helpers.PathFinderClass
             { }
         }
 
-        void OnMeshFileRemoved2(object o)
+        void RaiseMeshFileRemoved(object o)
         {
             try
             {
