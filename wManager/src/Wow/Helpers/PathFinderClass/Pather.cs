@@ -97,10 +97,8 @@ namespace wManager.Wow.Helpers.PathFinderClass
         {
             try
             {
-                Packets pathfinderProtocol = Packets.PathfinderProtocol;
-
                 var req = Others.GetRequest(PathfinderURL,
-                    pathfinderProtocol + " Pathfinder", true, 10000);
+                    Packets.PathfinderProtocol + " Pathfinder", true, 10000);
                 req.Wait();
                 return req.Result.Trim() == "1";
             }
@@ -377,9 +375,8 @@ namespace wManager.Wow.Helpers.PathFinderClass
                 if (!_rd.IsInitialized)
                     return;
 
-                var z = loc;
                 // current tile
-                GetTileByLocation(z, out x, out y);
+                GetTileByLocation(loc, out x, out y);
 
                 tileX = (int)System.Math.Floor(x);
                 tileY = (int)System.Math.Floor(y);
@@ -605,8 +602,7 @@ namespace wManager.Wow.Helpers.PathFinderClass
                     // after LoadAround, so the tiles under the point are in the mesh.
                     LoadAround(position);
 
-                    float result = _rd.FindZ(recastPos, resultExts, strict);
-                    return result;
+                    return _rd.FindZ(recastPos, resultExts, strict);
                 }
             }
             catch (Exception e)
