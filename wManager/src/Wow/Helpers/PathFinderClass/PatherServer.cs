@@ -14,7 +14,7 @@ namespace wManager.Wow.Helpers.PathFinderClass
 {
     public static class PatherServer
     {
-        private static int _failedTilesCount;
+        private static int _failedRequestsCount;
         internal static bool UseLocalPather;
         internal static bool ResetPending;
         private static bool _serverInfoRequested;
@@ -237,8 +237,7 @@ namespace wManager.Wow.Helpers.PathFinderClass
             {
                 // The position is converted to Recast order before the tile is computed. On error
                 // both outputs are 0.
-                var loc2 = Utility.ToFloatArray(Utility.ToRecast(loc));
-                GetTileByLocation(loc2, out x, out y);
+                GetTileByLocation(Utility.ToFloatArray(Utility.ToRecast(loc)), out x, out y);
                 return;
             }
             catch (Exception e)
@@ -396,13 +395,13 @@ namespace wManager.Wow.Helpers.PathFinderClass
 
                     lock (PathFinderLocker)
                     {
-                        _failedTilesCount++;
+                        _failedRequestsCount++;
 
                         // More than _failCountLimit failures in a row (the fifth with a limit of
                         // 4), or a failed online probe, marks the current server unavailable.
                         // Clearing _serverInfoRequested makes the next request probe the remaining
                         // servers again.
-                        if (_failedTilesCount > _failCountLimit || !IsServerOnline())
+                        if (_failedRequestsCount > _failCountLimit || !IsServerOnline())
                         {
                             GetUnavailableFindPatherServers().Add(_fastestServer);
 
@@ -439,7 +438,7 @@ namespace wManager.Wow.Helpers.PathFinderClass
                     // Any good reply clears the failure count and the pending reset.
                     lock (PathFinderLocker)
                     {
-                        _failedTilesCount = 0;
+                        _failedRequestsCount = 0;
                         ResetPending = false;
                     }
                 }
@@ -553,8 +552,7 @@ namespace wManager.Wow.Helpers.PathFinderClass
                             {
                                 Path = Vector3Simple.FromListVector3(offMeshConnection.Path),
                                 TryToUseEvenIfCanFindPathSuccess = offMeshConnection.TryToUseEvenIfCanFindPathSuccess,
-                                Type =
-                                    (FindPathPacket.OffMeshConnection.OffMeshConnectionType) offMeshConnection.Type
+                                Type = offMeshConnection.Type
                             });
                         }
                     }
@@ -662,11 +660,11 @@ namespace wManager.Wow.Helpers.PathFinderClass
 
                     lock (PathFinderLocker)
                     {
-                        _failedTilesCount++;
+                        _failedRequestsCount++;
 
-                        // Same give-up rule as FindZ. Both methods share _failedTilesCount, so a
+                        // Same give-up rule as FindZ. Both methods share _failedRequestsCount, so a
                         // success in either one resets the count for both.
-                        if (_failedTilesCount > _failCountLimit || !IsServerOnline())
+                        if (_failedRequestsCount > _failCountLimit || !IsServerOnline())
                         {
                             GetUnavailableFindPatherServers().Add(_fastestServer);
 
@@ -713,7 +711,7 @@ namespace wManager.Wow.Helpers.PathFinderClass
                 {
                     lock (PathFinderLocker)
                     {
-                        _failedTilesCount = 0;
+                        _failedRequestsCount = 0;
                         ResetPending = false;
                     }
                 }
