@@ -31,22 +31,22 @@ namespace wManager.Wow.Helpers
                     {
                         // Rows sit back to back, each the size of T. The first Int32 of a row is
                         // its key; for a 16-byte T, row 3 starts at FirstRow + 48.
-                        var num2 = this._cdb.FirstRow + (uint)(i * Marshal.SizeOf(typeof(T)));
-                        var num3 = WowMemory.Memory.ReadInt32(num2);
+                        var rowAddress = this._cdb.FirstRow + (uint)(i * Marshal.SizeOf(typeof(T)));
+                        var key = WowMemory.Memory.ReadInt32(rowAddress);
                         var row = this.GetRowByIndex(i);
                         // A duplicate key throws here. That row is logged and skipped, and the
                         // first row with the key is kept.
-                        this._rows.Add(num3, row);
+                        this._rows.Add(key, row);
                     }
-                    catch (Exception arg)
+                    catch (Exception e)
                     {
-                        Logging.WriteError("DBC0 " + arg, true);
+                        Logging.WriteError("DBC0 " + e, true);
                     }
                 }
             }
-            catch (Exception value)
+            catch (Exception e)
             {
-                Logging.WriteError(StringLookup.tu(-1493563862) + value, true);
+                Logging.WriteError(StringLookup.tu(-1493563862) + e, true);
             }
         }
 
@@ -94,9 +94,9 @@ namespace wManager.Wow.Helpers
                 }
                 return default(T);
             }
-            catch (Exception arg)
+            catch (Exception e)
             {
-                Logging.WriteError("DBC5 " + arg, true);
+                Logging.WriteError("DBC5 " + e, true);
             }
             return default(T);
         }
@@ -105,14 +105,13 @@ namespace wManager.Wow.Helpers
         {
             try
             {
-                var num = (int)this._cdb.FirstRow + index * Marshal.SizeOf(typeof(T));
-                uint num2 = (uint)num;
-                var num3 = 0u;
+                uint address = (uint)((int)this._cdb.FirstRow + index * Marshal.SizeOf(typeof(T)));
+                var offset = 0u;
                 var t = default(T);
                 // A zero address returns default(T) without reading memory.
-                if (0u < num2)
+                if (0u < address)
                 {
-                    t = (T)WowMemory.Memory.ReadObject(num2, typeof(T));
+                    t = (T)WowMemory.Memory.ReadObject(address, typeof(T));
                     // Boxed once so that each SetValue changes the copy returned below. SetValue
                     // on the struct variable itself would change only a temporary box.
                     object obj = t;
@@ -128,18 +127,18 @@ namespace wManager.Wow.Helpers
                         {
                             try
                             {
-                                var text = WowMemory.Memory.ReadStringUTF8(WowMemory.Memory.ReadUInt32(num2 + num3), 1000);
+                                var text = WowMemory.Memory.ReadStringUTF8(WowMemory.Memory.ReadUInt32(address + offset), 1000);
                                 if (string.IsNullOrEmpty(text))
                                 {
                                     text = string.Empty;
                                 }
                                 fieldInfo.SetValue(obj, text);
                             }
-                            catch (Exception arg)
+                            catch (Exception e)
                             {
-                                Logging.WriteError("DBC2 " + arg, true);
+                                Logging.WriteError("DBC2 " + e, true);
                             }
-                            num3 += 4u;
+                            offset += 4u;
                         }
                         else
                         {
@@ -153,18 +152,18 @@ namespace wManager.Wow.Helpers
                                     var array = (Array)fieldInfo.GetValue(t);
                                     if (array?.Length > 0)
                                     {
-                                        num3 = (uint)(num3 + Marshal.SizeOf(array.GetValue(0).GetType()) * array.Length);
+                                        offset = (uint)(offset + Marshal.SizeOf(array.GetValue(0).GetType()) * array.Length);
                                     }
                                 }
                                 else
                                 {
-                                    fieldInfo.SetValue(obj, WowMemory.Memory.ReadObject(num2 + num3, fieldInfo.FieldType));
-                                    num3 = (uint)(num3 + Marshal.SizeOf(fieldInfo.FieldType));
+                                    fieldInfo.SetValue(obj, WowMemory.Memory.ReadObject(address + offset, fieldInfo.FieldType));
+                                    offset = (uint)(offset + Marshal.SizeOf(fieldInfo.FieldType));
                                 }
                             }
-                            catch (Exception arg2)
+                            catch (Exception e)
                             {
-                                Logging.WriteError("DBC3 " + arg2, true);
+                                Logging.WriteError("DBC3 " + e, true);
                             }
                         }
                         i++;
@@ -173,9 +172,9 @@ namespace wManager.Wow.Helpers
                 }
                 return t;
             }
-            catch (Exception arg3)
+            catch (Exception e)
             {
-                Logging.WriteError("DBC4 " + arg3, true);
+                Logging.WriteError("DBC4 " + e, true);
             }
             return default(T);
         }
