@@ -32,13 +32,12 @@ namespace wManager.Wow.Helpers.PathFinderClass
         {
             get
             {
-                var settings = new RDManaged.RD.RDSettings()
+                return new RDManaged.RD.RDSettings()
                 {
                     OriginX = Origin[0], OriginY = Origin[1], OriginZ = Origin[2],
                     TileHeight = TileSize, TileWidth = TileSize,
                     MaxTiles = 4096, MaxPolys = 65535, MaxNodes = 1179630
                 };
-                return settings;
             }
         }
 
@@ -80,9 +79,9 @@ namespace wManager.Wow.Helpers.PathFinderClass
                     result.Add(new Vector3(array[i*3 + 0], array[i*3 + 1], array[i*3 + 2]).ToWoW());
                 }
             }
-            catch (Exception arg)
+            catch (Exception e)
             {
-                Logging.WriteError("PathFinder: ToWowListVector3: " + arg, true);
+                Logging.WriteError("PathFinder: ToWowListVector3: " + e, true);
             }
             return result;
         }
@@ -105,12 +104,11 @@ namespace wManager.Wow.Helpers.PathFinderClass
         {
             try
             {
-                var newResult = new[] {-v[2], -v[0], v[1]};
-                return newResult;
+                return new[] {-v[2], -v[0], v[1]};
             }
-            catch (Exception arg)
+            catch (Exception e)
             {
-                Logging.WriteError("Vector3: ToWoW(float[] v): " + arg, true);
+                Logging.WriteError("Vector3: ToWoW(float[] v): " + e, true);
             }
             // Reached when v is null or shorter than 3. This zero point cannot be told apart from
             // a real origin.
@@ -124,12 +122,11 @@ namespace wManager.Wow.Helpers.PathFinderClass
         {
             try
             {
-                var newResult = new[] {-v[1], v[2], -v[0]};
-                return newResult;
+                return new[] {-v[1], v[2], -v[0]};
             }
-            catch (Exception arg)
+            catch (Exception e)
             {
-                Logging.WriteError("Vector3: ToWow(v): " + arg, true);
+                Logging.WriteError("Vector3: ToWow(v): " + e, true);
             }
             return  new []{(float)0,(float)0,(float)0};
         }
@@ -142,12 +139,11 @@ namespace wManager.Wow.Helpers.PathFinderClass
             try
             {
                 // Only the coordinates go to the new point; Action is not copied from v.
-                var newResult = new Vector3(-v.Z, -v.X, v.Y);
-                return newResult;
+                return new Vector3(-v.Z, -v.X, v.Y);
             }
-            catch (Exception arg)
+            catch (Exception e)
             {
-                Logging.WriteError("Vector3: ToWoW(Vector3 v) " + arg, true);
+                Logging.WriteError("Vector3: ToWoW(Vector3 v) " + e, true);
             }
             return new Vector3();
         }
@@ -158,8 +154,7 @@ namespace wManager.Wow.Helpers.PathFinderClass
         public static Vector3 ToRecast(this Vector3 v)
         {
             // There is no try here, unlike ToWoW, so a null v throws to the caller.
-            var newResult = new Vector3(-v.Y, v.Z, -v.X);
-            return newResult;
+            return new Vector3(-v.Y, v.Z, -v.X);
         }
 
         /// <summary>
