@@ -8,7 +8,7 @@ namespace wManager.Wow.Helpers
             /// With AutoChooseBestPet, an active pet under a quarter of its health gives way to
             /// another that can come in.
             /// </summary>
-            private bool CalculateChangePetEnemy()
+            private bool CalculateChangePet()
             {
                 return AutoChooseBestPet &&
                        PetBattles.GetHealthPercent(PetBattles.PetFaction.Ally, PetBattles.GetActivePet(PetBattles.PetFaction.Ally)) < 25 &&
@@ -20,7 +20,7 @@ namespace wManager.Wow.Helpers
             /// (CaptureAllPets), a rare one (CaptureRarePets), or one the player has none of
             /// (CaptureIDontHavePets).
             /// </summary>
-            private bool CalculateUseBandage()
+            private bool CalculateUseTrap()
             {
                 if (!(CaptureAllPets || CaptureRarePets || CaptureIDontHavePets) || !Lua.LuaDoString<bool>("return C_PetBattles.IsTrapAvailable()"))
                     return false;

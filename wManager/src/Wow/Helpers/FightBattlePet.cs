@@ -349,7 +349,7 @@ namespace wManager.Wow.Helpers
                         return;
                     }
 
-                    if (CalculateChangePetEnemy())
+                    if (CalculateChangePet())
                     {
                         PetBattles.ChangeToBestPet();
                         return;
@@ -360,7 +360,7 @@ namespace wManager.Wow.Helpers
                         PetBattles.SkipTurn();
                         return;
                     }
-                    if (CalculateUseBandage())
+                    if (CalculateUseTrap())
                     {
                         PetBattles.UseTrap();
                         return;
