@@ -37,8 +37,8 @@ namespace wManager.Wow.Helpers
                 _oldSoundCreatureLoop = CVar.GetCVar(StringLookup.tu(-1493564813));
                 _oldcameraHeightModel = CVar.GetCVar(StringLookup.tu(-1493564827));
                 // The files load and run on their own thread so ConfigWow returns at once. This
-                // catch covers only starting the thread, not failures inside ioManager_OnStart.
-                new Thread(new ThreadStart(ioManager_OnStart)) { Name = StringLookup.tu(-1493533228) }.Start();
+                // catch covers only starting the thread, not failures inside RunConfigFiles.
+                new Thread(new ThreadStart(RunConfigFiles)) { Name = StringLookup.tu(-1493533228) }.Start();
             }
             catch (Exception exception)
             {
@@ -46,7 +46,7 @@ namespace wManager.Wow.Helpers
             }
         }
 
-        private static void ioManager_OnStart()
+        private static void RunConfigFiles()
         {
             Lua.LuaDoString(File.LoadInternalFileInString(StringLookup.tu(-1493533259)));
             // The second file is run only when the client runs windowed.
