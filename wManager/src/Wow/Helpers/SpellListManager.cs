@@ -105,7 +105,7 @@ namespace wManager.Wow.Helpers
                 // appears.
                 while (!Memory.WowMemory.Memory.IsValidAndOpenProcess() && (!productState || Products.IsStarted))
                     System.Threading.Thread.Sleep(1);
-                Timer handleWManager = new Timer(0);
+                Timer antiAfkTimer = new Timer(0);
                 Dictionary<uint, string> spelllist = new Dictionary<uint, string>();
                 Console.WriteLine("STARTING ...");
                 try
@@ -134,10 +134,10 @@ namespace wManager.Wow.Helpers
                             Console.WriteLine("Recherche spell Id: " + (i - 1) + " / " + to);
                             // The first Timer(0) is ready at once, so the first batch pulses
                             // AntiAfk; after that it pulses every 20–50 seconds, picked at random.
-                            if (handleWManager.IsReady)
+                            if (antiAfkTimer.IsReady)
                             {
                                 AntiAfk.Pulse();
-                                handleWManager = new Timer(1000*Others.Random(20, 50));
+                                antiAfkTimer = new Timer(1000*Others.Random(20, 50));
                             }
                         }
                     }
@@ -166,10 +166,10 @@ namespace wManager.Wow.Helpers
                         {
                             w.WriteLine(i + ";" + spelllist[i]);
                             Console.WriteLine("Save spell Id: " + i + ", called by " + spelllist[i]);
-                            if (handleWManager.IsReady)
+                            if (antiAfkTimer.IsReady)
                             {
                                 AntiAfk.Pulse();
-                                handleWManager = new Timer(1000*Others.Random(20, 50));
+                                antiAfkTimer = new Timer(1000*Others.Random(20, 50));
                             }
                         }
                     }
