@@ -48,7 +48,7 @@ namespace wManager.Wow.Helpers
                     if (robotManager.Helpful.Others.ParseInt(value[1], out tmp) && tmp <= 4)
                         runes[i].RuneType = (RuneTypes)tmp;
 
-                    runes[i].IsReady = value[2].ToLower().Trim() == "true" || value[2].ToLower().Trim() == "true";
+                    runes[i].IsReady = value[2].ToLower().Trim() == "true";
 
                     // A negative or unparsable cooldown leaves the default in place.
                     if (robotManager.Helpful.Others.ParseInt(value[3], out tmp) && tmp >= 0)
@@ -105,9 +105,8 @@ namespace wManager.Wow.Helpers
             List<RuneStruct> runes = new List<RuneStruct>();
             foreach (var rune in GetRunes(type))
             {
-                var r = rune;
-                if (r.IsReady)
-                    runes.Add(r);
+                if (rune.IsReady)
+                    runes.Add(rune);
             }
             return runes;
         }
