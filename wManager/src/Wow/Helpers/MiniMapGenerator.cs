@@ -70,8 +70,7 @@ namespace wManager.Wow.Helpers
                             landmarks.Add((LandmarkMiniMap) _landmarks[i].Clone());
                         }
 
-                        LandmarksMiniMap landmarksMinimap = new LandmarksMiniMap() {_landmarks = landmarks};
-                        return landmarksMinimap;
+                        return new LandmarksMiniMap() {_landmarks = landmarks};
                     }
                     catch (Exception ex)
                     {
@@ -450,9 +449,7 @@ namespace wManager.Wow.Helpers
 
                 System.Windows.Point center = new System.Windows.Point(centerX * Background.TileWidth,
                     centerY * Background.TileHeight);
-                double w = screenW;
-                double h = screenH;
-                var cropped = new Rectangle((int) (center.X - w / 2), (int) (center.Y - h / 2), (int) w, (int) h);
+                var cropped = new Rectangle((int) (center.X - screenW / 2), (int) (center.Y - screenH / 2), (int) screenW, (int) screenH);
 
                 Bitmap target = new Bitmap(cropped.Width, cropped.Height);
 
