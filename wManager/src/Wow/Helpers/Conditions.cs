@@ -81,7 +81,7 @@ namespace wManager.Wow.Helpers
                         (!ObjectManager.ObjectManager.Me.InCombat ||
                          (ObjectManager.ObjectManager.Me.InCombat &&
                          (!MovementManager.InMovementLoop ||
-                         Math.DistanceListVectors3(MovementManager.CurrentPath, (Vector3)null) > 60))))
+                         Math.DistanceListVectors3(MovementManager.CurrentPath, null) > 60))))
                         return false;
                 // Combat while mounted counts only when ground-mount fights are not ignored and
                 // the player is not flying. So mounted flight never counts as attacked.
