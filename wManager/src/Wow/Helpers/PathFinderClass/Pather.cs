@@ -709,14 +709,14 @@ namespace wManager.Wow.Helpers.PathFinderClass
                 }
                 catch (Exception e)
                 {
-                    var Contin =string.Empty;
+                    var continentInfo =string.Empty;
                     try
                     {
-                        Contin = "Continent " + Continent + ", ContinentNameMpq " + Usefuls.ContinentNameMpq;
+                        continentInfo = "Continent " + Continent + ", ContinentNameMpq " + Usefuls.ContinentNameMpq;
                     }
                     catch { }
 
-                    Logging.WriteError("FindPath(): " + Contin + ", " + e);
+                    Logging.WriteError("FindPath(): " + continentInfo + ", " + e);
                 }
             // Every failure ends here, returning a straight two-point path with success false and
             // partial true.
