@@ -37,12 +37,12 @@ namespace Fisherbot
         {
             try
             {
-                UseLureCheckBox.IsChecked = new bool?(FisherbotSetting.CurrentSetting.UseLure);
+                UseLureCheckBox.IsChecked = FisherbotSetting.CurrentSetting.UseLure;
                 this.LureNameTextBox.Text = FisherbotSetting.CurrentSetting.LureName;
-                FishSchoolCheckBox.IsChecked = new bool?(FisherbotSetting.CurrentSetting.FishSchool);
+                FishSchoolCheckBox.IsChecked = FisherbotSetting.CurrentSetting.FishSchool;
                 // The saved profile is shown as text even before the item list has been filled.
                 ProfileComboBox.Text = FisherbotSetting.CurrentSetting.FishSchoolProfil;
-                PrecisionModeCheckBox.IsChecked = new bool?(FisherbotSetting.CurrentSetting.PrecisionMode);
+                PrecisionModeCheckBox.IsChecked = FisherbotSetting.CurrentSetting.PrecisionMode;
                 FishingPoleNameTextBox.Text = FisherbotSetting.CurrentSetting.FisherbotPoolName;
                 this.WeaponNameTextBox.Text = FisherbotSetting.CurrentSetting.WeaponName;
             }
