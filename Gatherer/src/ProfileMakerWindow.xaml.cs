@@ -80,7 +80,7 @@ namespace Gatherer
         {
             try
             {
-                var pathFile = (string) Others.DialogBoxSaveFile(System.Windows.Forms.Application.StartupPath + "\\Profiles\\GathererProfiles\\",
+                var pathFile = Others.DialogBoxSaveFile(System.Windows.Forms.Application.StartupPath + "\\Profiles\\GathererProfiles\\",
                     "XML file (*.xml)|*.xml");
                 // Nothing is written when the dialog returns an empty path.
                 if (pathFile != "")

@@ -33,7 +33,7 @@ namespace Gatherer
             double num;
             try
             {
-                GathererSetting.CurrentSetting.ProfileName = (string)ProfileComboBox.Text;
+                GathererSetting.CurrentSetting.ProfileName = ProfileComboBox.Text;
                 // An indeterminate (null) check state is saved as false.
                 GathererSetting.CurrentSetting.PathingReverseDirection = PathingReverseDirectionCheckBox.IsChecked.GetValueOrDefault() && PathingReverseDirectionCheckBox.IsChecked.HasValue;
                 GathererSetting.CurrentSetting.MountAllTime = MountAllTimeCheckBox.IsChecked.GetValueOrDefault() && MountAllTimeCheckBox.IsChecked.HasValue;
@@ -61,10 +61,10 @@ namespace Gatherer
             try
             {
                 ProfileComboBox.Text = GathererSetting.CurrentSetting.ProfileName;
-                PathingReverseDirectionCheckBox.IsChecked = new bool?(GathererSetting.CurrentSetting.PathingReverseDirection);
-                MountAllTimeCheckBox.IsChecked = new bool?(GathererSetting.CurrentSetting.MountAllTime);
-                DisableAttackBeforeAttackedCheckBox.IsChecked = new bool?(GathererSetting.CurrentSetting.DisableAttackBeforeAttacked);
-                RandomisePathCheckBox.IsChecked = new bool?(GathererSetting.CurrentSetting.RandomisePath);
+                PathingReverseDirectionCheckBox.IsChecked = GathererSetting.CurrentSetting.PathingReverseDirection;
+                MountAllTimeCheckBox.IsChecked = GathererSetting.CurrentSetting.MountAllTime;
+                DisableAttackBeforeAttackedCheckBox.IsChecked = GathererSetting.CurrentSetting.DisableAttackBeforeAttacked;
+                RandomisePathCheckBox.IsChecked = GathererSetting.CurrentSetting.RandomisePath;
                 // Written with the invariant culture so that Save's separator swap can read it
                 // back.
                 RandomiseDistanceMaxTextBox.Text = GathererSetting.CurrentSetting.RandomiseDistanceMax.ToString(CultureInfo.InvariantCulture);
@@ -120,9 +120,9 @@ namespace Gatherer
 
         private void ProfileCreatorButton_Click(object sender, RoutedEventArgs e)
         {
-            ProfileMakerWindow profile2Window = new ProfileMakerWindow();
-            profile2Window.Topmost = true;
-            profile2Window.Show();
+            ProfileMakerWindow profileMakerWindow = new ProfileMakerWindow();
+            profileMakerWindow.Topmost = true;
+            profileMakerWindow.Show();
         }
     }
 }
