@@ -20,7 +20,7 @@ namespace Auction
         {
             _chkUseMailbox.Translate();
             _lblCheckEvery.Translate();
-            _lblSecondsPlayerLook.Translate();
+            _lblSeconds.Translate();
             _lblBuyItems.Translate();
             _lblSellItems.Translate();
         }
