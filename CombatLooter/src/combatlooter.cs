@@ -57,8 +57,7 @@ internal static class Routine
 
                             if (lootable != null)
                             {
-                                var lootVar = lootable;
-                                var lootObj = new WoWUnit(lootVar.GetBaseAddress);
+                                var lootObj = new WoWUnit(lootable.GetBaseAddress);
                                 Interact.InteractGameObject(lootObj.GetBaseAddress, false);
                             }
                         }
