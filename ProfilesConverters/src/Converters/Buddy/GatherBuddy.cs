@@ -20,13 +20,13 @@ namespace Profiles_Converters.Converters.Buddy
                 {
                     bool typeRetrieved = false;
 
-                    string conents = Others.ReadFile(path, false);
+                    string contents = Others.ReadFile(path, false);
 
                     // Detection is by substring alone, so either marker anywhere in the text
                     // counts, even inside an XML comment.
-                    if (conents.Contains("<GatherNode"))
+                    if (contents.Contains("<GatherNode"))
                         typeRetrieved = true;
-                    else if (conents.Contains("UNREADABLE_MARKER"))
+                    else if (contents.Contains("UNREADABLE_MARKER"))
                         typeRetrieved = true;
 
                     return typeRetrieved;
@@ -131,12 +131,12 @@ namespace Profiles_Converters.Converters.Buddy
                             }
                         }
                     }
-                    string getProfileName = Path.GetFileNameWithoutExtension(path);
+                    string profileName = Path.GetFileNameWithoutExtension(path);
                     // The file is saved in the Gatherer's profile folder under the startup path and
                     // named after the source file. A false return falls through to the failure log.
-                    if (XmlSerializer.Serialize(System.Windows.Forms.Application.StartupPath + "\\Profiles\\GathererProfiles\\" + getProfileName + ".xml", gp))
+                    if (XmlSerializer.Serialize(System.Windows.Forms.Application.StartupPath + "\\Profiles\\GathererProfiles\\" + profileName + ".xml", gp))
                     {
-                        Logging.Write("Converted from Buddy: " + getProfileName);
+                        Logging.Write("Converted from Buddy: " + profileName);
                         return true;
                     }
                 }
