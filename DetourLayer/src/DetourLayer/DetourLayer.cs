@@ -25,7 +25,7 @@ namespace DetourLayer
         /// </summary>
         public unsafe void Delete()
         {
-            Module1.delete(_params);
+            NativeMethods.operator_delete(_params);
         }
         public unsafe int VerticeCount
         {
@@ -150,7 +150,7 @@ namespace DetourLayer
                 // struct.
                 if (_params->FieldVertices != 0)
                 {
-                    Module1.delete(_params->FieldVertices);
+                    NativeMethods.operator_delete(_params->FieldVertices);
                 }
                 uint num = (uint)value.Length;
                 uint num2;
@@ -168,7 +168,7 @@ namespace DetourLayer
                 }
                 // The copy lives in unmanaged memory, so later changes to the managed array are
                 // not seen by the native struct.
-                ushort* ptr = (ushort*)Module1.@new(num2);
+                ushort* ptr = (ushort*)NativeMethods.operator_new(num2);
                 i = 0;
                 // An empty array still allocates a zero-length block and stores its address, and
                 // the count becomes zero.
@@ -202,7 +202,7 @@ namespace DetourLayer
                 uint num = (uint)_params->FieldPolygons;
                 if (num != 0u)
                 {
-                    Module1.delete(num);
+                    NativeMethods.operator_delete(num);
                 }
                 uint num2 = (uint)value.Length;
                 uint num3;
@@ -214,7 +214,7 @@ namespace DetourLayer
                 {
                     num3 = 4294967295u;
                 }
-                ushort* ptr = (ushort*)Module1.@new(num3);
+                ushort* ptr = (ushort*)NativeMethods.operator_new(num3);
                 i = 0;
                 if (0 < value.Length)
                 {
@@ -237,7 +237,7 @@ namespace DetourLayer
                 uint num = (uint)_params->FieldPolygonFlags;
                 if (num != 0u)
                 {
-                    Module1.delete(num);
+                    NativeMethods.operator_delete(num);
                 }
                 uint num2 = (uint)value.Length;
                 uint num3;
@@ -249,7 +249,7 @@ namespace DetourLayer
                 {
                     num3 = 4294967295u;
                 }
-                ushort* ptr = (ushort*)Module1.@new(num3);
+                ushort* ptr = (ushort*)NativeMethods.operator_new(num3);
                 i = 0;
                 if (0 < value.Length)
                 {
@@ -272,9 +272,9 @@ namespace DetourLayer
                 uint num = (uint)_params->FieldPolygonAreas;
                 if (num != 0u)
                 {
-                    Module1.delete(num);
+                    NativeMethods.operator_delete(num);
                 }
-                byte* ptr = (byte*)Module1.@new((uint)value.Length);
+                byte* ptr = (byte*)NativeMethods.operator_new((uint)value.Length);
                 i = 0;
                 if (0 < value.Length)
                 {
@@ -299,7 +299,7 @@ namespace DetourLayer
                 uint num = (uint)_params->FieldDetailMeshes;
                 if (num != 0u)
                 {
-                    Module1.delete(num);
+                    NativeMethods.operator_delete(num);
                 }
                 uint num2 = (uint)value.Length;
                 uint num3;
@@ -314,7 +314,7 @@ namespace DetourLayer
                 {
                     num3 = 4294967295u;
                 }
-                uint* ptr = (uint*)Module1.@new(num3);
+                uint* ptr = (uint*)NativeMethods.operator_new(num3);
                 i = 0;
                 if (0 < value.Length)
                 {
@@ -339,7 +339,7 @@ namespace DetourLayer
                 uint num = (uint)_params->FieldDetailVertices;
                 if (num != 0u)
                 {
-                    Module1.delete(num);
+                    NativeMethods.operator_delete(num);
                 }
                 uint num2 = (uint)value.Length;
                 uint num3;
@@ -351,7 +351,7 @@ namespace DetourLayer
                 {
                     num3 = 4294967295u;
                 }
-                float* ptr = (float*)Module1.@new(num3);
+                float* ptr = (float*)NativeMethods.operator_new(num3);
                 i = 0;
                 if (0 < value.Length)
                 {
@@ -376,9 +376,9 @@ namespace DetourLayer
                 uint num = (uint)_params->FieldDetailTriangles;
                 if (num != 0u)
                 {
-                    Module1.delete(num);
+                    NativeMethods.operator_delete(num);
                 }
-                byte* ptr = (byte*)Module1.@new((uint)value.Length);
+                byte* ptr = (byte*)NativeMethods.operator_new((uint)value.Length);
                 i = 0;
                 if (0 < value.Length)
                 {
@@ -404,7 +404,7 @@ namespace DetourLayer
                 uint num = (uint)_params->FieldOffMeshConVertices;
                 if (num != 0u)
                 {
-                    Module1.delete(num);
+                    NativeMethods.operator_delete(num);
                 }
                 uint num2 = (uint)value.Length;
                 uint num3;
@@ -416,7 +416,7 @@ namespace DetourLayer
                 {
                     num3 = 4294967295u;
                 }
-                float* ptr = (float*)Module1.@new(num3);
+                float* ptr = (float*)NativeMethods.operator_new(num3);
                 i = 0;
                 if (0 < value.Length)
                 {
@@ -441,7 +441,7 @@ namespace DetourLayer
                 uint num = (uint)_params->FieldOffMeshConRadii;
                 if (num != 0u)
                 {
-                    Module1.delete(num);
+                    NativeMethods.operator_delete(num);
                 }
                 uint num2 = (uint)value.Length;
                 uint num3;
@@ -453,7 +453,7 @@ namespace DetourLayer
                 {
                     num3 = 4294967295u;
                 }
-                float* ptr = (float*)Module1.@new(num3);
+                float* ptr = (float*)NativeMethods.operator_new(num3);
                 i = 0;
                 if (0 < value.Length)
                 {
@@ -476,7 +476,7 @@ namespace DetourLayer
                 uint num = (uint)_params->FieldOffMeshConFlags;
                 if (num != 0u)
                 {
-                    Module1.delete(num);
+                    NativeMethods.operator_delete(num);
                 }
                 uint num2 = (uint)value.Length;
                 uint num3;
@@ -488,7 +488,7 @@ namespace DetourLayer
                 {
                     num3 = 4294967295u;
                 }
-                ushort* ptr = (ushort*)Module1.@new(num3);
+                ushort* ptr = (ushort*)NativeMethods.operator_new(num3);
                 i = 0;
                 if (0 < value.Length)
                 {
@@ -511,9 +511,9 @@ namespace DetourLayer
                 uint num = (uint)_params->FieldOffMeshConAreas;
                 if (num != 0u)
                 {
-                    Module1.delete(num);
+                    NativeMethods.operator_delete(num);
                 }
-                byte* ptr = (byte*)Module1.@new((uint)value.Length);
+                byte* ptr = (byte*)NativeMethods.operator_new((uint)value.Length);
                 i = 0;
                 if (0 < value.Length)
                 {
@@ -536,9 +536,9 @@ namespace DetourLayer
                 uint num = (uint)_params->FieldOffMeshConDirection;
                 if (num != 0u)
                 {
-                    Module1.delete(num);
+                    NativeMethods.operator_delete(num);
                 }
-                byte* ptr = (byte*)Module1.@new((uint)value.Length);
+                byte* ptr = (byte*)NativeMethods.operator_new((uint)value.Length);
                 i = 0;
                 if (0 < value.Length)
                 {
@@ -561,7 +561,7 @@ namespace DetourLayer
                 uint num = (uint)_params->FieldOffMeshConUserId;
                 if (num != 0u)
                 {
-                    Module1.delete(num);
+                    NativeMethods.operator_delete(num);
                 }
                 uint num2 = (uint)value.Length;
                 uint num3;
@@ -573,7 +573,7 @@ namespace DetourLayer
                 {
                     num3 = 4294967295u;
                 }
-                uint* ptr = (uint*)Module1.@new(num3);
+                uint* ptr = (uint*)NativeMethods.operator_new(num3);
                 i = 0;
                 if (0 < value.Length)
                 {
