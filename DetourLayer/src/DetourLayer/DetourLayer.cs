@@ -164,7 +164,7 @@ namespace DetourLayer
                 }
                 else
                 {
-                    num2 = 4294967295u;
+                    num2 = uint.MaxValue;
                 }
                 // The copy lives in unmanaged memory, so later changes to the managed array are
                 // not seen by the native struct.
@@ -212,7 +212,7 @@ namespace DetourLayer
                 }
                 else
                 {
-                    num3 = 4294967295u;
+                    num3 = uint.MaxValue;
                 }
                 ushort* ptr = (ushort*)NativeMethods.operator_new(num3);
                 i = 0;
@@ -247,7 +247,7 @@ namespace DetourLayer
                 }
                 else
                 {
-                    num3 = 4294967295u;
+                    num3 = uint.MaxValue;
                 }
                 ushort* ptr = (ushort*)NativeMethods.operator_new(num3);
                 i = 0;
@@ -312,7 +312,7 @@ namespace DetourLayer
                 }
                 else
                 {
-                    num3 = 4294967295u;
+                    num3 = uint.MaxValue;
                 }
                 uint* ptr = (uint*)NativeMethods.operator_new(num3);
                 i = 0;
@@ -349,7 +349,7 @@ namespace DetourLayer
                 }
                 else
                 {
-                    num3 = 4294967295u;
+                    num3 = uint.MaxValue;
                 }
                 float* ptr = (float*)NativeMethods.operator_new(num3);
                 i = 0;
@@ -414,7 +414,7 @@ namespace DetourLayer
                 }
                 else
                 {
-                    num3 = 4294967295u;
+                    num3 = uint.MaxValue;
                 }
                 float* ptr = (float*)NativeMethods.operator_new(num3);
                 i = 0;
@@ -451,7 +451,7 @@ namespace DetourLayer
                 }
                 else
                 {
-                    num3 = 4294967295u;
+                    num3 = uint.MaxValue;
                 }
                 float* ptr = (float*)NativeMethods.operator_new(num3);
                 i = 0;
@@ -486,7 +486,7 @@ namespace DetourLayer
                 }
                 else
                 {
-                    num3 = 4294967295u;
+                    num3 = uint.MaxValue;
                 }
                 ushort* ptr = (ushort*)NativeMethods.operator_new(num3);
                 i = 0;
@@ -571,7 +571,7 @@ namespace DetourLayer
                 }
                 else
                 {
-                    num3 = 4294967295u;
+                    num3 = uint.MaxValue;
                 }
                 uint* ptr = (uint*)NativeMethods.operator_new(num3);
                 i = 0;
