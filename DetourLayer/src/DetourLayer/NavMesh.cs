@@ -87,20 +87,20 @@ namespace DetourLayer
             dtNavMeshParams* pMParams = NativeMethods.dtNavMeshGetParams(_mesh);
 
             // Example: origin x 10, width 5, tX 2 gives bmin x 20 and bmax x 25.
-            double mParamOriginX = pMParams->origin[0]
+            double minX = pMParams->origin[0]
                                         + (pMParams->tileWidth * tX);
-            double mParamOriginZ = pMParams->origin[2]
+            double minZ = pMParams->origin[2]
                                         + (pMParams->tileHeight * tY);
 
-            bmin[0] = (float)(mParamOriginX);
+            bmin[0] = (float)(minX);
             bmin[1] = pMParams->origin[1];
-            bmin[2] = (float)(mParamOriginZ);
+            bmin[2] = (float)(minZ);
 
-            double mParamOrigin = pMParams->origin[0] + (double)(pMParams->tileWidth * (float)(tX + 1));
-            double mParamOrigin2 = pMParams->origin[2] + (double)(pMParams->tileHeight * (float)(tY + 1));
-            bmax[0] = (float)mParamOrigin;
+            double maxX = pMParams->origin[0] + (double)(pMParams->tileWidth * (float)(tX + 1));
+            double maxZ = pMParams->origin[2] + (double)(pMParams->tileHeight * (float)(tY + 1));
+            bmax[0] = (float)maxX;
             bmax[1] = pMParams->origin[1];
-            bmax[2] = (float)mParamOrigin2;
+            bmax[2] = (float)maxZ;
         }
 
         public DetourStatus Initialize(byte[] data)
