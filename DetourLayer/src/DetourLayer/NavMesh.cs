@@ -105,13 +105,13 @@ namespace DetourLayer
 
         public DetourStatus Initialize(byte[] data)
         {
-            // The buffer is passed with flag 1, so the native mesh takes ownership and frees it;
+            // With TileFreeData the native mesh takes ownership of the buffer and frees it;
             // it must not be deleted here, even when init fails.
             byte* pData = (byte*)NativeMethods.operator_new((uint)data.Length);
             System.IntPtr ptr = new System.IntPtr(pData);
             Marshal.Copy(data, 0, ptr, data.Length);
 
-            return (DetourStatus)NativeMethods.dtNavMeshInit(_mesh, pData, data.Length, 1);
+            return (DetourStatus)NativeMethods.dtNavMeshInit(_mesh, pData, data.Length, (int)TileFlag.TileFreeData);
 
             // no deletion. navmesh owns memory!
         }
