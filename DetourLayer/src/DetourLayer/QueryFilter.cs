@@ -64,8 +64,7 @@ namespace DetourLayer
         public float GetAreaCost(int area)
         {
             // area is not checked against the native cost array size.
-            float num = _filter->_navAreaCosts[area];
-            return num;
+            return _filter->_navAreaCosts[area];
         }
 
         public void SetAreaCost(int area, float cost)
