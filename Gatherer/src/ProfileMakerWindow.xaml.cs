@@ -38,7 +38,7 @@ namespace Gatherer
             AddObjectAtKeepTextBlock.Translate();
         }
 
-        private void ButtonOpenClick(object o, RoutedEventArgs s)
+        private void ButtonOpenClick(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -76,7 +76,7 @@ namespace Gatherer
             }
         }
 
-        private void ButtonSaveClick(object o, RoutedEventArgs s)
+        private void ButtonSaveClick(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -108,7 +108,7 @@ namespace Gatherer
             }
         }
 
-        private void ProfileMakerWindowsClose(object o, CancelEventArgs s)
+        private void ProfileMakerWindowsClose(object sender, CancelEventArgs e)
         {
             // Any answer but Yes cancels the close, so the editors stay open.
             if (System.Windows.MessageBox.Show(Translate.Get("Save and close ?"), "Close",
@@ -121,7 +121,7 @@ namespace Gatherer
             }
             else
             {
-                s.Cancel = true;
+                e.Cancel = true;
             }
         }
     }
