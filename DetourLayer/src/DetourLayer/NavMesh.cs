@@ -87,31 +87,31 @@ namespace DetourLayer
             dtNavMeshParams* pMParams = NativeMethods.dtNavMeshGetParams(_mesh);
 
             // Example: origin x 10, width 5, tX 2 gives bmin x 20 and bmax x 25.
-            double mParamOriginX = pMParams->origin[0]
+            double minX = pMParams->origin[0]
                                         + (pMParams->tileWidth * tX);
-            double mParamOriginZ = pMParams->origin[2]
+            double minZ = pMParams->origin[2]
                                         + (pMParams->tileHeight * tY);
 
-            bmin[0] = (float)(mParamOriginX);
+            bmin[0] = (float)(minX);
             bmin[1] = pMParams->origin[1];
-            bmin[2] = (float)(mParamOriginZ);
+            bmin[2] = (float)(minZ);
 
-            double mParamOrigin = pMParams->origin[0] + (double)(pMParams->tileWidth * (float)(tX + 1));
-            double mParamOrigin2 = pMParams->origin[2] + (double)(pMParams->tileHeight * (float)(tY + 1));
-            bmax[0] = (float)mParamOrigin;
+            double maxX = pMParams->origin[0] + (double)(pMParams->tileWidth * (float)(tX + 1));
+            double maxZ = pMParams->origin[2] + (double)(pMParams->tileHeight * (float)(tY + 1));
+            bmax[0] = (float)maxX;
             bmax[1] = pMParams->origin[1];
-            bmax[2] = (float)mParamOrigin2;
+            bmax[2] = (float)maxZ;
         }
 
         public DetourStatus Initialize(byte[] data)
         {
-            // The buffer is passed with flag 1, so the native mesh takes ownership and frees it;
+            // With TileFreeData the native mesh takes ownership of the buffer and frees it;
             // it must not be deleted here, even when init fails.
             byte* pData = (byte*)NativeMethods.operator_new((uint)data.Length);
             System.IntPtr ptr = new System.IntPtr(pData);
             Marshal.Copy(data, 0, ptr, data.Length);
 
-            return (DetourStatus)NativeMethods.dtNavMeshInit(_mesh, pData, data.Length, 1);
+            return (DetourStatus)NativeMethods.dtNavMeshInit(_mesh, pData, data.Length, (int)TileFlag.TileFreeData);
 
             // no deletion. navmesh owns memory!
         }
