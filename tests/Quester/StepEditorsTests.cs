@@ -155,8 +155,8 @@ namespace Bot.Tests.Quester
         {
             foreach (var guides in new[] {new EtaupiobouhUxumoibod(Path.Combine(Path.GetTempPath(), "NoSuchGuide.lua")), new EtaupiobouhUxumoibod("", true)})
             {
-                Assert.False(guides._upaiforejiufij);
-                Assert.False(guides.Uvuapeacehu("Elwynn Forest")._upaiforejiufij);
+                Assert.False(guides.IsValid);
+                Assert.False(guides.Uvuapeacehu("Elwynn Forest").IsValid);
             }
         }
     }

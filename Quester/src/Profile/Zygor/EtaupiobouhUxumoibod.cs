@@ -5,39 +5,39 @@ using Quester.Bot;
 
 namespace Quester.Profile.Zygor
 {
-    class EtaupiobouhUxumoibod : Tuxuxaqebifar
+    class EtaupiobouhUxumoibod : zProfileZGP
     {
-        public List<OjitecuiquceAxouqul> _edajoxuiwirobItio { get; private set; }
+        public List<ZygorGuide> _edajoxuiwirobItio { get; private set; }
 
         /// <summary>
         /// Returns the first valid guide whose name equals name exactly. When none matches, it
         /// returns an invalid placeholder with no parent, never null.
         /// </summary>
-        public OjitecuiquceAxouqul Uvuapeacehu(string name)
+        public ZygorGuide Uvuapeacehu(string name)
         {
             for (int i = 0; i < _edajoxuiwirobItio.Count; i++)
             {
-                if (_edajoxuiwirobItio[i]._upaiforejiufij && _edajoxuiwirobItio[i]._fucioqaevoaboVaqi == name)
+                if (_edajoxuiwirobItio[i].IsValid && _edajoxuiwirobItio[i]._fucioqaevoaboVaqi == name)
                 {
                     return _edajoxuiwirobItio[i];
                 }
             }
-            return new OjitecuiquceAxouqul("", null);
+            return new ZygorGuide("", null);
         }
         /// <summary>
         /// With notPathIsFileText true, pathToFile holds the guide text itself and no file is read.
         /// </summary>
         public EtaupiobouhUxumoibod(string pathToFile, bool notPathIsFileText = false)
         {
-            _upaiforejiufij = false;
-            _xifiosaekoucOdi = string.Empty;
-            _edajoxuiwirobItio = new List<OjitecuiquceAxouqul>();
+            IsValid = false;
+            TextSerialized = string.Empty;
+            _edajoxuiwirobItio = new List<ZygorGuide>();
 
             if (!notPathIsFileText)
             {
                 if (!File.Exists(pathToFile))
                 {
-                    // A missing file leaves _upaiforejiufij false and the guide list empty.
+                    // A missing file leaves IsValid false and the guide list empty.
                     return;
                 }
                 pathToFile = File.ReadAllText(pathToFile);
@@ -51,16 +51,16 @@ namespace Quester.Profile.Zygor
             // Turns \n\r and \r\n into \n, then every \n into Environment.NewLine, so later
             // NewLine searches match. Example: "a\r\nb\nc" becomes "a\r\nb\r\nc" on Windows. A
             // lone \r is kept.
-            _xifiosaekoucOdi = pathToFile.Replace("\n\r", "\n").Replace("\r\n", "\n").Replace("\n", Environment.NewLine).Trim();
+            TextSerialized = pathToFile.Replace("\n\r", "\n").Replace("\r\n", "\n").Replace("\n", Environment.NewLine).Trim();
 
-            _upaiforejiufij = ParseGuidesFromFile();
+            IsValid = ParseGuidesFromFile();
         }
         private bool ParseGuidesFromFile()
         {
             try
             {
-                _edajoxuiwirobItio = new List<OjitecuiquceAxouqul>();
-                string textToParse = _xifiosaekoucOdi.Trim();
+                _edajoxuiwirobItio = new List<ZygorGuide>();
+                string textToParse = TextSerialized.Trim();
 
                 // Each guide runs from one marker to the next, and the last runs to the end. Text
                 // before the first marker is dropped.
@@ -81,7 +81,7 @@ namespace Quester.Profile.Zygor
 
                         if (indexClosing == indexOpen || indexClosing < 0)
                         {
-                            _edajoxuiwirobItio.Add(new OjitecuiquceAxouqul(textToParse.Remove(0, indexOpen), this));
+                            _edajoxuiwirobItio.Add(new ZygorGuide(textToParse.Remove(0, indexOpen), this));
                             break;
                         }
 
@@ -89,7 +89,7 @@ namespace Quester.Profile.Zygor
                         {
                             // Keeps characters from indexOpen up to indexClosing. Example: markers
                             // at 10 and 50 give characters 10 to 49.
-                            _edajoxuiwirobItio.Add(new OjitecuiquceAxouqul(textToParse.Remove(indexClosing).Remove(0, indexOpen), this));
+                            _edajoxuiwirobItio.Add(new ZygorGuide(textToParse.Remove(indexClosing).Remove(0, indexOpen), this));
                             indexOpen = indexClosing;
                         }
                     }
@@ -97,7 +97,7 @@ namespace Quester.Profile.Zygor
                 return true;
             }
             catch (Exception) { }
-            // Any exception leaves _upaiforejiufij false; guides already added stay in the list.
+            // Any exception leaves IsValid false; guides already added stay in the list.
             return false;
         }
     }

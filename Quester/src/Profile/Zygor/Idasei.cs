@@ -9,7 +9,7 @@ namespace Quester.Profile.Zygor
     /// <summary>
     /// Zygor WOW leveling guide converto
     /// </summary>
-    class Idasei : Tuxuxaqebifar
+    class Idasei : zProfileZGP
     {
         /// <summary>
         /// Guides parsed from file
@@ -18,7 +18,7 @@ namespace Quester.Profile.Zygor
         /// <summary>
         /// Actually selected guide to convert
         /// </summary>
-        public OjitecuiquceAxouqul _ijituehoguf { get; private set; }       
+        public ZygorGuide _ijituehoguf { get; private set; }       
         /// <summary>
         /// Generated profile
         /// </summary>
@@ -40,7 +40,7 @@ namespace Quester.Profile.Zygor
 
             // The guide list stays empty unless the file has been found and read. A file with no
             // guide marker still parses as valid with zero guides, and stops here.
-            if (!_edajoxuiwirobItio._upaiforejiufij || _edajoxuiwirobItio._edajoxuiwirobItio.Count <= 0)
+            if (!_edajoxuiwirobItio.IsValid || _edajoxuiwirobItio._edajoxuiwirobItio.Count <= 0)
             {
                 MessageBox.Show(Iruatotoad.Roirawiego());
                 return;
@@ -53,10 +53,10 @@ namespace Quester.Profile.Zygor
             f.ShowDialog();
 
             // Uvuapeacehu never returns null. When no valid guide has exactly this name, it
-            // returns a placeholder whose _upaiforejiufij is false.
+            // returns a placeholder whose IsValid is false.
             _ijituehoguf = _edajoxuiwirobItio.Uvuapeacehu(f.SelectedGuide);
             f.Dispose();
-            if (!_ijituehoguf._upaiforejiufij)
+            if (!_ijituehoguf.IsValid)
             {
                 MessageBox.Show(Iruatotoad.UmopoxXoeqiuhi());
                 return;
@@ -148,31 +148,31 @@ namespace Quester.Profile.Zygor
 
         void StrategyLines()
         {
-            foreach (var line in _ijituehoguf._ecaeroeUw)
+            foreach (var line in _ijituehoguf.Steps)
             {
-                if (line._upaiforejiufij)
+                if (line.IsValid)
                 {
                     //Line with goals
-                    if (line._ceohiasivu.Count > 0)
+                    if (line.Goals.Count > 0)
                     {
                         // Only lines that accept or turn in a quest define a quest giver; other
                         // lines are left to the later passes.
-                        if (line.Vevaluadiobois(KeomepuigauEtia.GoalActions.turnin, true)._upaiforejiufij || line.Vevaluadiobois(KeomepuigauEtia.GoalActions.accept, true)._upaiforejiufij)
+                        if (line.FindGoal(ZygorGoal.GoalActions.turnin, true).IsValid || line.FindGoal(ZygorGoal.GoalActions.accept, true).IsValid)
                         {
                             //We parse this line
                             //We search for the NPC to target
-                            KeomepuigauEtia targetNpcAsClick = line.Vevaluadiobois(KeomepuigauEtia.GoalActions.talk, true);
+                            ZygorGoal targetNpcAsClick = line.FindGoal(ZygorGoal.GoalActions.talk, true);
                             // The NPC comes from the first valid talk goal, then clicknpc, then
                             // click. Only the click fallback marks the NPC entry as clicked below.
-                            if (!targetNpcAsClick._upaiforejiufij)
+                            if (!targetNpcAsClick.IsValid)
                             {
-                                targetNpcAsClick = line.Vevaluadiobois(KeomepuigauEtia.GoalActions.clicknpc, true);
+                                targetNpcAsClick = line.FindGoal(ZygorGoal.GoalActions.clicknpc, true);
                             }
-                            if (!targetNpcAsClick._upaiforejiufij)
+                            if (!targetNpcAsClick.IsValid)
                             {
-                                targetNpcAsClick = line.Vevaluadiobois(KeomepuigauEtia.GoalActions.click, true);
+                                targetNpcAsClick = line.FindGoal(ZygorGoal.GoalActions.click, true);
                             }
-                            if (targetNpcAsClick._upaiforejiufij)
+                            if (targetNpcAsClick.IsValid)
                             {
                                 //We got the NPC to target                                
                                 int npcId = IcoxoaOki(targetNpcAsClick);
@@ -181,13 +181,13 @@ namespace Quester.Profile.Zygor
                                 if (npcId > 0)
                                 {
                                     //we feed QuesterHandler using the goto goal
-                                    KeomepuigauEtia targetLocation = line.Vevaluadiobois(KeomepuigauEtia.GoalActions.goto_, true);
+                                    ZygorGoal targetLocation = line.FindGoal(ZygorGoal.GoalActions.goto_, true);
                                     // Without a valid goto goal, the NPC is placed at
                                     // Vector3.Zero.
                                     robotManager.Helpful.Vector3 positon = robotManager.Helpful.Vector3.Zero;
-                                    if (targetLocation._upaiforejiufij)
+                                    if (targetLocation.IsValid)
                                     {
-                                        positon = ItoeperaXiobui(targetLocation._ulier, true);
+                                        positon = ItoeperaXiobui(targetLocation.Argument, true);
                                     }
                                     // only add to questNpc list if not already present
                                     if (!_jaivufoujoeg.NpcQuest.Any(n => n.Id == npcId && positon.DistanceTo(n.Position) < 2f))
@@ -196,23 +196,23 @@ namespace Quester.Profile.Zygor
                                         // (100, 50, 0) and (101, 51, 0) are about 1.41 apart and
                                         // merge. The same id 5 units away becomes a second entry
                                         // with its own quest lists.
-                                        _jaivufoujoeg.NpcQuest.Add(new wManager.Wow.Class.NPCQuest(npcId, positon, new List<int>(), new List<int>(), targetNpcAsClick._xoesuiliovatoi == KeomepuigauEtia.GoalActions.click, GetNpcNameFromWeb(npcId)));
+                                        _jaivufoujoeg.NpcQuest.Add(new wManager.Wow.Class.NPCQuest(npcId, positon, new List<int>(), new List<int>(), targetNpcAsClick.GoalAction == ZygorGoal.GoalActions.click, GetNpcNameFromWeb(npcId)));
                                     }
                                     //get the element created above (existant or just added)
                                     var npc = _jaivufoujoeg.NpcQuest.First(n => n.Id == npcId && positon.DistanceTo(n.Position) < 2f);
 
                                     //we feed QuesterHandler using the accept and turnIn goals
-                                    foreach (var goal in line._ceohiasivu)
+                                    foreach (var goal in line.Goals)
                                     {
                                         // Every turn-in and accept goal on the line goes to this
                                         // NPC, whichever goal supplied the NPC.
-                                        if (goal._xoesuiliovatoi == KeomepuigauEtia.GoalActions.turnin)
+                                        if (goal.GoalAction == ZygorGoal.GoalActions.turnin)
                                         {
-                                            npc.TurnInQuests.Add(ParseInt(goal._ulier));
+                                            npc.TurnInQuests.Add(ParseInt(goal.Argument));
                                         }
-                                        if (goal._xoesuiliovatoi == KeomepuigauEtia.GoalActions.accept)
+                                        if (goal.GoalAction == ZygorGoal.GoalActions.accept)
                                         {
-                                            npc.PickUpQuests.Add(ParseInt(goal._ulier));
+                                            npc.PickUpQuests.Add(ParseInt(goal.Argument));
                                         }
                                     }
                                 }
@@ -226,18 +226,18 @@ namespace Quester.Profile.Zygor
         {
             // Builds the typed quests from valid lines and goals. Inside the switch, both continue
             // and break move on to the next goal, since nothing follows the switch.
-            foreach (var line in _ijituehoguf._ecaeroeUw)
+            foreach (var line in _ijituehoguf.Steps)
             {
-                if (line._upaiforejiufij)
+                if (line.IsValid)
                 {
-                    foreach (var goal in line._ceohiasivu)
+                    foreach (var goal in line.Goals)
                     {
-                        if (goal._upaiforejiufij)
+                        if (goal.IsValid)
                         {
                             robotManager.Helpful.Vector3 LocationQuest = robotManager.Helpful.Vector3.Zero;
-                            switch (goal._xoesuiliovatoi)
+                            switch (goal.GoalAction)
                             {
-                                case KeomepuigauEtia.GoalActions.kill:
+                                case ZygorGoal.GoalActions.kill:
                                     EasyQuest q;
                                     // When DeikeXauq returns false, no quest can be made from this
                                     // goal and the goal is skipped.
@@ -272,13 +272,13 @@ namespace Quester.Profile.Zygor
                                     _jaivufoujoeg.EasyQuests.Add(q);
                                     break;
 
-                                case KeomepuigauEtia.GoalActions.talk:
-                                case KeomepuigauEtia.GoalActions.clicknpc:
+                                case ZygorGoal.GoalActions.talk:
+                                case ZygorGoal.GoalActions.clicknpc:
                                     // A talk or clicknpc goal on a line that also accepts or turns
                                     // in names the quest giver. StrategyLines already handled it,
                                     // so it does not become an interact quest.
-                                    if (line.Vevaluadiobois(KeomepuigauEtia.GoalActions.turnin, true)._upaiforejiufij ||
-                                        line.Vevaluadiobois(KeomepuigauEtia.GoalActions.accept, true)._upaiforejiufij) break;
+                                    if (line.FindGoal(ZygorGoal.GoalActions.turnin, true).IsValid ||
+                                        line.FindGoal(ZygorGoal.GoalActions.accept, true).IsValid) break;
 
                                     EasyQuest q3;
                                     if (!DeikeXauq(goal, out q3, true))
@@ -305,7 +305,7 @@ namespace Quester.Profile.Zygor
                                     _jaivufoujoeg.EasyQuests.Add(q3);
                                     break;
 
-                                case KeomepuigauEtia.GoalActions.get:
+                                case ZygorGoal.GoalActions.get:
                                     //Items got from a mob to kill or from an object to click
                                     EasyQuest q5;
                                     if (!DeikeXauq(goal, out q5, true))
@@ -315,28 +315,28 @@ namespace Quester.Profile.Zygor
 
                                     CepiatumUsealu(goal, out LocationQuest, true);
 
-                                    // Follows _alualopaluij until a valid click or from goal.
-                                    // Reaching null, or a goal whose _upaiforejiufij is false,
+                                    // Follows ChainedGoal until a valid click or from goal.
+                                    // Reaching null, or a goal whose IsValid is false,
                                     // means no source is found.
-                                    var goalFrom = goal._alualopaluij;
-                                    while (goalFrom != null && goalFrom._upaiforejiufij)
+                                    var goalFrom = goal.ChainedGoal;
+                                    while (goalFrom != null && goalFrom.IsValid)
                                     {
-                                        if (goalFrom._xoesuiliovatoi == KeomepuigauEtia.GoalActions.click ||
-                                            goalFrom._xoesuiliovatoi == KeomepuigauEtia.GoalActions.from)
+                                        if (goalFrom.GoalAction == ZygorGoal.GoalActions.click ||
+                                            goalFrom.GoalAction == ZygorGoal.GoalActions.from)
                                         {
                                             break;
                                         }
-                                        goalFrom = goalFrom._alualopaluij;
+                                        goalFrom = goalFrom.ChainedGoal;
                                     }
 
-                                    if (goalFrom != null && goalFrom._upaiforejiufij)
+                                    if (goalFrom != null && goalFrom.IsValid)
                                     {
                                         List<int> entryIds = Ijikucioviv(goalFrom);
 
                                         // A from source gives KillAndLoot targets; a click source
                                         // gives Gatherer objects. Both use this goal's location as
                                         // the hotspot.
-                                        if (goalFrom._xoesuiliovatoi == KeomepuigauEtia.GoalActions.from)
+                                        if (goalFrom.GoalAction == ZygorGoal.GoalActions.from)
                                         {
                                             q5.QuestType = EasyQuestType.KillAndLoot;
                                             KillAndLootEasyQuestClass lootClass = new KillAndLootEasyQuestClass();
@@ -344,7 +344,7 @@ namespace Quester.Profile.Zygor
                                             lootClass.EntryTarget.AddRange(entryIds);
                                             q5.QuestClass = lootClass;
                                         }
-                                        else if (goalFrom._xoesuiliovatoi == KeomepuigauEtia.GoalActions.click)
+                                        else if (goalFrom.GoalAction == ZygorGoal.GoalActions.click)
                                         {
                                             q5.QuestType = EasyQuestType.Gatherer;
                                             GathererEasyQuestClass gatherClass = new GathererEasyQuestClass();
@@ -364,17 +364,17 @@ namespace Quester.Profile.Zygor
                                     _jaivufoujoeg.EasyQuests.Add(q5);
                                     break;
 
-                                case KeomepuigauEtia.GoalActions.click:                                    
+                                case ZygorGoal.GoalActions.click:                                    
                                     //This goal targets ground to click at
-                                    if (goal.Omoinim(KeomepuigauEtia.GoalActions.get, true)._upaiforejiufij)
+                                    if (goal.FindNextGoal(ZygorGoal.GoalActions.get, true).IsValid)
                                     {
                                         continue;
                                     }
 
-                                    // Only a valid _daofikaufeIterout with no accept or turn-in
+                                    // Only a valid ParentStep with no accept or turn-in
                                     // goals makes this a gather quest. A click on a quest-giver
                                     // line is the NPC that StrategyLines already used.
-                                    if (goal._daofikaufeIterout != null && goal._daofikaufeIterout._upaiforejiufij && !goal._daofikaufeIterout.Vevaluadiobois(KeomepuigauEtia.GoalActions.turnin, true)._upaiforejiufij && !goal._daofikaufeIterout.Vevaluadiobois(KeomepuigauEtia.GoalActions.accept, true)._upaiforejiufij)
+                                    if (goal.ParentStep != null && goal.ParentStep.IsValid && !goal.ParentStep.FindGoal(ZygorGoal.GoalActions.turnin, true).IsValid && !goal.ParentStep.FindGoal(ZygorGoal.GoalActions.accept, true).IsValid)
                                     {
                                         EasyQuest q4;
                                         if (!DeikeXauq(goal, out q4, true))
@@ -411,19 +411,19 @@ namespace Quester.Profile.Zygor
         {
             // QuestsSorted follows the guide's line and goal order. Each accept, turn-in or kill
             // objective adds at most one step.
-            foreach (var line in _ijituehoguf._ecaeroeUw)
+            foreach (var line in _ijituehoguf.Steps)
             {
-                if (line._upaiforejiufij)
+                if (line.IsValid)
                 {
-                    foreach (var goal in line._ceohiasivu)
+                    foreach (var goal in line.Goals)
                     {
-                        if (goal._upaiforejiufij)
+                        if (goal.IsValid)
                         {
                             //TurnIn and Accept
-                            if (goal._xoesuiliovatoi == KeomepuigauEtia.GoalActions.turnin ||
-                                goal._xoesuiliovatoi == KeomepuigauEtia.GoalActions.accept)
+                            if (goal.GoalAction == ZygorGoal.GoalActions.turnin ||
+                                goal.GoalAction == ZygorGoal.GoalActions.accept)
                             {
-                                int id = ParseInt(goal._ulier);
+                                int id = ParseInt(goal.Argument);
                                 // Ids of zero or below add no step at all.
                                 if (id > 0)
                                 {
@@ -462,7 +462,7 @@ namespace Quester.Profile.Zygor
                                     if (eqList.Count > 0)
                                     {
                                         //Quest created, we add it
-                                        if (goal._xoesuiliovatoi == KeomepuigauEtia.GoalActions.turnin)
+                                        if (goal.GoalAction == ZygorGoal.GoalActions.turnin)
                                         {
                                             // When several quests share the id, the first in
                                             // profile order is used.
@@ -474,7 +474,7 @@ namespace Quester.Profile.Zygor
                                                 });
                                         }
 
-                                        if (goal._xoesuiliovatoi == KeomepuigauEtia.GoalActions.accept)
+                                        if (goal.GoalAction == ZygorGoal.GoalActions.accept)
                                         {
                                             _jaivufoujoeg.QuestsSorted.Add(
                                                 new wManager.Wow.Class.QuestsSorted()
@@ -491,16 +491,16 @@ namespace Quester.Profile.Zygor
                                                 new wManager.Wow.Class.QuestsSorted()
                                                 {
                                                     Action = wManager.Wow.Class.QuestAction.None,
-                                                    NameClass = Iruatotoad.Lateo() + goal._xifiosaekoucOdi
+                                                    NameClass = Iruatotoad.Lateo() + goal.TextSerialized
                                                 });
                                     }
                                 }
                             }
 
                             //Kill&Loot
-                            else if (goal.AneciwaeIvewaifeu(KeomepuigauEtia.GoalActions.q)._upaiforejiufij)
+                            else if (goal.FindChainedGoal(ZygorGoal.GoalActions.q).IsValid)
                             {
-                                KeomepuigauEtia killGoal = goal.AneciwaeIvewaifeu(KeomepuigauEtia.GoalActions.q);
+                                ZygorGoal killGoal = goal.FindChainedGoal(ZygorGoal.GoalActions.q);
                                 int questId;
                                 int obIndex;
                                 // If Texeif returns false, or the objective index is zero or
@@ -583,7 +583,7 @@ namespace Quester.Profile.Zygor
                                                 new wManager.Wow.Class.QuestsSorted()
                                                 {
                                                     Action = wManager.Wow.Class.QuestAction.None,
-                                                    NameClass = Iruatotoad.Joedawejigo() + killGoal._xifiosaekoucOdi
+                                                    NameClass = Iruatotoad.Joedawejigo() + killGoal.TextSerialized
                                                 });
 
                                     }

@@ -8,7 +8,7 @@ namespace Quester.Profile.Zygor
     /// and the chain is linked one way. Chained goals get ParentGoal instead of ParentStep, so
     /// their NextGoal and PreviousGoal are always invalid.
     /// </summary>
-    partial class ZygorGoal : zProfileZGP
+    class ZygorGoal : zProfileZGP
     {
         #region Private Variables
         private ZygorGoal _nextGoal;

@@ -7,7 +7,7 @@ namespace Quester.Profile.Zygor
     /// A single step of a guide. It holds one goal for each non-blank line, and it stays invalid if
     /// it was built from blank text or if goal parsing threw.
     /// </summary>
-    partial class ZygorStep : zProfileZGP
+    class ZygorStep : zProfileZGP
     {
         #region Private Variables
         private ZygorStep _nextStep;

@@ -1,8 +1,3 @@
-// The guide model stands under two sets of names, clear and obfuscated: each missing name names its twin.
-global using zProfileZGP = Quester.Profile.Zygor.Tuxuxaqebifar;
-global using ZygorGuide = Quester.Profile.Zygor.OjitecuiquceAxouqul;
-global using Hiolukageduji = Quester.Profile.Zygor.ZygorStep;
-global using KeomepuigauEtia = Quester.Profile.Zygor.ZygorGoal;
 using System;
 using System.Collections.Generic;
 using Quester.Bot;
@@ -12,11 +7,11 @@ using robotManager.Helpful;
 namespace Quester.Profile.Zygor
 {
     /// <summary>
-    /// Base of the guide model (zProfileZGP) and of the converter: a piece of guide text, whether it
+    /// Base of the guide model and of the converter: a piece of guide text, whether it
     /// parsed, and the helpers that read a goal's ids, quest objective and position. The markers of
     /// the guide text are hidden strings (BotStrings).
     /// </summary>
-    class Tuxuxaqebifar : BaseToolsHelperClass
+    class zProfileZGP : BaseToolsHelperClass
     {
         public bool IsValid { get; protected set; }
 
@@ -27,19 +22,13 @@ namespace Quester.Profile.Zygor
             get { return TextSerialized.Split('\n'); }
         }
 
-        public bool _upaiforejiufij { get { return IsValid; } protected set { IsValid = value; } }
-
-        public string _xifiosaekoucOdi { get { return TextSerialized; } protected set { TextSerialized = value; } }
-
-        public IEnumerable<string> _rauqaivaj { get { return Lines; } }
-
         /// <summary>
         /// The ids of a goal ("name" id marker "id", one after each marker).
         /// </summary>
-        internal List<int> Ijikucioviv(KeomepuigauEtia goal)
+        internal List<int> Ijikucioviv(ZygorGoal goal)
         {
             var ids = new List<int>();
-            var parts = goal._ulier.Split(new[] { BotStrings.IdMarker() }, StringSplitOptions.None);
+            var parts = goal.Argument.Split(new[] { BotStrings.IdMarker() }, StringSplitOptions.None);
             for (int i = 1; i < parts.Length; i++)
             {
                 int id = ExtractIntOfString(parts[i]);
@@ -52,7 +41,7 @@ namespace Quester.Profile.Zygor
         /// <summary>
         /// The NPC (or object) a talk or click goal names; 0 when it names none.
         /// </summary>
-        internal int IcoxoaOki(KeomepuigauEtia goal)
+        internal int IcoxoaOki(ZygorGoal goal)
         {
             var ids = Ijikucioviv(goal);
             return ids.Count > 0 ? ids[0] : 0;
@@ -76,24 +65,24 @@ namespace Quester.Profile.Zygor
         /// Where a goal is done: the goto goal of its step; false (and Vector3.Zero) when the step
         /// has none.
         /// </summary>
-        internal bool CepiatumUsealu(KeomepuigauEtia goal, out Vector3 position, bool searchChained)
+        internal bool CepiatumUsealu(ZygorGoal goal, out Vector3 position, bool searchChained)
         {
             position = Vector3.Zero;
-            if (goal._daofikaufeIterout == null)
+            if (goal.ParentStep == null)
                 return false;
-            var goTo = goal._daofikaufeIterout.Vevaluadiobois(KeomepuigauEtia.GoalActions.goto_, searchChained);
-            if (goTo._upaiforejiufij)
-                position = ItoeperaXiobui(goTo._ulier, true);
-            return goTo._upaiforejiufij;
+            var goTo = goal.ParentStep.FindGoal(ZygorGoal.GoalActions.goto_, searchChained);
+            if (goTo.IsValid)
+                position = ItoeperaXiobui(goTo.Argument, true);
+            return goTo.IsValid;
         }
 
         /// <summary>
         /// A quest objective goal ("quest id" separator "objective index"): false when it names no
         /// quest.
         /// </summary>
-        internal bool Texeif(KeomepuigauEtia goal, out int questId, out int objectiveIndex)
+        internal bool Texeif(ZygorGoal goal, out int questId, out int objectiveIndex)
         {
-            var parts = goal._ulier.Split(new[] { BotStrings.ObjectiveSeparator() }, StringSplitOptions.None);
+            var parts = goal.Argument.Split(new[] { BotStrings.ObjectiveSeparator() }, StringSplitOptions.None);
             questId = ExtractIntOfString(parts[0]);
             objectiveIndex = parts.Length > 1 ? ExtractIntOfString(parts[1]) : 0;
             return questId > 0;
@@ -105,24 +94,24 @@ namespace Quester.Profile.Zygor
         /// from the number that starts the argument (1 without); its name from the web, else from
         /// the goal. False when the goal names no quest.
         /// </summary>
-        internal bool DeikeXauq(KeomepuigauEtia goal, out EasyQuest quest, bool searchChained)
+        internal bool DeikeXauq(ZygorGoal goal, out EasyQuest quest, bool searchChained)
         {
             quest = new EasyQuest();
-            var objective = goal._xoesuiliovatoi == KeomepuigauEtia.GoalActions.q || !searchChained ? goal : goal.AneciwaeIvewaifeu(KeomepuigauEtia.GoalActions.q);
+            var objective = goal.GoalAction == ZygorGoal.GoalActions.q || !searchChained ? goal : goal.FindChainedGoal(ZygorGoal.GoalActions.q);
             int questId, objectiveIndex;
-            if (!objective._upaiforejiufij || objective._xoesuiliovatoi != KeomepuigauEtia.GoalActions.q || !Texeif(objective, out questId, out objectiveIndex))
+            if (!objective.IsValid || objective.GoalAction != ZygorGoal.GoalActions.q || !Texeif(objective, out questId, out objectiveIndex))
             {
-                questId = ParseInt(goal._ulier);
+                questId = ParseInt(goal.Argument);
                 objectiveIndex = 0;
             }
             if (questId <= 0)
                 return false;
 
             QuestFromWeb questFromWeb;
-            quest.Name = GetQuestInfoFromWebBliz(questId, out questFromWeb) ? questFromWeb.Title : goal._ulier.Split(new[] { BotStrings.IdMarker() }, StringSplitOptions.None)[0].Trim();
+            quest.Name = GetQuestInfoFromWebBliz(questId, out questFromWeb) ? questFromWeb.Title : goal.Argument.Split(new[] { BotStrings.IdMarker() }, StringSplitOptions.None)[0].Trim();
             quest.NameClass = TextToVarName(quest.Name);
             quest.QuestId.Add(questId);
-            int count = System.Math.Max(ParseInt(goal._ulier.Split(' ')[0]), 1);
+            int count = System.Math.Max(ParseInt(goal.Argument.Split(' ')[0]), 1);
             switch (objectiveIndex)
             {
                 case 1: quest.ObjectiveCount1 = count; break;

@@ -4,7 +4,7 @@ using Quester.Bot;
 
 namespace Quester.Profile.Zygor
 {
-    partial class OjitecuiquceAxouqul : Tuxuxaqebifar
+    class ZygorGuide : zProfileZGP
     {
         public EtaupiobouhUxumoibod _ikogoesuih { get; private set; }
         public string _fucioqaevoaboVaqi { get; private set; }
@@ -15,11 +15,11 @@ namespace Quester.Profile.Zygor
         public List<string> _ikaiceiqekou { get; private set; }
         public string _utosuitoixuo { get; private set; }
 
-        List<Hiolukageduji> _goals;
+        List<ZygorStep> _goals;
         /// <summary>
         /// Goals are parsed on the first read only. The lock keeps two threads from both parsing.
         /// </summary>
-        public List<Hiolukageduji> _ecaeroeUw
+        public List<ZygorStep> Steps
         {
             get
             {
@@ -34,9 +34,9 @@ namespace Quester.Profile.Zygor
             }
         }
 
-        public OjitecuiquceAxouqul(string textSerialized, EtaupiobouhUxumoibod parent)
+        public ZygorGuide(string textSerialized, EtaupiobouhUxumoibod parent)
         {
-            _upaiforejiufij = false;
+            IsValid = false;
 
             // Blank text gives an invalid guide with no parent; Uvuapeacehu returns one of these
             // when nothing matches.
@@ -45,23 +45,23 @@ namespace Quester.Profile.Zygor
                 return;
             }
 
-            _xifiosaekoucOdi = textSerialized;
+            TextSerialized = textSerialized;
             _ikogoesuih = parent;
             // Any exception while reading the shared fields marks the guide invalid.
-            _upaiforejiufij = ParseGuideWithSharedProperties();
+            IsValid = ParseGuideWithSharedProperties();
         }
         private bool ParseGuideWithSharedProperties()
         {
             try
             {
-                _fucioqaevoaboVaqi = StringBetween(_xifiosaekoucOdi, Iruatotoad.FuxaisigakijiAfou(), Iruatotoad.Iqocope(), true);
-                _apepafaofeaEkesav = StringBetween(_xifiosaekoucOdi, Iruatotoad.Cialaoseogofax(), Environment.NewLine, true);
-                _vagit = StringBetween(_xifiosaekoucOdi, Iruatotoad.IhoukiCedoq(), Environment.NewLine, true);
-                _utosuitoixuo = StringBetween(_xifiosaekoucOdi, Iruatotoad.Ebiwemotujoa(), Environment.NewLine, true);
-                _joawatiw = ParseFloat(StringBetween(_xifiosaekoucOdi, Iruatotoad.Kepoepeunuag(), Environment.NewLine, true));
-                _uraxiofaneaqSu = StringBetween(_xifiosaekoucOdi, Iruatotoad.Geaweuwi(), Environment.NewLine, true).ToLower() == Iruatotoad.Ovuamuel();
+                _fucioqaevoaboVaqi = StringBetween(TextSerialized, Iruatotoad.FuxaisigakijiAfou(), Iruatotoad.Iqocope(), true);
+                _apepafaofeaEkesav = StringBetween(TextSerialized, Iruatotoad.Cialaoseogofax(), Environment.NewLine, true);
+                _vagit = StringBetween(TextSerialized, Iruatotoad.IhoukiCedoq(), Environment.NewLine, true);
+                _utosuitoixuo = StringBetween(TextSerialized, Iruatotoad.Ebiwemotujoa(), Environment.NewLine, true);
+                _joawatiw = ParseFloat(StringBetween(TextSerialized, Iruatotoad.Kepoepeunuag(), Environment.NewLine, true));
+                _uraxiofaneaqSu = StringBetween(TextSerialized, Iruatotoad.Geaweuwi(), Environment.NewLine, true).ToLower() == Iruatotoad.Ovuamuel();
                 _ikaiceiqekou = new List<string>();
-                foreach (var l in _rauqaivaj)
+                foreach (var l in Lines)
                 {
                     if (l.Trim().ToLower().StartsWith(Iruatotoad.AkenoideuTaok()))
                     {
@@ -81,11 +81,11 @@ namespace Quester.Profile.Zygor
         void ParseGoalsList()
         {
             //We use the text content, As it is more convenient
-            _goals = new List<Hiolukageduji>();
-            // _goals must be set before anything is added. The adds below go through _ecaeroeUw,
+            _goals = new List<ZygorStep>();
+            // _goals must be set before anything is added. The adds below go through Steps,
             // whose getter would call this method again while _goals is null. The lock is
             // re-entrant on the same thread, so that nested read does not block.
-            string textToParse = _xifiosaekoucOdi.Trim();
+            string textToParse = TextSerialized.Trim();
 
             // The marker must sit on its own line, with a line break on both sides. Because the
             // text is trimmed, a marker on the very first line is not found. Each block starts at
@@ -105,12 +105,12 @@ namespace Quester.Profile.Zygor
                     int indexClosing = textToParse.IndexOf(Environment.NewLine + Iruatotoad.Jaesoxu() + Environment.NewLine, indexOpen + 1, StringComparison.Ordinal);
                     if (indexClosing == indexOpen || indexClosing < 0)
                     {
-                        _ecaeroeUw.Add(new Hiolukageduji(textToParse.Remove(0, indexOpen), this));
+                        Steps.Add(new ZygorStep(textToParse.Remove(0, indexOpen), this));
                         return;
                     }
                     if (indexClosing != indexOpen)
                     {
-                        _ecaeroeUw.Add(new Hiolukageduji(textToParse.Remove(indexClosing).Remove(0, indexOpen), this));
+                        Steps.Add(new ZygorStep(textToParse.Remove(indexClosing).Remove(0, indexOpen), this));
                         indexOpen = indexClosing;
                     }
                 }
