@@ -153,10 +153,10 @@ namespace Bot.Tests.Quester
         [Fact]
         public void AGuideFileThatIsMissingOrEmptyHasNoGuideToSelect()
         {
-            foreach (var guides in new[] {new EtaupiobouhUxumoibod(Path.Combine(Path.GetTempPath(), "NoSuchGuide.lua")), new EtaupiobouhUxumoibod("", true)})
+            foreach (var guides in new[] {new ZygorGuideFile(Path.Combine(Path.GetTempPath(), "NoSuchGuide.lua")), new ZygorGuideFile("", true)})
             {
                 Assert.False(guides.IsValid);
-                Assert.False(guides.Uvuapeacehu("Elwynn Forest").IsValid);
+                Assert.False(guides.FindGuide("Elwynn Forest").IsValid);
             }
         }
     }

@@ -14,49 +14,49 @@ namespace Quester.Profile.Zygor
         /// <summary>
         /// Guides parsed from file
         /// </summary>
-        public EtaupiobouhUxumoibod _edajoxuiwirobItio { get; private set; }
+        public ZygorGuideFile GuideFile { get; private set; }
         /// <summary>
         /// Actually selected guide to convert
         /// </summary>
-        public ZygorGuide _ijituehoguf { get; private set; }       
+        public ZygorGuide SelectedGuide { get; private set; }       
         /// <summary>
         /// Generated profile
         /// </summary>
-        public EasyQuestProfile _jaivufoujoeg { get; private set; }
+        public EasyQuestProfile GeneratedProfile { get; private set; }
         /// <summary>
         /// Constructor
         /// </summary>
         public Idasei()
         {
-            // Created before any prompt so _jaivufoujoeg is never null, even when the constructor
+            // Created before any prompt so GeneratedProfile is never null, even when the constructor
             // returns early; an early return never saves this empty profile.
-            _jaivufoujoeg = new EasyQuestProfile();
+            GeneratedProfile = new EasyQuestProfile();
             MessageBox.Show(Iruatotoad.GeiwunMuriubueg());
             MessageBox.Show(Iruatotoad.Abekao());
 
             //get the Zygor guide file
-            _edajoxuiwirobItio = new EtaupiobouhUxumoibod(robotManager.Helpful.Others.DialogBoxOpenFile(Iruatotoad.Upievad(),
+            GuideFile = new ZygorGuideFile(robotManager.Helpful.Others.DialogBoxOpenFile(Iruatotoad.Upievad(),
                                                          Iruatotoad.Upepauto()));
 
             // The guide list stays empty unless the file has been found and read. A file with no
             // guide marker still parses as valid with zero guides, and stops here.
-            if (!_edajoxuiwirobItio.IsValid || _edajoxuiwirobItio._edajoxuiwirobItio.Count <= 0)
+            if (!GuideFile.IsValid || GuideFile.Guides.Count <= 0)
             {
                 MessageBox.Show(Iruatotoad.Roirawiego());
                 return;
             }
 
             //let the user select a guide from that file
-            ZygorSelectGuideForm f = new ZygorSelectGuideForm(_edajoxuiwirobItio._edajoxuiwirobItio.Select(g => g._fucioqaevoaboVaqi).ToList());
+            ZygorSelectGuideForm f = new ZygorSelectGuideForm(GuideFile.Guides.Select(g => g.Name).ToList());
             // The dialog result is not checked. A closed dialog is caught below, because no valid
             // guide matches its selection.
             f.ShowDialog();
 
-            // Uvuapeacehu never returns null. When no valid guide has exactly this name, it
+            // FindGuide never returns null. When no valid guide has exactly this name, it
             // returns a placeholder whose IsValid is false.
-            _ijituehoguf = _edajoxuiwirobItio.Uvuapeacehu(f.SelectedGuide);
+            SelectedGuide = GuideFile.FindGuide(f.SelectedGuide);
             f.Dispose();
-            if (!_ijituehoguf.IsValid)
+            if (!SelectedGuide.IsValid)
             {
                 MessageBox.Show(Iruatotoad.UmopoxXoeqiuhi());
                 return;
@@ -73,7 +73,7 @@ namespace Quester.Profile.Zygor
             // A blank path means no file was chosen, and nothing is written.
             if (!string.IsNullOrWhiteSpace(savePath))
             {
-                robotManager.Helpful.XmlSerializer.Serialize(savePath, _jaivufoujoeg);
+                robotManager.Helpful.XmlSerializer.Serialize(savePath, GeneratedProfile);
             }
         }              
         /// <summary>
@@ -84,7 +84,7 @@ namespace Quester.Profile.Zygor
             // Returns every quest whose QuestId contains the id, in profile order, or an empty
             // list. Callers that need one quest take the first.
             List<EasyQuest> list = new List<EasyQuest>();
-            foreach (var q in _jaivufoujoeg.EasyQuests)
+            foreach (var q in GeneratedProfile.EasyQuests)
             {
                 // QuestId holds several ids, so one quest can answer to more than one id.
                 if (q.QuestId.Contains(questId))
@@ -108,7 +108,7 @@ namespace Quester.Profile.Zygor
         {
             // The first match wins. The comparison is ordinal and case-sensitive, so "Quest" and
             // "quest" are different names. Returns null when nothing matches.
-            foreach (var q in _jaivufoujoeg.EasyQuests)
+            foreach (var q in GeneratedProfile.EasyQuests)
             {
                 if (q.Name == questName)
                 {
@@ -125,7 +125,7 @@ namespace Quester.Profile.Zygor
             robotManager.Helpful.Logging.WriteDebug(Iruatotoad.Fautet());
             // The steps must run in this order. StrategyLines only fills NpcQuest.
             // PopulateEasyQuestList must fill EasyQuests before PopulateQuestsSortedList, which
-            // looks quests up by id and only makes the missing ones with DeikeXauq. Run the other
+            // looks quests up by id and only makes the missing ones with TryCreateQuest. Run the other
             // way round, those steps would point at quests without the kill, interact or gather
             // classes.
             StrategyLines();
@@ -148,7 +148,7 @@ namespace Quester.Profile.Zygor
 
         void StrategyLines()
         {
-            foreach (var line in _ijituehoguf.Steps)
+            foreach (var line in SelectedGuide.Steps)
             {
                 if (line.IsValid)
                 {
@@ -175,7 +175,7 @@ namespace Quester.Profile.Zygor
                             if (targetNpcAsClick.IsValid)
                             {
                                 //We got the NPC to target                                
-                                int npcId = IcoxoaOki(targetNpcAsClick);
+                                int npcId = GoalTargetId(targetNpcAsClick);
                                 // A line whose NPC id is zero or negative adds no quest giver, so
                                 // its accept and turn-in ids never reach NpcQuest.
                                 if (npcId > 0)
@@ -187,19 +187,19 @@ namespace Quester.Profile.Zygor
                                     robotManager.Helpful.Vector3 positon = robotManager.Helpful.Vector3.Zero;
                                     if (targetLocation.IsValid)
                                     {
-                                        positon = ItoeperaXiobui(targetLocation.Argument, true);
+                                        positon = ParsePosition(targetLocation.Argument, true);
                                     }
                                     // only add to questNpc list if not already present
-                                    if (!_jaivufoujoeg.NpcQuest.Any(n => n.Id == npcId && positon.DistanceTo(n.Position) < 2f))
+                                    if (!GeneratedProfile.NpcQuest.Any(n => n.Id == npcId && positon.DistanceTo(n.Position) < 2f))
                                     {
                                         // The same id within 2 units counts as one NPC. Example:
                                         // (100, 50, 0) and (101, 51, 0) are about 1.41 apart and
                                         // merge. The same id 5 units away becomes a second entry
                                         // with its own quest lists.
-                                        _jaivufoujoeg.NpcQuest.Add(new wManager.Wow.Class.NPCQuest(npcId, positon, new List<int>(), new List<int>(), targetNpcAsClick.GoalAction == ZygorGoal.GoalActions.click, GetNpcNameFromWeb(npcId)));
+                                        GeneratedProfile.NpcQuest.Add(new wManager.Wow.Class.NPCQuest(npcId, positon, new List<int>(), new List<int>(), targetNpcAsClick.GoalAction == ZygorGoal.GoalActions.click, GetNpcNameFromWeb(npcId)));
                                     }
                                     //get the element created above (existant or just added)
-                                    var npc = _jaivufoujoeg.NpcQuest.First(n => n.Id == npcId && positon.DistanceTo(n.Position) < 2f);
+                                    var npc = GeneratedProfile.NpcQuest.First(n => n.Id == npcId && positon.DistanceTo(n.Position) < 2f);
 
                                     //we feed QuesterHandler using the accept and turnIn goals
                                     foreach (var goal in line.Goals)
@@ -226,7 +226,7 @@ namespace Quester.Profile.Zygor
         {
             // Builds the typed quests from valid lines and goals. Inside the switch, both continue
             // and break move on to the next goal, since nothing follows the switch.
-            foreach (var line in _ijituehoguf.Steps)
+            foreach (var line in SelectedGuide.Steps)
             {
                 if (line.IsValid)
                 {
@@ -239,14 +239,14 @@ namespace Quester.Profile.Zygor
                             {
                                 case ZygorGoal.GoalActions.kill:
                                     EasyQuest q;
-                                    // When DeikeXauq returns false, no quest can be made from this
+                                    // When TryCreateQuest returns false, no quest can be made from this
                                     // goal and the goal is skipped.
-                                    if (!DeikeXauq(goal, out q, true))
+                                    if (!TryCreateQuest(goal, out q, true))
                                     {
                                         continue;
                                     }
 
-                                    List<int> questIds = Ijikucioviv(goal);
+                                    List<int> questIds = GoalIds(goal);
 
                                     // A later kill goal whose name is already used by a
                                     // KillAndLoot quest adds its target ids to that quest instead
@@ -262,14 +262,14 @@ namespace Quester.Profile.Zygor
 
                                     // The goal's location becomes the only hotspot of the new
                                     // quest.
-                                    CepiatumUsealu(goal, out LocationQuest, true);
+                                    TryGetGoalPosition(goal, out LocationQuest, true);
 
                                     q.QuestType = EasyQuestType.KillAndLoot;
                                     KillAndLootEasyQuestClass qClass = new KillAndLootEasyQuestClass();
                                     qClass.HotSpots.Add(LocationQuest);
                                     qClass.EntryTarget.AddRange(questIds);
                                     q.QuestClass = qClass;
-                                    _jaivufoujoeg.EasyQuests.Add(q);
+                                    GeneratedProfile.EasyQuests.Add(q);
                                     break;
 
                                 case ZygorGoal.GoalActions.talk:
@@ -281,7 +281,7 @@ namespace Quester.Profile.Zygor
                                         line.FindGoal(ZygorGoal.GoalActions.accept, true).IsValid) break;
 
                                     EasyQuest q3;
-                                    if (!DeikeXauq(goal, out q3, true))
+                                    if (!TryCreateQuest(goal, out q3, true))
                                     {
                                         continue;
                                     }
@@ -293,27 +293,27 @@ namespace Quester.Profile.Zygor
                                         continue;
                                     }
 
-                                    List<int> NPCIds = Ijikucioviv(goal);
+                                    List<int> NPCIds = GoalIds(goal);
 
-                                    CepiatumUsealu(goal, out LocationQuest, true);
+                                    TryGetGoalPosition(goal, out LocationQuest, true);
 
                                     q3.QuestType = EasyQuestType.InteractWithNpc;
                                     InteractWithNpcEasyQuestClass qClass3 = new InteractWithNpcEasyQuestClass();
                                     qClass3.HotSpots.Add(LocationQuest);
                                     qClass3.EntryIdTarget.AddRange(NPCIds);
                                     q3.QuestClass = qClass3;
-                                    _jaivufoujoeg.EasyQuests.Add(q3);
+                                    GeneratedProfile.EasyQuests.Add(q3);
                                     break;
 
                                 case ZygorGoal.GoalActions.get:
                                     //Items got from a mob to kill or from an object to click
                                     EasyQuest q5;
-                                    if (!DeikeXauq(goal, out q5, true))
+                                    if (!TryCreateQuest(goal, out q5, true))
                                     {
                                         continue;
                                     }
 
-                                    CepiatumUsealu(goal, out LocationQuest, true);
+                                    TryGetGoalPosition(goal, out LocationQuest, true);
 
                                     // Follows ChainedGoal until a valid click or from goal.
                                     // Reaching null, or a goal whose IsValid is false,
@@ -331,7 +331,7 @@ namespace Quester.Profile.Zygor
 
                                     if (goalFrom != null && goalFrom.IsValid)
                                     {
-                                        List<int> entryIds = Ijikucioviv(goalFrom);
+                                        List<int> entryIds = GoalIds(goalFrom);
 
                                         // A from source gives KillAndLoot targets; a click source
                                         // gives Gatherer objects. Both use this goal's location as
@@ -361,7 +361,7 @@ namespace Quester.Profile.Zygor
                                     {
                                         continue;
                                     }
-                                    _jaivufoujoeg.EasyQuests.Add(q5);
+                                    GeneratedProfile.EasyQuests.Add(q5);
                                     break;
 
                                 case ZygorGoal.GoalActions.click:                                    
@@ -377,7 +377,7 @@ namespace Quester.Profile.Zygor
                                     if (goal.ParentStep != null && goal.ParentStep.IsValid && !goal.ParentStep.FindGoal(ZygorGoal.GoalActions.turnin, true).IsValid && !goal.ParentStep.FindGoal(ZygorGoal.GoalActions.accept, true).IsValid)
                                     {
                                         EasyQuest q4;
-                                        if (!DeikeXauq(goal, out q4, true))
+                                        if (!TryCreateQuest(goal, out q4, true))
                                         {
                                             continue;
                                         }
@@ -388,16 +388,16 @@ namespace Quester.Profile.Zygor
                                             continue;
                                         }
 
-                                        List<int> gatherIds = Ijikucioviv(goal);
+                                        List<int> gatherIds = GoalIds(goal);
 
-                                        CepiatumUsealu(goal, out LocationQuest, true);
+                                        TryGetGoalPosition(goal, out LocationQuest, true);
 
                                         q4.QuestType = EasyQuestType.Gatherer;
                                         GathererEasyQuestClass qClass4 = new GathererEasyQuestClass();
                                         qClass4.HotSpots.Add(LocationQuest);
                                         qClass4.EntryIdObjects.AddRange(gatherIds);
                                         q4.QuestClass = qClass4;
-                                        _jaivufoujoeg.EasyQuests.Add(q4);
+                                        GeneratedProfile.EasyQuests.Add(q4);
                                     }
                                     break;
                             }
@@ -411,7 +411,7 @@ namespace Quester.Profile.Zygor
         {
             // QuestsSorted follows the guide's line and goal order. Each accept, turn-in or kill
             // objective adds at most one step.
-            foreach (var line in _ijituehoguf.Steps)
+            foreach (var line in SelectedGuide.Steps)
             {
                 if (line.IsValid)
                 {
@@ -434,7 +434,7 @@ namespace Quester.Profile.Zygor
                                     {
                                         //Quest doesn't exist, we create it
                                         EasyQuest q;
-                                        if (DeikeXauq(goal, out q, true))
+                                        if (TryCreateQuest(goal, out q, true))
                                         {
                                             // Tries numbered names from 2 to 999 and takes the
                                             // first free one. If all are taken, the quest keeps
@@ -450,13 +450,13 @@ namespace Quester.Profile.Zygor
                                                     }
                                                 }
                                             }
-                                            _jaivufoujoeg.EasyQuests.Add(q);
+                                            GeneratedProfile.EasyQuests.Add(q);
                                         }
 
                                         //Reload list
                                         eqList = FindQuestsById(id);
                                     }
-                                    // The reloaded list can still be empty if DeikeXauq failed or
+                                    // The reloaded list can still be empty if TryCreateQuest failed or
                                     // made a quest whose QuestId lacks this id. That case falls
                                     // through to a None step.
                                     if (eqList.Count > 0)
@@ -466,7 +466,7 @@ namespace Quester.Profile.Zygor
                                         {
                                             // When several quests share the id, the first in
                                             // profile order is used.
-                                            _jaivufoujoeg.QuestsSorted.Add(
+                                            GeneratedProfile.QuestsSorted.Add(
                                                 new wManager.Wow.Class.QuestsSorted()
                                                 {
                                                     Action = wManager.Wow.Class.QuestAction.TurnIn,
@@ -476,7 +476,7 @@ namespace Quester.Profile.Zygor
 
                                         if (goal.GoalAction == ZygorGoal.GoalActions.accept)
                                         {
-                                            _jaivufoujoeg.QuestsSorted.Add(
+                                            GeneratedProfile.QuestsSorted.Add(
                                                 new wManager.Wow.Class.QuestsSorted()
                                                 {
                                                     Action = wManager.Wow.Class.QuestAction.PickUp,
@@ -487,7 +487,7 @@ namespace Quester.Profile.Zygor
                                     else
                                     {
                                         //Failed to create it, we add only the name found                                        
-                                        _jaivufoujoeg.QuestsSorted.Add(
+                                        GeneratedProfile.QuestsSorted.Add(
                                                 new wManager.Wow.Class.QuestsSorted()
                                                 {
                                                     Action = wManager.Wow.Class.QuestAction.None,
@@ -503,9 +503,9 @@ namespace Quester.Profile.Zygor
                                 ZygorGoal killGoal = goal.FindChainedGoal(ZygorGoal.GoalActions.q);
                                 int questId;
                                 int obIndex;
-                                // If Texeif returns false, or the objective index is zero or
+                                // If TryParseObjective returns false, or the objective index is zero or
                                 // below, no step is added.
-                                if (Texeif(killGoal, out questId, out obIndex))
+                                if (TryParseObjective(killGoal, out questId, out obIndex))
                                 {
                                     if (obIndex > 0)
                                     {
@@ -546,7 +546,7 @@ namespace Quester.Profile.Zygor
                                                 // separate quest is made and numbered as above if
                                                 // its name is taken.
                                                 EasyQuest q;
-                                                if (DeikeXauq(goal, out q, true))
+                                                if (TryCreateQuest(goal, out q, true))
                                                 {
                                                     if (QuestNameExists(q.Name))
                                                     {
@@ -559,7 +559,7 @@ namespace Quester.Profile.Zygor
                                                             }
                                                         }
                                                     }
-                                                    _jaivufoujoeg.EasyQuests.Add(q);
+                                                    GeneratedProfile.EasyQuests.Add(q);
                                                     questNameToAdd = q.NameClass;
                                                 }
                                             }
@@ -567,7 +567,7 @@ namespace Quester.Profile.Zygor
                                             //Quest created, we add it
                                             if (!string.IsNullOrWhiteSpace(questNameToAdd))
                                             {
-                                                _jaivufoujoeg.QuestsSorted.Add(
+                                                GeneratedProfile.QuestsSorted.Add(
                                                     new wManager.Wow.Class.QuestsSorted()
                                                     {
                                                         Action = wManager.Wow.Class.QuestAction.Pulse,
@@ -579,7 +579,7 @@ namespace Quester.Profile.Zygor
                                         }
 
                                         //Failed to create it, we add only the name found                                        
-                                        _jaivufoujoeg.QuestsSorted.Add(
+                                        GeneratedProfile.QuestsSorted.Add(
                                                 new wManager.Wow.Class.QuestsSorted()
                                                 {
                                                     Action = wManager.Wow.Class.QuestAction.None,

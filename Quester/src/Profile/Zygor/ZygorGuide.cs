@@ -6,8 +6,8 @@ namespace Quester.Profile.Zygor
 {
     class ZygorGuide : zProfileZGP
     {
-        public EtaupiobouhUxumoibod _ikogoesuih { get; private set; }
-        public string _fucioqaevoaboVaqi { get; private set; }
+        public ZygorGuideFile ParentFile { get; private set; }
+        public string Name { get; private set; }
         public string _apepafaofeaEkesav { get; private set; }
         public string _vagit { get; private set; }
         public float _joawatiw { get; private set; }
@@ -15,7 +15,7 @@ namespace Quester.Profile.Zygor
         public List<string> _ikaiceiqekou { get; private set; }
         public string _utosuitoixuo { get; private set; }
 
-        List<ZygorStep> _goals;
+        List<ZygorStep> _steps;
         /// <summary>
         /// Goals are parsed on the first read only. The lock keeps two threads from both parsing.
         /// </summary>
@@ -25,20 +25,20 @@ namespace Quester.Profile.Zygor
             {
                 lock (this)
                 {
-                    if (_goals == null)
+                    if (_steps == null)
                     {
-                        ParseGoalsList();
+                        ParseStepsList();
                     }
-                    return _goals;
+                    return _steps;
                 }
             }
         }
 
-        public ZygorGuide(string textSerialized, EtaupiobouhUxumoibod parent)
+        public ZygorGuide(string textSerialized, ZygorGuideFile parent)
         {
             IsValid = false;
 
-            // Blank text gives an invalid guide with no parent; Uvuapeacehu returns one of these
+            // Blank text gives an invalid guide with no parent; FindGuide returns one of these
             // when nothing matches.
             if (string.IsNullOrWhiteSpace(textSerialized))
             {
@@ -46,7 +46,7 @@ namespace Quester.Profile.Zygor
             }
 
             TextSerialized = textSerialized;
-            _ikogoesuih = parent;
+            ParentFile = parent;
             // Any exception while reading the shared fields marks the guide invalid.
             IsValid = ParseGuideWithSharedProperties();
         }
@@ -54,7 +54,7 @@ namespace Quester.Profile.Zygor
         {
             try
             {
-                _fucioqaevoaboVaqi = StringBetween(TextSerialized, Iruatotoad.FuxaisigakijiAfou(), Iruatotoad.Iqocope(), true);
+                Name = StringBetween(TextSerialized, Iruatotoad.FuxaisigakijiAfou(), Iruatotoad.Iqocope(), true);
                 _apepafaofeaEkesav = StringBetween(TextSerialized, Iruatotoad.Cialaoseogofax(), Environment.NewLine, true);
                 _vagit = StringBetween(TextSerialized, Iruatotoad.IhoukiCedoq(), Environment.NewLine, true);
                 _utosuitoixuo = StringBetween(TextSerialized, Iruatotoad.Ebiwemotujoa(), Environment.NewLine, true);
@@ -78,12 +78,12 @@ namespace Quester.Profile.Zygor
             catch (Exception) { }
             return false;
         }
-        void ParseGoalsList()
+        void ParseStepsList()
         {
             //We use the text content, As it is more convenient
-            _goals = new List<ZygorStep>();
-            // _goals must be set before anything is added. The adds below go through Steps,
-            // whose getter would call this method again while _goals is null. The lock is
+            _steps = new List<ZygorStep>();
+            // _steps must be set before anything is added. The adds below go through Steps,
+            // whose getter would call this method again while _steps is null. The lock is
             // re-entrant on the same thread, so that nested read does not block.
             string textToParse = TextSerialized.Trim();
 

@@ -25,7 +25,7 @@ namespace Quester.Profile.Zygor
         /// <summary>
         /// The ids of a goal ("name" id marker "id", one after each marker).
         /// </summary>
-        internal List<int> Ijikucioviv(ZygorGoal goal)
+        internal List<int> GoalIds(ZygorGoal goal)
         {
             var ids = new List<int>();
             var parts = goal.Argument.Split(new[] { BotStrings.IdMarker() }, StringSplitOptions.None);
@@ -41,9 +41,9 @@ namespace Quester.Profile.Zygor
         /// <summary>
         /// The NPC (or object) a talk or click goal names; 0 when it names none.
         /// </summary>
-        internal int IcoxoaOki(ZygorGoal goal)
+        internal int GoalTargetId(ZygorGoal goal)
         {
-            var ids = Ijikucioviv(goal);
+            var ids = GoalIds(goal);
             return ids.Count > 0 ? ids[0] : 0;
         }
 
@@ -51,7 +51,7 @@ namespace Quester.Profile.Zygor
         /// The position at the end of a goto goal's argument ("x" separator "y" [separator "z"]);
         /// Vector3.Zero when it holds none.
         /// </summary>
-        internal Vector3 ItoeperaXiobui(string text, bool trim)
+        internal Vector3 ParsePosition(string text, bool trim)
         {
             if (trim)
                 text = text.Trim();
@@ -65,14 +65,14 @@ namespace Quester.Profile.Zygor
         /// Where a goal is done: the goto goal of its step; false (and Vector3.Zero) when the step
         /// has none.
         /// </summary>
-        internal bool CepiatumUsealu(ZygorGoal goal, out Vector3 position, bool searchChained)
+        internal bool TryGetGoalPosition(ZygorGoal goal, out Vector3 position, bool searchChained)
         {
             position = Vector3.Zero;
             if (goal.ParentStep == null)
                 return false;
             var goTo = goal.ParentStep.FindGoal(ZygorGoal.GoalActions.goto_, searchChained);
             if (goTo.IsValid)
-                position = ItoeperaXiobui(goTo.Argument, true);
+                position = ParsePosition(goTo.Argument, true);
             return goTo.IsValid;
         }
 
@@ -80,7 +80,7 @@ namespace Quester.Profile.Zygor
         /// A quest objective goal ("quest id" separator "objective index"): false when it names no
         /// quest.
         /// </summary>
-        internal bool Texeif(ZygorGoal goal, out int questId, out int objectiveIndex)
+        internal bool TryParseObjective(ZygorGoal goal, out int questId, out int objectiveIndex)
         {
             var parts = goal.Argument.Split(new[] { BotStrings.ObjectiveSeparator() }, StringSplitOptions.None);
             questId = ExtractIntOfString(parts[0]);
@@ -94,12 +94,12 @@ namespace Quester.Profile.Zygor
         /// from the number that starts the argument (1 without); its name from the web, else from
         /// the goal. False when the goal names no quest.
         /// </summary>
-        internal bool DeikeXauq(ZygorGoal goal, out EasyQuest quest, bool searchChained)
+        internal bool TryCreateQuest(ZygorGoal goal, out EasyQuest quest, bool searchChained)
         {
             quest = new EasyQuest();
             var objective = goal.GoalAction == ZygorGoal.GoalActions.q || !searchChained ? goal : goal.FindChainedGoal(ZygorGoal.GoalActions.q);
             int questId, objectiveIndex;
-            if (!objective.IsValid || objective.GoalAction != ZygorGoal.GoalActions.q || !Texeif(objective, out questId, out objectiveIndex))
+            if (!objective.IsValid || objective.GoalAction != ZygorGoal.GoalActions.q || !TryParseObjective(objective, out questId, out objectiveIndex))
             {
                 questId = ParseInt(goal.Argument);
                 objectiveIndex = 0;

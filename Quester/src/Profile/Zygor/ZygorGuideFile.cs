@@ -5,21 +5,21 @@ using Quester.Bot;
 
 namespace Quester.Profile.Zygor
 {
-    class EtaupiobouhUxumoibod : zProfileZGP
+    class ZygorGuideFile : zProfileZGP
     {
-        public List<ZygorGuide> _edajoxuiwirobItio { get; private set; }
+        public List<ZygorGuide> Guides { get; private set; }
 
         /// <summary>
         /// Returns the first valid guide whose name equals name exactly. When none matches, it
         /// returns an invalid placeholder with no parent, never null.
         /// </summary>
-        public ZygorGuide Uvuapeacehu(string name)
+        public ZygorGuide FindGuide(string name)
         {
-            for (int i = 0; i < _edajoxuiwirobItio.Count; i++)
+            for (int i = 0; i < Guides.Count; i++)
             {
-                if (_edajoxuiwirobItio[i].IsValid && _edajoxuiwirobItio[i]._fucioqaevoaboVaqi == name)
+                if (Guides[i].IsValid && Guides[i].Name == name)
                 {
-                    return _edajoxuiwirobItio[i];
+                    return Guides[i];
                 }
             }
             return new ZygorGuide("", null);
@@ -27,11 +27,11 @@ namespace Quester.Profile.Zygor
         /// <summary>
         /// With notPathIsFileText true, pathToFile holds the guide text itself and no file is read.
         /// </summary>
-        public EtaupiobouhUxumoibod(string pathToFile, bool notPathIsFileText = false)
+        public ZygorGuideFile(string pathToFile, bool notPathIsFileText = false)
         {
             IsValid = false;
             TextSerialized = string.Empty;
-            _edajoxuiwirobItio = new List<ZygorGuide>();
+            Guides = new List<ZygorGuide>();
 
             if (!notPathIsFileText)
             {
@@ -59,7 +59,7 @@ namespace Quester.Profile.Zygor
         {
             try
             {
-                _edajoxuiwirobItio = new List<ZygorGuide>();
+                Guides = new List<ZygorGuide>();
                 string textToParse = TextSerialized.Trim();
 
                 // Each guide runs from one marker to the next, and the last runs to the end. Text
@@ -81,7 +81,7 @@ namespace Quester.Profile.Zygor
 
                         if (indexClosing == indexOpen || indexClosing < 0)
                         {
-                            _edajoxuiwirobItio.Add(new ZygorGuide(textToParse.Remove(0, indexOpen), this));
+                            Guides.Add(new ZygorGuide(textToParse.Remove(0, indexOpen), this));
                             break;
                         }
 
@@ -89,7 +89,7 @@ namespace Quester.Profile.Zygor
                         {
                             // Keeps characters from indexOpen up to indexClosing. Example: markers
                             // at 10 and 50 give characters 10 to 49.
-                            _edajoxuiwirobItio.Add(new ZygorGuide(textToParse.Remove(indexClosing).Remove(0, indexOpen), this));
+                            Guides.Add(new ZygorGuide(textToParse.Remove(indexClosing).Remove(0, indexOpen), this));
                             indexOpen = indexClosing;
                         }
                     }
