@@ -33,7 +33,7 @@ namespace OpenWindow
                     new Quester.ProfileUserSettingsForm(args[2]);
                     return 0;
                 case "Zygor":
-                    new Quester.Profile.Zygor.Idasei();
+                    new Quester.Profile.Zygor.ZygorGuideConverter();
                     return 0;
                 default:
                     Console.WriteLine("Usage: OpenWindow.exe GeneralSettings|QuestTools|Zygor [game process id]");

@@ -7,9 +7,9 @@ using Quester.Bot;
 namespace Quester.Profile.Zygor
 {
     /// <summary>
-    /// Zygor WOW leveling guide converto
+    /// Zygor WOW leveling guide converter
     /// </summary>
-    class Idasei : zProfileZGP
+    class ZygorGuideConverter : zProfileZGP
     {
         /// <summary>
         /// Guides parsed from file
@@ -26,7 +26,7 @@ namespace Quester.Profile.Zygor
         /// <summary>
         /// Constructor
         /// </summary>
-        public Idasei()
+        public ZygorGuideConverter()
         {
             // Created before any prompt so GeneratedProfile is never null, even when the constructor
             // returns early; an early return never saves this empty profile.
