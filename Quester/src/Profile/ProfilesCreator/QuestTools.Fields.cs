@@ -44,7 +44,7 @@ namespace Quester.Profile.ProfilesCreator
         /// Starts the profile that GenerateProfile builds with the given text; what it sets in the
         /// profile is not in this repository, so it sets nothing.
         /// </summary>
-        private void DeuoANmNKX42NSFtB6P(QuesterProfile profile, string text)
+        private void InitProfile(QuesterProfile profile, string text)
         {
         }
 

@@ -17,7 +17,7 @@ namespace Quester.Profile.ProfilesCreator
 		private void GenerateProfile(object sender, EventArgs e)
 		{
 			QuesterProfile questerProfile = new QuesterProfile();
-			DeuoANmNKX42NSFtB6P(questerProfile, StringTable.PathSettings.nJ3oP6TQ2a(19728));
+			InitProfile(questerProfile, StringTable.PathSettings.nJ3oP6TQ2a(19728));
 			List<string[]> list = new List<string[]>();
 			List<QuestWebHelper.NpcInfo> npcEntries = new List<QuestWebHelper.NpcInfo>();
 			List<QuestWebHelper.QuestDetails> questInfos = new List<QuestWebHelper.QuestDetails>();

@@ -32,7 +32,7 @@ namespace Quester.Profile.ProfilesCreator
                              .Replace(PathSettings.Get(20476), PathSettings.Get(20490))
                              .Replace(PathSettings.Get(20522), PathSettings.Get(20542));
             // The rewritten text goes to a scratch file only because Deserialize takes a path.
-            // That file is deleted right after it is read, and the one written at line 337 is
+            // That file is deleted right after it is read, and the one written at the end is
             // deleted the same way.
             File.WriteAllText(PathSettings.Get(20586), content);
 
