@@ -72,7 +72,7 @@ namespace Quester.Profile.ProfilesCreator
 								npcEntries.Add(new QuestWebHelper.NpcInfo
 								{
 									Id = currentTalk,
-									Flag = named,
+									Named = named,
 									Name = text4
 								});
 							}
@@ -150,7 +150,7 @@ namespace Quester.Profile.ProfilesCreator
 				// The position, and the name of an unnamed entry, come from a lookup by id; a
 				// named entry keeps the name of its line.
 				QuestWebHelper.NpcInfo npcinfo2 = WebHelper.LoadNpcInfo(npcEntry.Id);
-				if (npcEntry.Flag)
+				if (npcEntry.Named)
 				{
 					npcquest.Name = npcEntry.Name;
 				}

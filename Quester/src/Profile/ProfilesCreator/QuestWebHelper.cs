@@ -165,7 +165,7 @@ namespace Quester.Profile.ProfilesCreator
 
     internal class NpcInfo
     {
-        public bool Flag;
+        public bool Named;
         public int Id;
         public string Name;
         /// <summary>
