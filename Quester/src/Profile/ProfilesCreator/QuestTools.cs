@@ -112,7 +112,7 @@ namespace Quester.Profile.ProfilesCreator
             string text = "";
             // Text that is not a whole number within Int32 range leaves text empty, so the
             // fallback message is shown.
-            if (int.TryParse(ItemTextBox.Text, out questId))
+            if (int.TryParse(QuestIdBox.Text, out questId))
             {
                 QuestWebHelper.QuestDetails quest = WebHelper.LoadQuestDetails(questId);
                 // Each placeholder in the template is replaced in turn. The quest name appears
@@ -137,13 +137,13 @@ namespace Quester.Profile.ProfilesCreator
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ShowQuestDetails(object sender, EventArgs e)
+        private void ShowNpcDetails(object sender, EventArgs e)
         {
             int npcId;
             string text = "";
             // This box's text is parsed as an NPC id. The output gives the id and name, then two
             // id lists, each with its own header and closing line, then the position.
-            if (int.TryParse(QuestIdInputBox.Text, out npcId))
+            if (int.TryParse(NpcIdBox.Text, out npcId))
             {
                 QuestWebHelper.NpcInfo npc = WebHelper.LoadNpcInfo(npcId);
                 text = text + string.Format(StringTable.PathSettings.nJ3oP6TQ2a(18804), npc.Id, npc.Name) + Environment.NewLine;
