@@ -184,22 +184,22 @@ namespace Quester.Profile.Zygor
                                     ZygorGoal targetLocation = line.FindGoal(ZygorGoal.GoalActions.goto_, true);
                                     // Without a valid goto goal, the NPC is placed at
                                     // Vector3.Zero.
-                                    robotManager.Helpful.Vector3 positon = robotManager.Helpful.Vector3.Zero;
+                                    robotManager.Helpful.Vector3 position = robotManager.Helpful.Vector3.Zero;
                                     if (targetLocation.IsValid)
                                     {
-                                        positon = ParsePosition(targetLocation.Argument, true);
+                                        position = ParsePosition(targetLocation.Argument, true);
                                     }
                                     // only add to questNpc list if not already present
-                                    if (!GeneratedProfile.NpcQuest.Any(n => n.Id == npcId && positon.DistanceTo(n.Position) < 2f))
+                                    if (!GeneratedProfile.NpcQuest.Any(n => n.Id == npcId && position.DistanceTo(n.Position) < 2f))
                                     {
                                         // The same id within 2 units counts as one NPC. Example:
                                         // (100, 50, 0) and (101, 51, 0) are about 1.41 apart and
                                         // merge. The same id 5 units away becomes a second entry
                                         // with its own quest lists.
-                                        GeneratedProfile.NpcQuest.Add(new wManager.Wow.Class.NPCQuest(npcId, positon, new List<int>(), new List<int>(), targetNpcAsClick.GoalAction == ZygorGoal.GoalActions.click, GetNpcNameFromWeb(npcId)));
+                                        GeneratedProfile.NpcQuest.Add(new wManager.Wow.Class.NPCQuest(npcId, position, new List<int>(), new List<int>(), targetNpcAsClick.GoalAction == ZygorGoal.GoalActions.click, GetNpcNameFromWeb(npcId)));
                                     }
                                     //get the element created above (existant or just added)
-                                    var npc = GeneratedProfile.NpcQuest.First(n => n.Id == npcId && positon.DistanceTo(n.Position) < 2f);
+                                    var npc = GeneratedProfile.NpcQuest.First(n => n.Id == npcId && position.DistanceTo(n.Position) < 2f);
 
                                     //we feed QuesterHandler using the accept and turnIn goals
                                     foreach (var goal in line.Goals)

@@ -12,7 +12,7 @@ namespace Quester.Profile.ProfilesCreator.EasyQuestClassUserControl
         /// <summary>
         /// The record button toggles this flag. The 500 ms timer adds points only while it is set.
         /// </summary>
-        private bool _isRecoding;
+        private bool _isRecording;
         /// <summary>
         /// Zero means no point has been recorded yet. The first tick then compares against the
         /// origin, so it nearly always adds a point.
@@ -43,12 +43,12 @@ namespace Quester.Profile.ProfilesCreator.EasyQuestClassUserControl
 
         private void followPathRecordClick(object sender, EventArgs e)
         {
-            // The click and timer handlers both hold this lock while they touch _isRecoding and
+            // The click and timer handlers both hold this lock while they touch _isRecording and
             // _lastPositionRecording.
             lock (_recordButton)
             {
-                _isRecoding = !_isRecoding;
-                if (_isRecoding)
+                _isRecording = !_isRecording;
+                if (_isRecording)
                 {
                     _recordButton.ForeColor = System.Drawing.Color.Green;
                 }
@@ -78,12 +78,12 @@ namespace Quester.Profile.ProfilesCreator.EasyQuestClassUserControl
         {
             lock (_recordButton)
             {
-                if (_isRecoding && ObjectManager.Me.IsValid)
+                if (_isRecording && ObjectManager.Me.IsValid)
                 {
                     Vector3 currentPosition = ObjectManager.Me.Position;
                     // Add a point only once the player has moved far enough. With the default 3.5,
                     // a step of 3.0 is skipped and a step of 4.0 is added.
-                    if (_lastPositionRecording.DistanceTo(currentPosition) >= (double)(decimal)_pathMinDistance.Value)
+                    if (_lastPositionRecording.DistanceTo(currentPosition) >= (double)_pathMinDistance.Value)
                     {
                         _followPathEasyQuestClass.Path.Add(currentPosition);
 
