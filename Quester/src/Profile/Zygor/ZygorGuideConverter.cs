@@ -7,56 +7,56 @@ using Quester.Bot;
 namespace Quester.Profile.Zygor
 {
     /// <summary>
-    /// Zygor WOW leveling guide converto
+    /// Zygor WOW leveling guide converter
     /// </summary>
-    class Idasei : Tuxuxaqebifar
+    class ZygorGuideConverter : zProfileZGP
     {
         /// <summary>
         /// Guides parsed from file
         /// </summary>
-        public EtaupiobouhUxumoibod _edajoxuiwirobItio { get; private set; }
+        public ZygorGuideFile GuideFile { get; private set; }
         /// <summary>
         /// Actually selected guide to convert
         /// </summary>
-        public OjitecuiquceAxouqul _ijituehoguf { get; private set; }       
+        public ZygorGuide SelectedGuide { get; private set; }       
         /// <summary>
         /// Generated profile
         /// </summary>
-        public EasyQuestProfile _jaivufoujoeg { get; private set; }
+        public EasyQuestProfile GeneratedProfile { get; private set; }
         /// <summary>
         /// Constructor
         /// </summary>
-        public Idasei()
+        public ZygorGuideConverter()
         {
-            // Created before any prompt so _jaivufoujoeg is never null, even when the constructor
+            // Created before any prompt so GeneratedProfile is never null, even when the constructor
             // returns early; an early return never saves this empty profile.
-            _jaivufoujoeg = new EasyQuestProfile();
+            GeneratedProfile = new EasyQuestProfile();
             MessageBox.Show(Iruatotoad.GeiwunMuriubueg());
             MessageBox.Show(Iruatotoad.Abekao());
 
             //get the Zygor guide file
-            _edajoxuiwirobItio = new EtaupiobouhUxumoibod(robotManager.Helpful.Others.DialogBoxOpenFile(Iruatotoad.Upievad(),
+            GuideFile = new ZygorGuideFile(robotManager.Helpful.Others.DialogBoxOpenFile(Iruatotoad.Upievad(),
                                                          Iruatotoad.Upepauto()));
 
             // The guide list stays empty unless the file has been found and read. A file with no
             // guide marker still parses as valid with zero guides, and stops here.
-            if (!_edajoxuiwirobItio._upaiforejiufij || _edajoxuiwirobItio._edajoxuiwirobItio.Count <= 0)
+            if (!GuideFile.IsValid || GuideFile.Guides.Count <= 0)
             {
                 MessageBox.Show(Iruatotoad.Roirawiego());
                 return;
             }
 
             //let the user select a guide from that file
-            ZygorSelectGuideForm f = new ZygorSelectGuideForm(_edajoxuiwirobItio._edajoxuiwirobItio.Select(g => g._fucioqaevoaboVaqi).ToList());
+            ZygorSelectGuideForm f = new ZygorSelectGuideForm(GuideFile.Guides.Select(g => g.Name).ToList());
             // The dialog result is not checked. A closed dialog is caught below, because no valid
             // guide matches its selection.
             f.ShowDialog();
 
-            // Uvuapeacehu never returns null. When no valid guide has exactly this name, it
-            // returns a placeholder whose _upaiforejiufij is false.
-            _ijituehoguf = _edajoxuiwirobItio.Uvuapeacehu(f.SelectedGuide);
+            // FindGuide never returns null. When no valid guide has exactly this name, it
+            // returns a placeholder whose IsValid is false.
+            SelectedGuide = GuideFile.FindGuide(f.SelectedGuide);
             f.Dispose();
-            if (!_ijituehoguf._upaiforejiufij)
+            if (!SelectedGuide.IsValid)
             {
                 MessageBox.Show(Iruatotoad.UmopoxXoeqiuhi());
                 return;
@@ -73,7 +73,7 @@ namespace Quester.Profile.Zygor
             // A blank path means no file was chosen, and nothing is written.
             if (!string.IsNullOrWhiteSpace(savePath))
             {
-                robotManager.Helpful.XmlSerializer.Serialize(savePath, _jaivufoujoeg);
+                robotManager.Helpful.XmlSerializer.Serialize(savePath, GeneratedProfile);
             }
         }              
         /// <summary>
@@ -84,7 +84,7 @@ namespace Quester.Profile.Zygor
             // Returns every quest whose QuestId contains the id, in profile order, or an empty
             // list. Callers that need one quest take the first.
             List<EasyQuest> list = new List<EasyQuest>();
-            foreach (var q in _jaivufoujoeg.EasyQuests)
+            foreach (var q in GeneratedProfile.EasyQuests)
             {
                 // QuestId holds several ids, so one quest can answer to more than one id.
                 if (q.QuestId.Contains(questId))
@@ -108,7 +108,7 @@ namespace Quester.Profile.Zygor
         {
             // The first match wins. The comparison is ordinal and case-sensitive, so "Quest" and
             // "quest" are different names. Returns null when nothing matches.
-            foreach (var q in _jaivufoujoeg.EasyQuests)
+            foreach (var q in GeneratedProfile.EasyQuests)
             {
                 if (q.Name == questName)
                 {
@@ -125,7 +125,7 @@ namespace Quester.Profile.Zygor
             robotManager.Helpful.Logging.WriteDebug(Iruatotoad.Fautet());
             // The steps must run in this order. StrategyLines only fills NpcQuest.
             // PopulateEasyQuestList must fill EasyQuests before PopulateQuestsSortedList, which
-            // looks quests up by id and only makes the missing ones with DeikeXauq. Run the other
+            // looks quests up by id and only makes the missing ones with TryCreateQuest. Run the other
             // way round, those steps would point at quests without the kill, interact or gather
             // classes.
             StrategyLines();
@@ -148,71 +148,71 @@ namespace Quester.Profile.Zygor
 
         void StrategyLines()
         {
-            foreach (var line in _ijituehoguf._ecaeroeUw)
+            foreach (var line in SelectedGuide.Steps)
             {
-                if (line._upaiforejiufij)
+                if (line.IsValid)
                 {
                     //Line with goals
-                    if (line._ceohiasivu.Count > 0)
+                    if (line.Goals.Count > 0)
                     {
                         // Only lines that accept or turn in a quest define a quest giver; other
                         // lines are left to the later passes.
-                        if (line.Vevaluadiobois(KeomepuigauEtia.GoalActions.turnin, true)._upaiforejiufij || line.Vevaluadiobois(KeomepuigauEtia.GoalActions.accept, true)._upaiforejiufij)
+                        if (line.FindGoal(ZygorGoal.GoalActions.turnin, true).IsValid || line.FindGoal(ZygorGoal.GoalActions.accept, true).IsValid)
                         {
                             //We parse this line
                             //We search for the NPC to target
-                            KeomepuigauEtia targetNpcAsClick = line.Vevaluadiobois(KeomepuigauEtia.GoalActions.talk, true);
+                            ZygorGoal targetNpcAsClick = line.FindGoal(ZygorGoal.GoalActions.talk, true);
                             // The NPC comes from the first valid talk goal, then clicknpc, then
                             // click. Only the click fallback marks the NPC entry as clicked below.
-                            if (!targetNpcAsClick._upaiforejiufij)
+                            if (!targetNpcAsClick.IsValid)
                             {
-                                targetNpcAsClick = line.Vevaluadiobois(KeomepuigauEtia.GoalActions.clicknpc, true);
+                                targetNpcAsClick = line.FindGoal(ZygorGoal.GoalActions.clicknpc, true);
                             }
-                            if (!targetNpcAsClick._upaiforejiufij)
+                            if (!targetNpcAsClick.IsValid)
                             {
-                                targetNpcAsClick = line.Vevaluadiobois(KeomepuigauEtia.GoalActions.click, true);
+                                targetNpcAsClick = line.FindGoal(ZygorGoal.GoalActions.click, true);
                             }
-                            if (targetNpcAsClick._upaiforejiufij)
+                            if (targetNpcAsClick.IsValid)
                             {
                                 //We got the NPC to target                                
-                                int npcId = IcoxoaOki(targetNpcAsClick);
+                                int npcId = GoalTargetId(targetNpcAsClick);
                                 // A line whose NPC id is zero or negative adds no quest giver, so
                                 // its accept and turn-in ids never reach NpcQuest.
                                 if (npcId > 0)
                                 {
                                     //we feed QuesterHandler using the goto goal
-                                    KeomepuigauEtia targetLocation = line.Vevaluadiobois(KeomepuigauEtia.GoalActions.goto_, true);
+                                    ZygorGoal targetLocation = line.FindGoal(ZygorGoal.GoalActions.goto_, true);
                                     // Without a valid goto goal, the NPC is placed at
                                     // Vector3.Zero.
-                                    robotManager.Helpful.Vector3 positon = robotManager.Helpful.Vector3.Zero;
-                                    if (targetLocation._upaiforejiufij)
+                                    robotManager.Helpful.Vector3 position = robotManager.Helpful.Vector3.Zero;
+                                    if (targetLocation.IsValid)
                                     {
-                                        positon = ItoeperaXiobui(targetLocation._ulier, true);
+                                        position = ParsePosition(targetLocation.Argument, true);
                                     }
                                     // only add to questNpc list if not already present
-                                    if (!_jaivufoujoeg.NpcQuest.Any(n => n.Id == npcId && positon.DistanceTo(n.Position) < 2f))
+                                    if (!GeneratedProfile.NpcQuest.Any(n => n.Id == npcId && position.DistanceTo(n.Position) < 2f))
                                     {
                                         // The same id within 2 units counts as one NPC. Example:
                                         // (100, 50, 0) and (101, 51, 0) are about 1.41 apart and
                                         // merge. The same id 5 units away becomes a second entry
                                         // with its own quest lists.
-                                        _jaivufoujoeg.NpcQuest.Add(new wManager.Wow.Class.NPCQuest(npcId, positon, new List<int>(), new List<int>(), targetNpcAsClick._xoesuiliovatoi == KeomepuigauEtia.GoalActions.click, GetNpcNameFromWeb(npcId)));
+                                        GeneratedProfile.NpcQuest.Add(new wManager.Wow.Class.NPCQuest(npcId, position, new List<int>(), new List<int>(), targetNpcAsClick.GoalAction == ZygorGoal.GoalActions.click, GetNpcNameFromWeb(npcId)));
                                     }
                                     //get the element created above (existant or just added)
-                                    var npc = _jaivufoujoeg.NpcQuest.First(n => n.Id == npcId && positon.DistanceTo(n.Position) < 2f);
+                                    var npc = GeneratedProfile.NpcQuest.First(n => n.Id == npcId && position.DistanceTo(n.Position) < 2f);
 
                                     //we feed QuesterHandler using the accept and turnIn goals
-                                    foreach (var goal in line._ceohiasivu)
+                                    foreach (var goal in line.Goals)
                                     {
                                         // Every turn-in and accept goal on the line goes to this
                                         // NPC, whichever goal supplied the NPC.
-                                        if (goal._xoesuiliovatoi == KeomepuigauEtia.GoalActions.turnin)
+                                        if (goal.GoalAction == ZygorGoal.GoalActions.turnin)
                                         {
-                                            npc.TurnInQuests.Add(ParseInt(goal._ulier));
+                                            npc.TurnInQuests.Add(ParseInt(goal.Argument));
                                         }
-                                        if (goal._xoesuiliovatoi == KeomepuigauEtia.GoalActions.accept)
+                                        if (goal.GoalAction == ZygorGoal.GoalActions.accept)
                                         {
-                                            npc.PickUpQuests.Add(ParseInt(goal._ulier));
+                                            npc.PickUpQuests.Add(ParseInt(goal.Argument));
                                         }
                                     }
                                 }
@@ -226,27 +226,27 @@ namespace Quester.Profile.Zygor
         {
             // Builds the typed quests from valid lines and goals. Inside the switch, both continue
             // and break move on to the next goal, since nothing follows the switch.
-            foreach (var line in _ijituehoguf._ecaeroeUw)
+            foreach (var line in SelectedGuide.Steps)
             {
-                if (line._upaiforejiufij)
+                if (line.IsValid)
                 {
-                    foreach (var goal in line._ceohiasivu)
+                    foreach (var goal in line.Goals)
                     {
-                        if (goal._upaiforejiufij)
+                        if (goal.IsValid)
                         {
                             robotManager.Helpful.Vector3 LocationQuest = robotManager.Helpful.Vector3.Zero;
-                            switch (goal._xoesuiliovatoi)
+                            switch (goal.GoalAction)
                             {
-                                case KeomepuigauEtia.GoalActions.kill:
+                                case ZygorGoal.GoalActions.kill:
                                     EasyQuest q;
-                                    // When DeikeXauq returns false, no quest can be made from this
+                                    // When TryCreateQuest returns false, no quest can be made from this
                                     // goal and the goal is skipped.
-                                    if (!DeikeXauq(goal, out q, true))
+                                    if (!TryCreateQuest(goal, out q, true))
                                     {
                                         continue;
                                     }
 
-                                    List<int> questIds = Ijikucioviv(goal);
+                                    List<int> questIds = GoalIds(goal);
 
                                     // A later kill goal whose name is already used by a
                                     // KillAndLoot quest adds its target ids to that quest instead
@@ -262,26 +262,26 @@ namespace Quester.Profile.Zygor
 
                                     // The goal's location becomes the only hotspot of the new
                                     // quest.
-                                    CepiatumUsealu(goal, out LocationQuest, true);
+                                    TryGetGoalPosition(goal, out LocationQuest, true);
 
                                     q.QuestType = EasyQuestType.KillAndLoot;
                                     KillAndLootEasyQuestClass qClass = new KillAndLootEasyQuestClass();
                                     qClass.HotSpots.Add(LocationQuest);
                                     qClass.EntryTarget.AddRange(questIds);
                                     q.QuestClass = qClass;
-                                    _jaivufoujoeg.EasyQuests.Add(q);
+                                    GeneratedProfile.EasyQuests.Add(q);
                                     break;
 
-                                case KeomepuigauEtia.GoalActions.talk:
-                                case KeomepuigauEtia.GoalActions.clicknpc:
+                                case ZygorGoal.GoalActions.talk:
+                                case ZygorGoal.GoalActions.clicknpc:
                                     // A talk or clicknpc goal on a line that also accepts or turns
                                     // in names the quest giver. StrategyLines already handled it,
                                     // so it does not become an interact quest.
-                                    if (line.Vevaluadiobois(KeomepuigauEtia.GoalActions.turnin, true)._upaiforejiufij ||
-                                        line.Vevaluadiobois(KeomepuigauEtia.GoalActions.accept, true)._upaiforejiufij) break;
+                                    if (line.FindGoal(ZygorGoal.GoalActions.turnin, true).IsValid ||
+                                        line.FindGoal(ZygorGoal.GoalActions.accept, true).IsValid) break;
 
                                     EasyQuest q3;
-                                    if (!DeikeXauq(goal, out q3, true))
+                                    if (!TryCreateQuest(goal, out q3, true))
                                     {
                                         continue;
                                     }
@@ -293,50 +293,50 @@ namespace Quester.Profile.Zygor
                                         continue;
                                     }
 
-                                    List<int> NPCIds = Ijikucioviv(goal);
+                                    List<int> NPCIds = GoalIds(goal);
 
-                                    CepiatumUsealu(goal, out LocationQuest, true);
+                                    TryGetGoalPosition(goal, out LocationQuest, true);
 
                                     q3.QuestType = EasyQuestType.InteractWithNpc;
                                     InteractWithNpcEasyQuestClass qClass3 = new InteractWithNpcEasyQuestClass();
                                     qClass3.HotSpots.Add(LocationQuest);
                                     qClass3.EntryIdTarget.AddRange(NPCIds);
                                     q3.QuestClass = qClass3;
-                                    _jaivufoujoeg.EasyQuests.Add(q3);
+                                    GeneratedProfile.EasyQuests.Add(q3);
                                     break;
 
-                                case KeomepuigauEtia.GoalActions.get:
+                                case ZygorGoal.GoalActions.get:
                                     //Items got from a mob to kill or from an object to click
                                     EasyQuest q5;
-                                    if (!DeikeXauq(goal, out q5, true))
+                                    if (!TryCreateQuest(goal, out q5, true))
                                     {
                                         continue;
                                     }
 
-                                    CepiatumUsealu(goal, out LocationQuest, true);
+                                    TryGetGoalPosition(goal, out LocationQuest, true);
 
-                                    // Follows _alualopaluij until a valid click or from goal.
-                                    // Reaching null, or a goal whose _upaiforejiufij is false,
+                                    // Follows ChainedGoal until a valid click or from goal.
+                                    // Reaching null, or a goal whose IsValid is false,
                                     // means no source is found.
-                                    var goalFrom = goal._alualopaluij;
-                                    while (goalFrom != null && goalFrom._upaiforejiufij)
+                                    var goalFrom = goal.ChainedGoal;
+                                    while (goalFrom != null && goalFrom.IsValid)
                                     {
-                                        if (goalFrom._xoesuiliovatoi == KeomepuigauEtia.GoalActions.click ||
-                                            goalFrom._xoesuiliovatoi == KeomepuigauEtia.GoalActions.from)
+                                        if (goalFrom.GoalAction == ZygorGoal.GoalActions.click ||
+                                            goalFrom.GoalAction == ZygorGoal.GoalActions.from)
                                         {
                                             break;
                                         }
-                                        goalFrom = goalFrom._alualopaluij;
+                                        goalFrom = goalFrom.ChainedGoal;
                                     }
 
-                                    if (goalFrom != null && goalFrom._upaiforejiufij)
+                                    if (goalFrom != null && goalFrom.IsValid)
                                     {
-                                        List<int> entryIds = Ijikucioviv(goalFrom);
+                                        List<int> entryIds = GoalIds(goalFrom);
 
                                         // A from source gives KillAndLoot targets; a click source
                                         // gives Gatherer objects. Both use this goal's location as
                                         // the hotspot.
-                                        if (goalFrom._xoesuiliovatoi == KeomepuigauEtia.GoalActions.from)
+                                        if (goalFrom.GoalAction == ZygorGoal.GoalActions.from)
                                         {
                                             q5.QuestType = EasyQuestType.KillAndLoot;
                                             KillAndLootEasyQuestClass lootClass = new KillAndLootEasyQuestClass();
@@ -344,7 +344,7 @@ namespace Quester.Profile.Zygor
                                             lootClass.EntryTarget.AddRange(entryIds);
                                             q5.QuestClass = lootClass;
                                         }
-                                        else if (goalFrom._xoesuiliovatoi == KeomepuigauEtia.GoalActions.click)
+                                        else if (goalFrom.GoalAction == ZygorGoal.GoalActions.click)
                                         {
                                             q5.QuestType = EasyQuestType.Gatherer;
                                             GathererEasyQuestClass gatherClass = new GathererEasyQuestClass();
@@ -361,23 +361,23 @@ namespace Quester.Profile.Zygor
                                     {
                                         continue;
                                     }
-                                    _jaivufoujoeg.EasyQuests.Add(q5);
+                                    GeneratedProfile.EasyQuests.Add(q5);
                                     break;
 
-                                case KeomepuigauEtia.GoalActions.click:                                    
+                                case ZygorGoal.GoalActions.click:                                    
                                     //This goal targets ground to click at
-                                    if (goal.Omoinim(KeomepuigauEtia.GoalActions.get, true)._upaiforejiufij)
+                                    if (goal.FindNextGoal(ZygorGoal.GoalActions.get, true).IsValid)
                                     {
                                         continue;
                                     }
 
-                                    // Only a valid _daofikaufeIterout with no accept or turn-in
+                                    // Only a valid ParentStep with no accept or turn-in
                                     // goals makes this a gather quest. A click on a quest-giver
                                     // line is the NPC that StrategyLines already used.
-                                    if (goal._daofikaufeIterout != null && goal._daofikaufeIterout._upaiforejiufij && !goal._daofikaufeIterout.Vevaluadiobois(KeomepuigauEtia.GoalActions.turnin, true)._upaiforejiufij && !goal._daofikaufeIterout.Vevaluadiobois(KeomepuigauEtia.GoalActions.accept, true)._upaiforejiufij)
+                                    if (goal.ParentStep != null && goal.ParentStep.IsValid && !goal.ParentStep.FindGoal(ZygorGoal.GoalActions.turnin, true).IsValid && !goal.ParentStep.FindGoal(ZygorGoal.GoalActions.accept, true).IsValid)
                                     {
                                         EasyQuest q4;
-                                        if (!DeikeXauq(goal, out q4, true))
+                                        if (!TryCreateQuest(goal, out q4, true))
                                         {
                                             continue;
                                         }
@@ -388,16 +388,16 @@ namespace Quester.Profile.Zygor
                                             continue;
                                         }
 
-                                        List<int> gatherIds = Ijikucioviv(goal);
+                                        List<int> gatherIds = GoalIds(goal);
 
-                                        CepiatumUsealu(goal, out LocationQuest, true);
+                                        TryGetGoalPosition(goal, out LocationQuest, true);
 
                                         q4.QuestType = EasyQuestType.Gatherer;
                                         GathererEasyQuestClass qClass4 = new GathererEasyQuestClass();
                                         qClass4.HotSpots.Add(LocationQuest);
                                         qClass4.EntryIdObjects.AddRange(gatherIds);
                                         q4.QuestClass = qClass4;
-                                        _jaivufoujoeg.EasyQuests.Add(q4);
+                                        GeneratedProfile.EasyQuests.Add(q4);
                                     }
                                     break;
                             }
@@ -411,19 +411,19 @@ namespace Quester.Profile.Zygor
         {
             // QuestsSorted follows the guide's line and goal order. Each accept, turn-in or kill
             // objective adds at most one step.
-            foreach (var line in _ijituehoguf._ecaeroeUw)
+            foreach (var line in SelectedGuide.Steps)
             {
-                if (line._upaiforejiufij)
+                if (line.IsValid)
                 {
-                    foreach (var goal in line._ceohiasivu)
+                    foreach (var goal in line.Goals)
                     {
-                        if (goal._upaiforejiufij)
+                        if (goal.IsValid)
                         {
                             //TurnIn and Accept
-                            if (goal._xoesuiliovatoi == KeomepuigauEtia.GoalActions.turnin ||
-                                goal._xoesuiliovatoi == KeomepuigauEtia.GoalActions.accept)
+                            if (goal.GoalAction == ZygorGoal.GoalActions.turnin ||
+                                goal.GoalAction == ZygorGoal.GoalActions.accept)
                             {
-                                int id = ParseInt(goal._ulier);
+                                int id = ParseInt(goal.Argument);
                                 // Ids of zero or below add no step at all.
                                 if (id > 0)
                                 {
@@ -434,7 +434,7 @@ namespace Quester.Profile.Zygor
                                     {
                                         //Quest doesn't exist, we create it
                                         EasyQuest q;
-                                        if (DeikeXauq(goal, out q, true))
+                                        if (TryCreateQuest(goal, out q, true))
                                         {
                                             // Tries numbered names from 2 to 999 and takes the
                                             // first free one. If all are taken, the quest keeps
@@ -450,23 +450,23 @@ namespace Quester.Profile.Zygor
                                                     }
                                                 }
                                             }
-                                            _jaivufoujoeg.EasyQuests.Add(q);
+                                            GeneratedProfile.EasyQuests.Add(q);
                                         }
 
                                         //Reload list
                                         eqList = FindQuestsById(id);
                                     }
-                                    // The reloaded list can still be empty if DeikeXauq failed or
+                                    // The reloaded list can still be empty if TryCreateQuest failed or
                                     // made a quest whose QuestId lacks this id. That case falls
                                     // through to a None step.
                                     if (eqList.Count > 0)
                                     {
                                         //Quest created, we add it
-                                        if (goal._xoesuiliovatoi == KeomepuigauEtia.GoalActions.turnin)
+                                        if (goal.GoalAction == ZygorGoal.GoalActions.turnin)
                                         {
                                             // When several quests share the id, the first in
                                             // profile order is used.
-                                            _jaivufoujoeg.QuestsSorted.Add(
+                                            GeneratedProfile.QuestsSorted.Add(
                                                 new wManager.Wow.Class.QuestsSorted()
                                                 {
                                                     Action = wManager.Wow.Class.QuestAction.TurnIn,
@@ -474,9 +474,9 @@ namespace Quester.Profile.Zygor
                                                 });
                                         }
 
-                                        if (goal._xoesuiliovatoi == KeomepuigauEtia.GoalActions.accept)
+                                        if (goal.GoalAction == ZygorGoal.GoalActions.accept)
                                         {
-                                            _jaivufoujoeg.QuestsSorted.Add(
+                                            GeneratedProfile.QuestsSorted.Add(
                                                 new wManager.Wow.Class.QuestsSorted()
                                                 {
                                                     Action = wManager.Wow.Class.QuestAction.PickUp,
@@ -487,25 +487,25 @@ namespace Quester.Profile.Zygor
                                     else
                                     {
                                         //Failed to create it, we add only the name found                                        
-                                        _jaivufoujoeg.QuestsSorted.Add(
+                                        GeneratedProfile.QuestsSorted.Add(
                                                 new wManager.Wow.Class.QuestsSorted()
                                                 {
                                                     Action = wManager.Wow.Class.QuestAction.None,
-                                                    NameClass = Iruatotoad.Lateo() + goal._xifiosaekoucOdi
+                                                    NameClass = Iruatotoad.Lateo() + goal.TextSerialized
                                                 });
                                     }
                                 }
                             }
 
                             //Kill&Loot
-                            else if (goal.AneciwaeIvewaifeu(KeomepuigauEtia.GoalActions.q)._upaiforejiufij)
+                            else if (goal.FindChainedGoal(ZygorGoal.GoalActions.q).IsValid)
                             {
-                                KeomepuigauEtia killGoal = goal.AneciwaeIvewaifeu(KeomepuigauEtia.GoalActions.q);
+                                ZygorGoal killGoal = goal.FindChainedGoal(ZygorGoal.GoalActions.q);
                                 int questId;
                                 int obIndex;
-                                // If Texeif returns false, or the objective index is zero or
+                                // If TryParseObjective returns false, or the objective index is zero or
                                 // below, no step is added.
-                                if (Texeif(killGoal, out questId, out obIndex))
+                                if (TryParseObjective(killGoal, out questId, out obIndex))
                                 {
                                     if (obIndex > 0)
                                     {
@@ -546,7 +546,7 @@ namespace Quester.Profile.Zygor
                                                 // separate quest is made and numbered as above if
                                                 // its name is taken.
                                                 EasyQuest q;
-                                                if (DeikeXauq(goal, out q, true))
+                                                if (TryCreateQuest(goal, out q, true))
                                                 {
                                                     if (QuestNameExists(q.Name))
                                                     {
@@ -559,7 +559,7 @@ namespace Quester.Profile.Zygor
                                                             }
                                                         }
                                                     }
-                                                    _jaivufoujoeg.EasyQuests.Add(q);
+                                                    GeneratedProfile.EasyQuests.Add(q);
                                                     questNameToAdd = q.NameClass;
                                                 }
                                             }
@@ -567,7 +567,7 @@ namespace Quester.Profile.Zygor
                                             //Quest created, we add it
                                             if (!string.IsNullOrWhiteSpace(questNameToAdd))
                                             {
-                                                _jaivufoujoeg.QuestsSorted.Add(
+                                                GeneratedProfile.QuestsSorted.Add(
                                                     new wManager.Wow.Class.QuestsSorted()
                                                     {
                                                         Action = wManager.Wow.Class.QuestAction.Pulse,
@@ -579,11 +579,11 @@ namespace Quester.Profile.Zygor
                                         }
 
                                         //Failed to create it, we add only the name found                                        
-                                        _jaivufoujoeg.QuestsSorted.Add(
+                                        GeneratedProfile.QuestsSorted.Add(
                                                 new wManager.Wow.Class.QuestsSorted()
                                                 {
                                                     Action = wManager.Wow.Class.QuestAction.None,
-                                                    NameClass = Iruatotoad.Joedawejigo() + killGoal._xifiosaekoucOdi
+                                                    NameClass = Iruatotoad.Joedawejigo() + killGoal.TextSerialized
                                                 });
 
                                     }

@@ -12,23 +12,23 @@ namespace Quester.Profile.ProfilesCreator
     {
         private TextBox OutputBox;
         private TextBox GameObjectNameBox;
-        private TextBox ItemTextBox;
-        private TextBox QuestIdInputBox;
+        private TextBox QuestIdBox;
+        private TextBox NpcIdBox;
         private TextBox FilterTextBox;
-        private Button HeaderButton;
-        private Button SecondButton;
-        private Button PrimaryButton;
-        private Button ToggleButton;
-        private Button RefreshButton;
-        private Button ScanButton;
-        private Button StartButton;
-        private Button StopButton;
-        private Button ExportButton;
-        private Button CloseButton;
-        private new Button HelpButton;
-        private new Button CancelButton;
-        private Button ApplyButton;
-        private Button ResetButton;
+        private Button TargetPositionButton;
+        private Button GameObjectsButton;
+        private Button QuestButton;
+        private Button NpcButton;
+        private Button MyPositionButton;
+        private Button UnitsButton;
+        private Button ProfileEditorButton;
+        private Button GenerateButton;
+        private Button LogQuestsButton;
+        private Button DevelopmentToolsButton;
+        private Button GuideLinkButton;
+        private Button ForumLinkButton;
+        private Button QuestScriptsButton;
+        private Button ConvertHbProfileButton;
         private Label StatusLabel;
 
         private Func<WoWGameObject, float> GameObjectDistance;
@@ -44,7 +44,7 @@ namespace Quester.Profile.ProfilesCreator
         /// Starts the profile that GenerateProfile builds with the given text; what it sets in the
         /// profile is not in this repository, so it sets nothing.
         /// </summary>
-        private void DeuoANmNKX42NSFtB6P(QuesterProfile profile, string text)
+        private void InitProfile(QuesterProfile profile, string text)
         {
         }
 

@@ -17,7 +17,7 @@ namespace Quester.Profile.ProfilesCreator
 		private void GenerateProfile(object sender, EventArgs e)
 		{
 			QuesterProfile questerProfile = new QuesterProfile();
-			DeuoANmNKX42NSFtB6P(questerProfile, StringTable.PathSettings.nJ3oP6TQ2a(19728));
+			InitProfile(questerProfile, StringTable.PathSettings.nJ3oP6TQ2a(19728));
 			List<string[]> list = new List<string[]>();
 			List<QuestWebHelper.NpcInfo> npcEntries = new List<QuestWebHelper.NpcInfo>();
 			List<QuestWebHelper.QuestDetails> questInfos = new List<QuestWebHelper.QuestDetails>();
@@ -72,7 +72,7 @@ namespace Quester.Profile.ProfilesCreator
 								npcEntries.Add(new QuestWebHelper.NpcInfo
 								{
 									Id = currentTalk,
-									Flag = named,
+									Named = named,
 									Name = text4
 								});
 							}
@@ -150,7 +150,7 @@ namespace Quester.Profile.ProfilesCreator
 				// The position, and the name of an unnamed entry, come from a lookup by id; a
 				// named entry keeps the name of its line.
 				QuestWebHelper.NpcInfo npcinfo2 = WebHelper.LoadNpcInfo(npcEntry.Id);
-				if (npcEntry.Flag)
+				if (npcEntry.Named)
 				{
 					npcquest.Name = npcEntry.Name;
 				}
