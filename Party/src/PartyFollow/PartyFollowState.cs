@@ -11,7 +11,7 @@ using wManager.Wow.Helpers;
 using wManager.Wow.ObjectManager;
 using System.Runtime.CompilerServices;
 using Party.Bot;
-using q4OKtSEusysKn4wyOx;
+using Party;
 
 namespace PartyFollow
 {
@@ -47,7 +47,7 @@ namespace PartyFollow
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return BVP3shMuoNYjmP5t3C.v2yAPv0Ev(210);
+                return StringTable.v2yAPv0Ev(210);
             }
         }
 

@@ -1,7 +1,6 @@
 using robotManager.Helpful;
 using System.Runtime.CompilerServices;
 using wManager.Wow.ObjectManager;
-using q4OKtSEusysKn4wyOx;
 
 namespace Party.Bot
 {
@@ -44,12 +43,12 @@ namespace Party.Bot
             {
                 // The file name joins the character name, a fixed string and the realm name, so
                 // each character and realm pair keeps its own file.
-                return Save(AdviserFilePathAndName(BVP3shMuoNYjmP5t3C.v2yAPv0Ev(362), ObjectManager.Me.Name + BVP3shMuoNYjmP5t3C.v2yAPv0Ev(376) + wManager.Wow.Helpers.Usefuls.RealmName));
+                return Save(AdviserFilePathAndName(StringTable.v2yAPv0Ev(362), ObjectManager.Me.Name + StringTable.v2yAPv0Ev(376) + wManager.Wow.Helpers.Usefuls.RealmName));
             }
             catch (System.Exception arg)
             {
                 // A failure is logged and reported as false instead of being thrown.
-                Logging.WriteError(BVP3shMuoNYjmP5t3C.v2yAPv0Ev(382) + arg, true);
+                Logging.WriteError(StringTable.v2yAPv0Ev(382) + arg, true);
                 return false;
             }
         }
@@ -62,9 +61,9 @@ namespace Party.Bot
             {
                 // This uses the same name as Save, so a saved file is found again for the same
                 // character and realm.
-                if (System.IO.File.Exists(AdviserFilePathAndName(BVP3shMuoNYjmP5t3C.v2yAPv0Ev(362), ObjectManager.Me.Name + BVP3shMuoNYjmP5t3C.v2yAPv0Ev(376) + wManager.Wow.Helpers.Usefuls.RealmName)))
+                if (System.IO.File.Exists(AdviserFilePathAndName(StringTable.v2yAPv0Ev(362), ObjectManager.Me.Name + StringTable.v2yAPv0Ev(376) + wManager.Wow.Helpers.Usefuls.RealmName)))
                 {
-                    CurrentSetting = Load<PartySetting>(AdviserFilePathAndName(BVP3shMuoNYjmP5t3C.v2yAPv0Ev(362), ObjectManager.Me.Name + BVP3shMuoNYjmP5t3C.v2yAPv0Ev(376) + wManager.Wow.Helpers.Usefuls.RealmName));
+                    CurrentSetting = Load<PartySetting>(AdviserFilePathAndName(StringTable.v2yAPv0Ev(362), ObjectManager.Me.Name + StringTable.v2yAPv0Ev(376) + wManager.Wow.Helpers.Usefuls.RealmName));
                     result = true;
                     return result;
                 }
@@ -76,7 +75,7 @@ namespace Party.Bot
             {
                 // If loading throws, CurrentSetting keeps its earlier value, which may still be
                 // null.
-                Logging.WriteError(BVP3shMuoNYjmP5t3C.v2yAPv0Ev(432) + arg, true);
+                Logging.WriteError(StringTable.v2yAPv0Ev(432) + arg, true);
             }
             result = false;
             return result;
