@@ -27,17 +27,15 @@ namespace Party
 		{
 			try
 			{
-				Party.Bot.PartySetting currentSetting = Party.Bot.PartySetting.CurrentSetting;
-				bool? isChecked = this.HealBotCheckBox.IsChecked;
 				// Only a checked box enables healing. An unchecked or indeterminate (null) state
 				// saves false.
-				currentSetting.HealBot = (isChecked.GetValueOrDefault() && isChecked != null);
+				Party.Bot.PartySetting.CurrentSetting.HealBot = this.HealBotCheckBox.IsChecked == true;
 				uint followDistance;
 				// Only whole non-negative numbers are accepted: "25" saves 25f. "12.5", "-3" or an
 				// empty box keep the previous distance.
 				if (uint.TryParse(this.FollowDistanceTextBox.Text, out followDistance))
 				{
-					Party.Bot.PartySetting.CurrentSetting.FollowDistance = (float)followDistance;
+					Party.Bot.PartySetting.CurrentSetting.FollowDistance = followDistance;
 				}
 				// The name is saved as typed, even when empty.
 				Party.Bot.PartySetting.CurrentSetting.FollowName = this.FollowNameTextBox.Text;
@@ -58,7 +56,7 @@ namespace Party
 		{
 			try
 			{
-				this.HealBotCheckBox.IsChecked = new bool?(Party.Bot.PartySetting.CurrentSetting.HealBot);
+				this.HealBotCheckBox.IsChecked = Party.Bot.PartySetting.CurrentSetting.HealBot;
 				// Invariant culture, so the distance always shows with '.' as the decimal
 				// separator.
 				this.FollowDistanceTextBox.Text = Party.Bot.PartySetting.CurrentSetting.FollowDistance.ToString(CultureInfo.InvariantCulture);

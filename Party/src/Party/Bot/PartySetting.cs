@@ -56,7 +56,6 @@ namespace Party.Bot
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool Load()
         {
-            bool result;
             try
             {
                 // This uses the same name as Save, so a saved file is found again for the same
@@ -64,8 +63,7 @@ namespace Party.Bot
                 if (System.IO.File.Exists(AdviserFilePathAndName(StringTable.v2yAPv0Ev(362), ObjectManager.Me.Name + StringTable.v2yAPv0Ev(376) + wManager.Wow.Helpers.Usefuls.RealmName)))
                 {
                     CurrentSetting = Load<PartySetting>(AdviserFilePathAndName(StringTable.v2yAPv0Ev(362), ObjectManager.Me.Name + StringTable.v2yAPv0Ev(376) + wManager.Wow.Helpers.Usefuls.RealmName));
-                    result = true;
-                    return result;
+                    return true;
                 }
                 // With no file, defaults apply: HealBot false, FollowDistance 0, FollowName null.
                 // The method returns false even though the settings are usable.
@@ -77,8 +75,7 @@ namespace Party.Bot
                 // null.
                 Logging.WriteError(StringTable.v2yAPv0Ev(432) + arg, true);
             }
-            result = false;
-            return result;
+            return false;
         }
 
         [System.ComponentModel.DisplayName("Healer")]
