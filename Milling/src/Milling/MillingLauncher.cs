@@ -9,11 +9,11 @@ namespace Milling
         public static void Milling()
         {
             // Runs on its own thread so the caller returns at once.
-            System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(PulsarInfinito)) { Name = Main.Qomeuhaonoa() };
+            System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(RunMilling)) { Name = Main.Qomeuhaonoa() };
             t.Start();
         }
         
-        private static void PulsarInfinito()
+        private static void RunMilling()
         {
             // With an empty list there is nothing to process, so warn and stop instead.
             if (wManager.wManagerSetting.CurrentSetting.MillingList.Count <= 0)

@@ -22,8 +22,8 @@ namespace MillingLauncher
                     return;
                 }
 
-                State _state = new MillingState();
-                _state.Run();
+                State state = new MillingState();
+                state.Run();
 
                 Logging.Write("[Milling] --> Disable.");
                 // Once Run returns the product stops itself, so each start runs the state once.
