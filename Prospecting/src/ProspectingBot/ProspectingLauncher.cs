@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using wManager.Wow.Bot.States;
 using System.Runtime.CompilerServices;
-using jqpXtiSokDf3KdNyJl;
 namespace ProspectingBot
 {
 	internal class ProspectingLauncher
@@ -18,7 +17,7 @@ namespace ProspectingBot
 			// Runs on its own thread so the caller returns at once; this thread stops the product
 			// when the routine ends or is skipped.
 			thread = new Thread(RunProspecting);
-			thread.Name = ccVuQgpANccBDdENQT.APY0c0X5F(476);
+			thread.Name = StringTable.APY0c0X5F(476);
 			thread.Start();
 		}
 
@@ -30,13 +29,13 @@ namespace ProspectingBot
 			{
 				s = new ProspectingState();
 				s.Run();
-				LogMessage(ccVuQgpANccBDdENQT.APY0c0X5F(686));
+				LogMessage(StringTable.APY0c0X5F(686));
 				StopProduct();
 				return;
 			}
 			// The warning box blocks this thread until dismissed, so the product stops only
 			// afterwards.
-			MessageBox.Show(Translate.Get(ccVuQgpANccBDdENQT.APY0c0X5F(516)));
+			MessageBox.Show(Translate.Get(StringTable.APY0c0X5F(516)));
 			StopProduct();
 		}
 
