@@ -2,11 +2,11 @@ using System;
 using System.Reflection;
 using System.Resources;
 
-internal static class XuowoavMuefadae
+internal static class StringDecryptor
 {
     internal static System.Security.Cryptography.ICryptoTransform _decryptor;
 
-internal static string WiomibamuejieIwohaid(string encoded)
+    internal static string Decrypt(string encoded)
     {
         System.Byte[] bytes;
         // The decryptor is built on first use and then reused. The check takes no lock, so two
