@@ -10,17 +10,15 @@ using wManager.Wow.Bot.States;
 
 namespace Prospecting
 {
-    internal class Oqimealiag
+    internal class ProspectingLauncher
     {
-        public static void Emisaqi()
+        public static void StartProspecting()
         {
-            Thread thread2;
-            // RunProspecting runs on its own named thread, so Emisaqi returns to the caller at
-            // once.
-            Thread thread = new Thread(new ThreadStart(Oqimealiag.RunProspecting));
+            // RunProspecting runs on its own named thread, so StartProspecting returns to the caller
+            // at once.
+            Thread thread = new Thread(new ThreadStart(ProspectingLauncher.RunProspecting));
             thread.Name = Main.OgoawaubToveUgiriha();
-            thread2 = thread;
-            thread2.Start();
+            thread.Start();
         }
 
         private static void RunProspecting()
