@@ -13,10 +13,9 @@ namespace ProspectingBot
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void StartProspecting()
 		{
-			Thread thread;
 			// Runs on its own thread so the caller returns at once; this thread stops the product
 			// when the routine ends or is skipped.
-			thread = new Thread(RunProspecting);
+			Thread thread = new Thread(RunProspecting);
 			thread.Name = StringTable.APY0c0X5F(476);
 			thread.Start();
 		}
@@ -24,11 +23,10 @@ namespace ProspectingBot
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void RunProspecting()
 		{
-			ProspectingState s;
-			if (((wManagerSetting)GetCurrentSetting()).ProspectingList.Count > 0)
+			if (GetCurrentSetting().ProspectingList.Count > 0)
 			{
-				s = new ProspectingState();
-				s.Run();
+				ProspectingState state = new ProspectingState();
+				state.Run();
 				LogMessage(StringTable.APY0c0X5F(686));
 				StopProduct();
 				return;
@@ -40,7 +38,7 @@ namespace ProspectingBot
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetCurrentSetting()
+		internal static wManagerSetting GetCurrentSetting()
 		{
 			return wManagerSetting.CurrentSetting;
 		}
@@ -52,9 +50,9 @@ namespace ProspectingBot
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void LogMessage(object o)
+		internal static void LogMessage(string message)
 		{
-			Logging.Write((string)o);
+			Logging.Write(message);
 		}
 	}
 }
