@@ -135,7 +135,7 @@ namespace Automaton.Controllers
                 // StopIf
                 LaunchStopWatcher();
                 // Deathbinder - Stop to visit mindless death (to avoid infinite loop) 
-                _zoneDead = wManagerSetting.CurrentSetting.BlackListZoneWhereDead;
+                _originalBlackListZoneWhereDead = wManagerSetting.CurrentSetting.BlackListZoneWhereDead;
                 // The host value is saved before it is overridden so StopBot can restore it.
                 wManagerSetting.CurrentSetting.BlackListZoneWhereDead = AutomatonSetting.CurrentSetting.BlackListWhereIAmDead;
                 // Same save-then-override. When the option is off, the host value is left as it
@@ -195,7 +195,7 @@ namespace Automaton.Controllers
                 // Stop detect death; only values StartBot saved are put back
                 if (_hostSettingsSaved)
                 {
-                    wManagerSetting.CurrentSetting.BlackListZoneWhereDead = _zoneDead;
+                    wManagerSetting.CurrentSetting.BlackListZoneWhereDead = _originalBlackListZoneWhereDead;
                     wManagerSetting.CurrentSetting.AttackBeforeBeingAttacked = _originalAttackBeforeAttacked;
                     _hostSettingsSaved = false;
                 }
@@ -229,7 +229,7 @@ namespace Automaton.Controllers
         /// <summary>
         /// Host settings as they were before StartBot changed them.
         /// </summary>
-        private static bool _zoneDead;
+        private static bool _originalBlackListZoneWhereDead;
         private static bool _originalAttackBeforeAttacked;
         private static bool _hostSettingsSaved;
     }
