@@ -89,17 +89,17 @@ namespace Custom_Profile.Bot
                 else
                     codeProvider = new CSharpCodeProvider();
 
-                CompilerParameters sconstruct = new CompilerParameters();
+                CompilerParameters parameters = new CompilerParameters();
                 // Every non-dynamic loaded assembly is referenced by file location, so the script
                 // can use the host's types. Dynamic assemblies have no location, and those whose
                 // CodeBase contains the process name plus a fixed suffix are left out.
                 var addedAssemblies = AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic && !a.CodeBase.Contains(Process.GetCurrentProcess().ProcessName + CustomProfileSetting.Leaceasosu())).Select(a => a.Location);
-                sconstruct.ReferencedAssemblies.AddRange(addedAssemblies.ToArray());
+                parameters.ReferencedAssemblies.AddRange(addedAssemblies.ToArray());
                 string fileContent;
                 using (StreamReader reader = File.OpenText(profilePath))
                     fileContent = reader.ReadToEnd();
 
-                var result = codeProvider.CompileAssemblyFromSource(sconstruct, fileContent);
+                var result = codeProvider.CompileAssemblyFromSource(parameters, fileContent);
                 if (result.Errors.HasErrors)
                 {
                     // Errors are joined after a header, one per line, then both logged and shown.
