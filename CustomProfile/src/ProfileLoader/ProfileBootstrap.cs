@@ -36,8 +36,7 @@ namespace ProfileLoader
 			try
 			{
 				// CurrentSetting must already be loaded, or this throws into the catch below.
-				bool flag = !string.IsNullOrWhiteSpace(Custom_Profile.Bot.CustomProfileSetting.CurrentSetting.ProfileName) && File.Exists(Application.StartupPath + "\\Profiles\\CustomPath" + Custom_Profile.Bot.CustomProfileSetting.CurrentSetting.ProfileName);
-				if (flag)
+				if (!string.IsNullOrWhiteSpace(Custom_Profile.Bot.CustomProfileSetting.CurrentSetting.ProfileName) && File.Exists(Application.StartupPath + "\\Profiles\\CustomPath" + Custom_Profile.Bot.CustomProfileSetting.CurrentSetting.ProfileName))
 				{
 					result = LoadProfileFile(Application.StartupPath + "\\Profiles\\CustomPath" + Custom_Profile.Bot.CustomProfileSetting.CurrentSetting.ProfileName);
 				}
@@ -86,11 +85,11 @@ namespace ProfileLoader
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static bool LoadProfileFile(string o)
+		private static bool LoadProfileFile(string path)
 		{
 			try
 			{
-				if (!File.Exists(o))
+				if (!File.Exists(path))
 				{
 					return false;
 				}
@@ -109,7 +108,7 @@ namespace ProfileLoader
 				CodeDomProvider provider;
 				// The suffix check ignores case and has no dot, so "a.VB" compiles as VB. Any
 				// other name compiles as C#.
-				if (o.EndsWith("vb", true, CultureInfo.CurrentCulture))
+				if (path.EndsWith("vb", true, CultureInfo.CurrentCulture))
 				{
 					provider = new Microsoft.VisualBasic.VBCodeProvider();
 				}
@@ -126,7 +125,7 @@ namespace ProfileLoader
 				parameters.ReferencedAssemblies.AddRange(Enumerable.ToArray<string>(references));
 
 				string source;
-				using (StreamReader reader = File.OpenText(o))
+				using (StreamReader reader = File.OpenText(path))
 				{
 					source = reader.ReadToEnd();
 				}
@@ -154,10 +153,9 @@ namespace ProfileLoader
 					return false;
 				}
 
-				Thread thread = new Thread(customProfile.Pulse);
-				thread.IsBackground = true;
-				thread.Name = "Custom Profile";
-				pulseThread = thread;
+				pulseThread = new Thread(customProfile.Pulse);
+				pulseThread.IsBackground = true;
+				pulseThread.Name = "Custom Profile";
 				pulseThread.Start();
 				// Returns false if Pulse has already finished by the time of this check.
 				return pulseThread.IsAlive;
@@ -170,22 +168,22 @@ namespace ProfileLoader
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static bool IsReferenceCandidate(Assembly o)
+		private static bool IsReferenceCandidate(Assembly assembly)
 		{
 			// IsDynamic is tested first because CodeBase cannot be read on a dynamic assembly.
-			return !o.IsDynamic && !o.CodeBase.Contains(System.Diagnostics.Process.GetCurrentProcess().ProcessName + ".exe");
+			return !assembly.IsDynamic && !assembly.CodeBase.Contains(System.Diagnostics.Process.GetCurrentProcess().ProcessName + ".exe");
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static string GetAssemblyLocation(Assembly o)
+		private static string GetAssemblyLocation(Assembly assembly)
 		{
-			return o.Location;
+			return assembly.Location;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static string AppendError(string o, CompilerError s)
+		private static string AppendError(string errors, CompilerError error)
 		{
-			return string.Concat(o, s, "\r\n");
+			return string.Concat(errors, error, "\r\n");
 		}
 	}
 }
