@@ -16,8 +16,8 @@ internal static class StringCipher
             _decryptor = CreateDecryptor();
         }
 
-        var crap = Convert.FromBase64String(encoded);
-        using (var memoryStream = new MemoryStream(crap))
+        var encryptedBytes = Convert.FromBase64String(encoded);
+        using (var memoryStream = new MemoryStream(encryptedBytes))
         using (var cryptoStream = new CryptoStream(memoryStream, _decryptor, CryptoStreamMode.Read))
             using (var reader = new StreamReader(cryptoStream))
                 return reader.ReadToEnd();
@@ -26,7 +26,7 @@ internal static class StringCipher
     {
         // The key and IV come from this module's version id, so text only decrypts in a build
         // whose id matches. Key is 32 bytes and IV 16, in that order.
-        var tmpBytes = new Rfc2898DeriveBytes(Assembly.GetExecutingAssembly().ManifestModule.ModuleVersionId.ToString(), Encoding.UTF8.GetBytes("YOUR_SALT_HERE"));
-        return new RijndaelManaged().CreateDecryptor(tmpBytes.GetBytes(32), tmpBytes.GetBytes(16));
+        var deriveBytes = new Rfc2898DeriveBytes(Assembly.GetExecutingAssembly().ManifestModule.ModuleVersionId.ToString(), Encoding.UTF8.GetBytes("YOUR_SALT_HERE"));
+        return new RijndaelManaged().CreateDecryptor(deriveBytes.GetBytes(32), deriveBytes.GetBytes(16));
     }
 }
