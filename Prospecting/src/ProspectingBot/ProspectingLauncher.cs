@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using wManager.Wow.Bot.States;
 using System.Runtime.CompilerServices;
-using jqpXtiSokDf3KdNyJl;
 namespace ProspectingBot
 {
 	internal class ProspectingLauncher
@@ -14,34 +13,32 @@ namespace ProspectingBot
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void StartProspecting()
 		{
-			Thread thread;
 			// Runs on its own thread so the caller returns at once; this thread stops the product
 			// when the routine ends or is skipped.
-			thread = new Thread(RunProspecting);
-			thread.Name = ccVuQgpANccBDdENQT.APY0c0X5F(476);
+			Thread thread = new Thread(RunProspecting);
+			thread.Name = StringTable.APY0c0X5F(476);
 			thread.Start();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void RunProspecting()
 		{
-			ProspectingState s;
-			if (((wManagerSetting)GetCurrentSetting()).ProspectingList.Count > 0)
+			if (GetCurrentSetting().ProspectingList.Count > 0)
 			{
-				s = new ProspectingState();
-				s.Run();
-				LogMessage(ccVuQgpANccBDdENQT.APY0c0X5F(686));
+				ProspectingState state = new ProspectingState();
+				state.Run();
+				LogMessage(StringTable.APY0c0X5F(686));
 				StopProduct();
 				return;
 			}
 			// The warning box blocks this thread until dismissed, so the product stops only
 			// afterwards.
-			MessageBox.Show(Translate.Get(ccVuQgpANccBDdENQT.APY0c0X5F(516)));
+			MessageBox.Show(Translate.Get(StringTable.APY0c0X5F(516)));
 			StopProduct();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetCurrentSetting()
+		internal static wManagerSetting GetCurrentSetting()
 		{
 			return wManagerSetting.CurrentSetting;
 		}
@@ -53,9 +50,9 @@ namespace ProspectingBot
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void LogMessage(object o)
+		internal static void LogMessage(string message)
 		{
-			Logging.Write((string)o);
+			Logging.Write(message);
 		}
 	}
 }

@@ -1,12 +1,12 @@
-namespace jqpXtiSokDf3KdNyJl
+namespace Party
 {
     /// <summary>
     /// The product's hidden strings, by number. Declaration only: the table is not part of the
     /// code, so each string is null.
     /// </summary>
-    internal static class ccVuQgpANccBDdENQT
+    internal static class StringTable
     {
-        internal static string APY0c0X5F(int id)
+        internal static string v2yAPv0Ev(int id)
         {
             return null;
         }

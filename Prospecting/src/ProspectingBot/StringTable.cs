@@ -1,12 +1,12 @@
-namespace q4OKtSEusysKn4wyOx
+namespace ProspectingBot
 {
     /// <summary>
     /// The product's hidden strings, by number. Declaration only: the table is not part of the
     /// code, so each string is null.
     /// </summary>
-    internal static class BVP3shMuoNYjmP5t3C
+    internal static class StringTable
     {
-        internal static string v2yAPv0Ev(int id)
+        internal static string APY0c0X5F(int id)
         {
             return null;
         }
