@@ -18,83 +18,83 @@ namespace Quester.Profile.ProfilesCreator
 		{
 			QuesterProfile questerProfile = new QuesterProfile();
 			InitProfile(questerProfile, StringTable.PathSettings.nJ3oP6TQ2a(19728));
-			List<string[]> list = new List<string[]>();
+			List<string[]> blocks = new List<string[]>();
 			List<QuestWebHelper.NpcInfo> npcEntries = new List<QuestWebHelper.NpcInfo>();
 			List<QuestWebHelper.QuestDetails> questInfos = new List<QuestWebHelper.QuestDetails>();
 			// Blocks are split on a single separator character, so the multi-line block separator
 			// is first turned into that character. The two earlier replacements normalise the text
 			// first.
-			foreach (string text in OutputBox.Text.Replace(StringTable.PathSettings.nJ3oP6TQ2a(1036), StringTable.PathSettings.nJ3oP6TQ2a(19756)).Replace(StringTable.PathSettings.nJ3oP6TQ2a(19764), StringTable.PathSettings.nJ3oP6TQ2a(19756)).Replace(Environment.NewLine + StringTable.PathSettings.nJ3oP6TQ2a(19774) + Environment.NewLine, StringTable.PathSettings.nJ3oP6TQ2a(19786)).Split(new char[]
+			foreach (string block in OutputBox.Text.Replace(StringTable.PathSettings.nJ3oP6TQ2a(1036), StringTable.PathSettings.nJ3oP6TQ2a(19756)).Replace(StringTable.PathSettings.nJ3oP6TQ2a(19764), StringTable.PathSettings.nJ3oP6TQ2a(19756)).Replace(Environment.NewLine + StringTable.PathSettings.nJ3oP6TQ2a(19774) + Environment.NewLine, StringTable.PathSettings.nJ3oP6TQ2a(19786)).Split(new char[]
 			{
 				Convert.ToChar(StringTable.PathSettings.nJ3oP6TQ2a(19786))
 			}))
 			{
-				string[] lines = text.Replace(Environment.NewLine, StringTable.PathSettings.nJ3oP6TQ2a(19786)).Split(new char[]
+				string[] lines = block.Replace(Environment.NewLine, StringTable.PathSettings.nJ3oP6TQ2a(19786)).Split(new char[]
 				{
 					Convert.ToChar(StringTable.PathSettings.nJ3oP6TQ2a(19786))
 				});
 				if (lines.Length > 0)
 				{
-					list.Add(lines);
+					blocks.Add(lines);
 				}
 			}
-			foreach (string[] questinfo in list)
+			foreach (string[] blockLines in blocks)
 			{
 				// Skips a block unless at least one of its lines passes the name filter.
-				if (!questinfo.Any(MatchesNameFilter))
+				if (!blockLines.Any(MatchesNameFilter))
 				{
 					continue;
 				}
 				// Reset for each block, so quest lines that come before any NPC line in a block
 				// are ignored.
 				int currentTalk = 0;
-				foreach (string text3 in questinfo)
+				foreach (string line in blockLines)
 				{
-					if (text3.Contains(StringTable.PathSettings.nJ3oP6TQ2a(19792)) || text3.Contains(StringTable.PathSettings.nJ3oP6TQ2a(19806)))
+					if (line.Contains(StringTable.PathSettings.nJ3oP6TQ2a(19792)) || line.Contains(StringTable.PathSettings.nJ3oP6TQ2a(19806)))
 					{
-						currentTalk = WebHelper.ParseLeadingNumber(text3);
+						currentTalk = WebHelper.ParseLeadingNumber(line);
 						if (currentTalk > 0)
 						{
-							bool named = text3.Contains(StringTable.PathSettings.nJ3oP6TQ2a(19806));
+							bool named = line.Contains(StringTable.PathSettings.nJ3oP6TQ2a(19806));
 							// A named line always adds a new entry, even for a repeated id. An
 							// unnamed id is added only once.
 							if (named || npcEntries.All(n => n.Id != currentTalk))
 							{
-								string text4 = "";
+								string npcName = "";
 								if (named)
 								{
-									string text5 = WebHelper.GetBetween(text3, StringTable.PathSettings.nJ3oP6TQ2a(19822), StringTable.PathSettings.nJ3oP6TQ2a(19840));
-									if (!string.IsNullOrWhiteSpace(text5))
+									string lineName = WebHelper.GetBetween(line, StringTable.PathSettings.nJ3oP6TQ2a(19822), StringTable.PathSettings.nJ3oP6TQ2a(19840));
+									if (!string.IsNullOrWhiteSpace(lineName))
 									{
-										text4 = text5;
+										npcName = lineName;
 									}
 								}
 								npcEntries.Add(new QuestWebHelper.NpcInfo
 								{
 									Id = currentTalk,
 									Named = named,
-									Name = text4
+									Name = npcName
 								});
 							}
 						}
 					}
-					else if (currentTalk > 0 && (text3.Contains(StringTable.PathSettings.nJ3oP6TQ2a(19848)) || text3.Contains(StringTable.PathSettings.nJ3oP6TQ2a(19866))))
+					else if (currentTalk > 0 && (line.Contains(StringTable.PathSettings.nJ3oP6TQ2a(19848)) || line.Contains(StringTable.PathSettings.nJ3oP6TQ2a(19866))))
 					{
-						int idQuest = WebHelper.ParseLeadingNumber(text3);
+						int idQuest = WebHelper.ParseLeadingNumber(line);
 						if (idQuest > 0)
 						{
 							// Quest data is fetched once per id and reused for later lines.
-							if (questInfos.All(qa => qa.Id != idQuest))
+							if (questInfos.All(q => q.Id != idQuest))
 							{
 								questInfos.Add(WebHelper.LoadQuestDetails(idQuest));
 							}
-							QuestWebHelper.QuestDetails questInfo = questInfos.FirstOrDefault(qj => qj.Id == idQuest);
+							QuestWebHelper.QuestDetails questInfo = questInfos.FirstOrDefault(q => q.Id == idQuest);
 							if (questInfo != null)
 							{
 								// Turn-in is tested first, so a line that matches both markers
 								// counts only as a turn-in. QuestsSorted keeps the order of the
 								// input lines.
-								if (text3.Contains(StringTable.PathSettings.nJ3oP6TQ2a(19848)))
+								if (line.Contains(StringTable.PathSettings.nJ3oP6TQ2a(19848)))
 								{
 									// First picks the earliest entry with this id, so quests on a
 									// repeated named NPC attach to its first entry.
@@ -105,7 +105,7 @@ namespace Quester.Profile.ProfilesCreator
 										NameClass = CleanName(questInfo.Name, false)
 									});
 								}
-								else if (text3.Contains(StringTable.PathSettings.nJ3oP6TQ2a(19866)))
+								else if (line.Contains(StringTable.PathSettings.nJ3oP6TQ2a(19866)))
 								{
 									npcEntries.First(n => n.Id == currentTalk).StartQuestIds.Add(idQuest);
 									questerProfile.QuestsSorted.Add(new QuestsSorted
@@ -120,12 +120,12 @@ namespace Quester.Profile.ProfilesCreator
 					// This check is separate from the branch above, so the same line can also add
 					// a Pulse step. The step is added only when the quest was already met on an
 					// earlier line, because this path never fetches quest data.
-					if (text3.Contains(StringTable.PathSettings.nJ3oP6TQ2a(19884)))
+					if (line.Contains(StringTable.PathSettings.nJ3oP6TQ2a(19884)))
 					{
-						int talkQuestId = WebHelper.ParseLeadingNumber(WebHelper.GetBetween(text3, StringTable.PathSettings.nJ3oP6TQ2a(19884), StringTable.PathSettings.nJ3oP6TQ2a(19894)));
+						int talkQuestId = WebHelper.ParseLeadingNumber(WebHelper.GetBetween(line, StringTable.PathSettings.nJ3oP6TQ2a(19884), StringTable.PathSettings.nJ3oP6TQ2a(19894)));
 						if (talkQuestId > 0)
 						{
-							QuestWebHelper.QuestDetails talkQuest = questInfos.FirstOrDefault(qj => qj.Id == talkQuestId);
+							QuestWebHelper.QuestDetails talkQuest = questInfos.FirstOrDefault(q => q.Id == talkQuestId);
 							if (talkQuest != null)
 							{
 								questerProfile.QuestsSorted.Add(new QuestsSorted
@@ -138,7 +138,7 @@ namespace Quester.Profile.ProfilesCreator
 					}
 				}
 			}
-			string text2 = "";
+			string questBlocks = "";
 			foreach (QuestWebHelper.NpcInfo npcEntry in npcEntries)
 			{
 				// NPCs without any pick-up or turn-in quest are left out of the profile.
@@ -149,33 +149,33 @@ namespace Quester.Profile.ProfilesCreator
 				NPCQuest npcquest = new NPCQuest();
 				// The position, and the name of an unnamed entry, come from a lookup by id; a
 				// named entry keeps the name of its line.
-				QuestWebHelper.NpcInfo npcinfo2 = WebHelper.LoadNpcInfo(npcEntry.Id);
+				QuestWebHelper.NpcInfo npcDetails = WebHelper.LoadNpcInfo(npcEntry.Id);
 				if (npcEntry.Named)
 				{
 					npcquest.Name = npcEntry.Name;
 				}
 				else
 				{
-					npcquest.Name = npcinfo2.Name;
+					npcquest.Name = npcDetails.Name;
 				}
 				npcquest.Id = npcEntry.Id;
 				npcquest.PickUpQuests = npcEntry.StartQuestIds;
 				npcquest.TurnInQuests = npcEntry.EndQuestIds;
-				npcquest.Position = npcinfo2.Position;
+				npcquest.Position = npcDetails.Position;
 				questerProfile.NpcQuest.Add(npcquest);
 			}
-			foreach (QuestWebHelper.QuestDetails questJason3 in questInfos)
+			foreach (QuestWebHelper.QuestDetails questDetails in questInfos)
 			{
-				text2 = string.Concat(text2, StringTable.PathSettings.nJ3oP6TQ2a(17918)
-					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18554), CleanName(questJason3.Name, false))
-					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18580), string.Concat(questJason3.Id))
-					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18602), questJason3.Kind)
-					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18618), string.Concat(StringTable.PathSettings.nJ3oP6TQ2a(5138), questJason3.Name, StringTable.PathSettings.nJ3oP6TQ2a(5138)))
-					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18654), string.Concat(questJason3.FirstPartValue))
-					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18670), string.Concat(questJason3.SecondPartValue))
-					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18686), string.Concat(questJason3.ThirdPartValue))
-					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18702), string.Concat(questJason3.FourthPartValue))
-					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18718), questJason3.Notes ?? ""));
+				questBlocks = string.Concat(questBlocks, StringTable.PathSettings.nJ3oP6TQ2a(17918)
+					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18554), CleanName(questDetails.Name, false))
+					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18580), string.Concat(questDetails.Id))
+					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18602), questDetails.Kind)
+					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18618), string.Concat(StringTable.PathSettings.nJ3oP6TQ2a(5138), questDetails.Name, StringTable.PathSettings.nJ3oP6TQ2a(5138)))
+					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18654), string.Concat(questDetails.FirstPartValue))
+					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18670), string.Concat(questDetails.SecondPartValue))
+					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18686), string.Concat(questDetails.ThirdPartValue))
+					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18702), string.Concat(questDetails.FourthPartValue))
+					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18718), questDetails.Notes ?? ""));
 			}
 			// The profile lines are read back from the same path given to this call, and the file
 			// is deleted afterwards.
@@ -187,7 +187,7 @@ namespace Quester.Profile.ProfilesCreator
 			}
 			// The output holds a header, one block per quest, three blank lines, a second header,
 			// then the profile lines.
-			OutputBox.Text = string.Concat(StringTable.PathSettings.nJ3oP6TQ2a(19940), Environment.NewLine, text2);
+			OutputBox.Text = string.Concat(StringTable.PathSettings.nJ3oP6TQ2a(19940), Environment.NewLine, questBlocks);
 			OutputBox.Text = string.Concat(OutputBox.Text, Environment.NewLine, Environment.NewLine, Environment.NewLine);
 			OutputBox.Text = string.Concat(OutputBox.Text, StringTable.PathSettings.nJ3oP6TQ2a(19990), Environment.NewLine);
 			foreach (string profileLine in profileLines)
@@ -200,9 +200,9 @@ namespace Quester.Profile.ProfilesCreator
 
 		private void ShowLogQuests(object sender, EventArgs e)
 		{
-			List<Quest.PlayerQuest> logQuestId = Quest.GetLogQuestId();
+			List<Quest.PlayerQuest> logQuests = Quest.GetLogQuestId();
 			string text = "";
-			using (List<Quest.PlayerQuest>.Enumerator enumerator = logQuestId.GetEnumerator())
+			using (List<Quest.PlayerQuest>.Enumerator enumerator = logQuests.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
