@@ -89,15 +89,15 @@ namespace Quester.Profile.ProfilesCreator
                                          });
             }
 
-            foreach (Quester.Profile.HB.Blackspot _blackspot in hbp.Blackspots)
+            foreach (Quester.Profile.HB.Blackspot blackspot in hbp.Blackspots)
             {
                 typedProfile.Blackspots.Add(
                     new wManager.Wow.Class.Blackspot
                         {
-                            PosX = _blackspot.X,
-                            PosY = _blackspot.Y,
-                            PosZ = _blackspot.Z,
-                            Radius = _blackspot.Radius
+                            PosX = blackspot.X,
+                            PosY = blackspot.Y,
+                            PosZ = blackspot.Z,
+                            Radius = blackspot.Radius
                         });
             }
 
@@ -121,16 +121,16 @@ namespace Quester.Profile.ProfilesCreator
 
                 if (line.GetType() == typeof(TurnIn))
                 {
-                    TurnIn cq = (TurnIn)line;
+                    TurnIn turnIn = (TurnIn)line;
                     typedProfile.QuestsSorted.Add(new QuestsSorted
                                                       {
                                                           Action = QuestAction.TurnIn,
-                                                          NameClass = CleanName(cq.QuestName, false)
+                                                          NameClass = CleanName(turnIn.QuestName, false)
                                                       });
                     // A quest that appears only in a turn-in or pick-up step still gets a quest
                     // block, unless a block with its id is already written.
-                    if (writtenIds.Add(cq.QuestId))
-                        questsString += FormatQuest(new Quester.Profile.HB.Quest { Id = cq.QuestId, Name = cq.QuestName }, "");
+                    if (writtenIds.Add(turnIn.QuestId))
+                        questsString += FormatQuest(new Quester.Profile.HB.Quest { Id = turnIn.QuestId, Name = turnIn.QuestName }, "");
 
                     // NPC quest spots are keyed by position alone. The first step at a spot fixes
                     // its id, name and flag, and later steps there only add quest ids.
@@ -138,60 +138,60 @@ namespace Quester.Profile.ProfilesCreator
                         typedProfile.NpcQuest.All(
                             n =>
                             n.Position !=
-                            new Vector3(cq.X, cq.Y, cq.Z)))
+                            new Vector3(turnIn.X, turnIn.Y, turnIn.Z)))
                         typedProfile.NpcQuest.Add(
-                            new NPCQuest(cq.TurnInId,
-                                         new Vector3(cq.X, cq.Y, cq.Z, PathSettings.Get(450)),
+                            new NPCQuest(turnIn.TurnInId,
+                                         new Vector3(turnIn.X, turnIn.Y, turnIn.Z, PathSettings.Get(450)),
                                          new List<int>(),
                                          new List<int>(),
-                                         cq.GiverType.ToLower() == PathSettings.Get(20822),
-                                         cq.TurnInName));
+                                         turnIn.GiverType.ToLower() == PathSettings.Get(20822),
+                                         turnIn.TurnInName));
                     // An entry at this position exists by now, either found above or just added,
                     // so First does not come up empty.
-                    typedProfile.NpcQuest.First(n => n.Position == new Vector3(cq.X, cq.Y, cq.Z))
-                        .TurnInQuests.Add(cq.QuestId);
+                    typedProfile.NpcQuest.First(n => n.Position == new Vector3(turnIn.X, turnIn.Y, turnIn.Z))
+                        .TurnInQuests.Add(turnIn.QuestId);
                 }
 
                 if (line.GetType() == typeof(PickUp))
                 {
-                    PickUp pickUpTool = (PickUp)line;
+                    PickUp pickUp = (PickUp)line;
                     typedProfile.QuestsSorted.Add(new QuestsSorted
                                                       {
                                                           Action = QuestAction.PickUp,
-                                                          NameClass = CleanName(pickUpTool.QuestName, false)
+                                                          NameClass = CleanName(pickUp.QuestName, false)
                                                       });
-                    if (writtenIds.Add(pickUpTool.QuestId))
+                    if (writtenIds.Add(pickUp.QuestId))
                         questsString +=
                             FormatQuest(
                                 new Quester.Profile.HB.Quest
                                     {
-                                        Id = pickUpTool.QuestId,
-                                        Name = pickUpTool.QuestName
+                                        Id = pickUp.QuestId,
+                                        Name = pickUp.QuestName
                                     }, "");
 
                     if (
                         typedProfile.NpcQuest.All(
                             n =>
                             n.Position !=
-                            new Vector3(pickUpTool.X, pickUpTool.Y,
-                                        pickUpTool.Z)))
+                            new Vector3(pickUp.X, pickUp.Y,
+                                        pickUp.Z)))
                         typedProfile.NpcQuest.Add(
-                            new NPCQuest(pickUpTool.GiverId,
-                                         new Vector3(pickUpTool.X,
-                                                     pickUpTool.Y,
-                                                     pickUpTool.Z,
+                            new NPCQuest(pickUp.GiverId,
+                                         new Vector3(pickUp.X,
+                                                     pickUp.Y,
+                                                     pickUp.Z,
                                                      PathSettings.Get(450)),
                                          new List<int>(),
                                          new List<int>(),
-                                         pickUpTool.GiverType.ToLower() ==
-                                         PathSettings.Get(20822), pickUpTool.GiverName));
+                                         pickUp.GiverType.ToLower() ==
+                                         PathSettings.Get(20822), pickUp.GiverName));
 
                     typedProfile.NpcQuest.First(
                         n =>
                         n.Position ==
-                        new Vector3(pickUpTool.X, pickUpTool.Y,
-                                    pickUpTool.Z))
-                        .PickUpQuests.Add(pickUpTool.QuestId);
+                        new Vector3(pickUp.X, pickUp.Y,
+                                    pickUp.Z))
+                        .PickUpQuests.Add(pickUp.QuestId);
                 }
 
                 // This cast holds only if Else, ElseIf and While all derive from If. It must come
@@ -278,17 +278,17 @@ namespace Quester.Profile.ProfilesCreator
                 // go on to be turned into code or log steps.
                 if (line.GetType() != typeof(CustomBehavior)) continue;
 
-                CustomBehavior CustomBehaviorTool = (CustomBehavior)line;
+                CustomBehavior customBehavior = (CustomBehavior)line;
                 // Matching is done on the lowercased file name. The unmatched branch at the end
                 // keeps the original casing.
-                string behavior = CustomBehaviorTool.File.ToLower();
+                string behavior = customBehavior.File.ToLower();
 
                 if (behavior == PathSettings.Get(20870))
                 {
                     // Coordinates are cast to int, which truncates toward zero. For example, X =
                     // 12.7 becomes 12 and Z = -3.9 becomes -3.
-                    string codeGoTo = string.Concat(PathSettings.Get(20884), (int)CustomBehaviorTool.X, PathSettings.Get(5088),
-                                                    (int)CustomBehaviorTool.Y, PathSettings.Get(5088), (int)CustomBehaviorTool.Z,
+                    string codeGoTo = string.Concat(PathSettings.Get(20884), (int)customBehavior.X, PathSettings.Get(5088),
+                                                    (int)customBehavior.Y, PathSettings.Get(5088), (int)customBehavior.Z,
                                                     PathSettings.Get(5738));
                     typedProfile.QuestsSorted.Add(new QuestsSorted
                                                       {
@@ -309,14 +309,14 @@ namespace Quester.Profile.ProfilesCreator
                     // An empty or non-numeric option gives -1. For example, "2" gives 2, while
                     // "1,2" fails TryParse and gives -1.
                     int gossipOption;
-                    if (string.IsNullOrEmpty(CustomBehaviorTool.GossipOptions) ||
-                        !int.TryParse(CustomBehaviorTool.GossipOptions, out gossipOption))
+                    if (string.IsNullOrEmpty(customBehavior.GossipOptions) ||
+                        !int.TryParse(customBehavior.GossipOptions, out gossipOption))
                         gossipOption = -1;
 
                     // MobId and the option number are pasted into the code text as they stand.
-                    string codeInteract = string.Concat(PathSettings.Get(21156), (int)CustomBehaviorTool.X, PathSettings.Get(5088),
-                                                        (int)CustomBehaviorTool.Y, PathSettings.Get(5088), (int)CustomBehaviorTool.Z,
-                                                        PathSettings.Get(21308), CustomBehaviorTool.MobId, PathSettings.Get(5088),
+                    string codeInteract = string.Concat(PathSettings.Get(21156), (int)customBehavior.X, PathSettings.Get(5088),
+                                                        (int)customBehavior.Y, PathSettings.Get(5088), (int)customBehavior.Z,
+                                                        PathSettings.Get(21308), customBehavior.MobId, PathSettings.Get(5088),
                                                         gossipOption, PathSettings.Get(5658));
                     typedProfile.QuestsSorted.Add(new QuestsSorted
                                                       {
@@ -330,14 +330,14 @@ namespace Quester.Profile.ProfilesCreator
                     typedProfile.QuestsSorted.Add(new QuestsSorted
                                                       {
                                                           Action = QuestAction.WriteLog,
-                                                          NameClass = CustomBehaviorTool.Text
+                                                          NameClass = customBehavior.Text
                                                       });
                 }
                 else if (behavior == PathSettings.Get(21336))
                 {
                     // The macro text goes between the two fixed strings unchanged. Nothing in it
                     // is escaped.
-                    string codeMacro = string.Concat(PathSettings.Get(21356), CustomBehaviorTool.Macro, PathSettings.Get(21438));
+                    string codeMacro = string.Concat(PathSettings.Get(21356), customBehavior.Macro, PathSettings.Get(21438));
                     typedProfile.QuestsSorted.Add(new QuestsSorted
                                                       {
                                                           Action = QuestAction.RunCode,
@@ -347,17 +347,17 @@ namespace Quester.Profile.ProfilesCreator
                 else if (behavior == PathSettings.Get(21448))
                 {
                     // WaitTime is inserted in its default string form.
-                    string NameClass = PathSettings.Get(21470) + CustomBehaviorTool.WaitTime + PathSettings.Get(5658);
+                    string codeWait = PathSettings.Get(21470) + customBehavior.WaitTime + PathSettings.Get(5658);
                     typedProfile.QuestsSorted.Add(new QuestsSorted
                                                       {
                                                           Action = QuestAction.RunCode,
-                                                          NameClass = NameClass
+                                                          NameClass = codeWait
                                                       });
                 }
                 else if (behavior == PathSettings.Get(21500))
                 {
-                    string codeMove = string.Concat(PathSettings.Get(21514), (int)CustomBehaviorTool.X, PathSettings.Get(5088),
-                                                    (int)CustomBehaviorTool.Y, PathSettings.Get(5088), (int)CustomBehaviorTool.Z,
+                    string codeMove = string.Concat(PathSettings.Get(21514), (int)customBehavior.X, PathSettings.Get(5088),
+                                                    (int)customBehavior.Y, PathSettings.Get(5088), (int)customBehavior.Z,
                                                     PathSettings.Get(5658));
                     typedProfile.QuestsSorted.Add(new QuestsSorted
                                                       {
@@ -370,13 +370,13 @@ namespace Quester.Profile.ProfilesCreator
                     typedProfile.QuestsSorted.Add(new QuestsSorted
                                                       {
                                                           Action = QuestAction.MessageBox,
-                                                          NameClass = CustomBehaviorTool.Text
+                                                          NameClass = customBehavior.Text
                                                       });
                 }
                 else if (behavior == PathSettings.Get(21630))
                 {
                     // The Lua text is inserted unchanged, just as the macro text is.
-                    string codeLua = string.Concat(PathSettings.Get(21656), CustomBehaviorTool.Lua, PathSettings.Get(21438));
+                    string codeLua = string.Concat(PathSettings.Get(21656), customBehavior.Lua, PathSettings.Get(21438));
                     typedProfile.QuestsSorted.Add(new QuestsSorted
                                                       {
                                                           Action = QuestAction.RunCode,
@@ -390,7 +390,7 @@ namespace Quester.Profile.ProfilesCreator
                     typedProfile.QuestsSorted.Add(new QuestsSorted
                                                       {
                                                           Action = QuestAction.None,
-                                                          NameClass = PathSettings.Get(21736) + CustomBehaviorTool.File
+                                                          NameClass = PathSettings.Get(21736) + customBehavior.File
                                                       });
                 }
             }
