@@ -16,13 +16,13 @@ namespace Quester.Profile.ProfilesCreator
         {
             // Cleared first so a missing folder leaves an empty box, not a stale list.
             this.OutputBox.Text = "";
-            string text = Application.StartupPath + Path.DirectorySeparatorChar + "\\Quests";
-            if (string.IsNullOrEmpty(text) || !Directory.Exists(text))
+            string folder = Application.StartupPath + Path.DirectorySeparatorChar + "\\Quests";
+            if (string.IsNullOrEmpty(folder) || !Directory.Exists(folder))
             {
                 return;
             }
             // The loader compiles one script file: each C# or VB file of the folder is loaded.
-            foreach (string file in Directory.GetFiles(text, "*.cs").Concat(Directory.GetFiles(text, "*.vb")))
+            foreach (string file in Directory.GetFiles(folder, "*.cs").Concat(Directory.GetFiles(folder, "*.vb")))
             foreach (KeyValuePair<string, QuestClass> quest in QuestScriptLoader.LoadQuests(file))
             {
                 // A Windows TextBox breaks lines on "\r\n", giving one key per line.
