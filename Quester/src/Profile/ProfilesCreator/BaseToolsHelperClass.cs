@@ -293,8 +293,8 @@ namespace Quester.Profile.ProfilesCreator
 						for (var i = questsParts.Length - 1; i >= 0; i--)
 							if (questsParts[i].Contains("class=\"qlnk Starter\""))
 							{
-								var questAlachamId = StringBetween(questsParts[i], "href=\"/?quest=", "\"");
-								if (Others.ParseInt(questAlachamId, out int questId))
+								var questIdText = StringBetween(questsParts[i], "href=\"/?quest=", "\"");
+								if (Others.ParseInt(questIdText, out int questId))
 									result.QuestsStartedId.Add(questId);
 							}
 					}
