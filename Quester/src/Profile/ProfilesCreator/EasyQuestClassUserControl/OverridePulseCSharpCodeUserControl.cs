@@ -7,10 +7,10 @@ namespace Quester.Profile.ProfilesCreator.EasyQuestClassUserControl
     {
         private readonly OverridePulseCSharpCodeEasyQuestClass _overridePulseCSharpEasyQuestClass;
 
-        public OverridePulseCSharpCodeUserControl(ref OverridePulseCSharpCodeEasyQuestClass fullCSharpCodeEasyQuestClass)
+        public OverridePulseCSharpCodeUserControl(ref OverridePulseCSharpCodeEasyQuestClass overridePulseCSharpCodeEasyQuestClass)
         {
             InitializeComponent();
-            _overridePulseCSharpEasyQuestClass = fullCSharpCodeEasyQuestClass;
+            _overridePulseCSharpEasyQuestClass = overridePulseCSharpCodeEasyQuestClass;
             // Setting Text raises TextChanged, which writes the same code back to the model.
             _overridePulseCSharpRichTextBox.Text = _overridePulseCSharpEasyQuestClass.Code;
         }
