@@ -161,21 +161,21 @@ namespace Quester.Profile.Zygor
                         {
                             //We parse this line
                             //We search for the NPC to target
-                            ZygorGoal targetNpcAsClick = line.FindGoal(ZygorGoal.GoalActions.talk, true);
+                            ZygorGoal npcGoal = line.FindGoal(ZygorGoal.GoalActions.talk, true);
                             // The NPC comes from the first valid talk goal, then clicknpc, then
                             // click. Only the click fallback marks the NPC entry as clicked below.
-                            if (!targetNpcAsClick.IsValid)
+                            if (!npcGoal.IsValid)
                             {
-                                targetNpcAsClick = line.FindGoal(ZygorGoal.GoalActions.clicknpc, true);
+                                npcGoal = line.FindGoal(ZygorGoal.GoalActions.clicknpc, true);
                             }
-                            if (!targetNpcAsClick.IsValid)
+                            if (!npcGoal.IsValid)
                             {
-                                targetNpcAsClick = line.FindGoal(ZygorGoal.GoalActions.click, true);
+                                npcGoal = line.FindGoal(ZygorGoal.GoalActions.click, true);
                             }
-                            if (targetNpcAsClick.IsValid)
+                            if (npcGoal.IsValid)
                             {
                                 //We got the NPC to target                                
-                                int npcId = GoalTargetId(targetNpcAsClick);
+                                int npcId = GoalTargetId(npcGoal);
                                 // A line whose NPC id is zero or negative adds no quest giver, so
                                 // its accept and turn-in ids never reach NpcQuest.
                                 if (npcId > 0)
@@ -196,7 +196,7 @@ namespace Quester.Profile.Zygor
                                         // (100, 50, 0) and (101, 51, 0) are about 1.41 apart and
                                         // merge. The same id 5 units away becomes a second entry
                                         // with its own quest lists.
-                                        GeneratedProfile.NpcQuest.Add(new wManager.Wow.Class.NPCQuest(npcId, position, new List<int>(), new List<int>(), targetNpcAsClick.GoalAction == ZygorGoal.GoalActions.click, GetNpcNameFromWeb(npcId)));
+                                        GeneratedProfile.NpcQuest.Add(new wManager.Wow.Class.NPCQuest(npcId, position, new List<int>(), new List<int>(), npcGoal.GoalAction == ZygorGoal.GoalActions.click, GetNpcNameFromWeb(npcId)));
                                     }
                                     //get the element created above (existant or just added)
                                     var npc = GeneratedProfile.NpcQuest.First(n => n.Id == npcId && position.DistanceTo(n.Position) < 2f);
@@ -234,7 +234,7 @@ namespace Quester.Profile.Zygor
                     {
                         if (goal.IsValid)
                         {
-                            robotManager.Helpful.Vector3 LocationQuest = robotManager.Helpful.Vector3.Zero;
+                            robotManager.Helpful.Vector3 questLocation = robotManager.Helpful.Vector3.Zero;
                             switch (goal.GoalAction)
                             {
                                 case ZygorGoal.GoalActions.kill:
@@ -246,28 +246,28 @@ namespace Quester.Profile.Zygor
                                         continue;
                                     }
 
-                                    List<int> questIds = GoalIds(goal);
+                                    List<int> targetIds = GoalIds(goal);
 
                                     // A later kill goal whose name is already used by a
                                     // KillAndLoot quest adds its target ids to that quest instead
                                     // of making a second one. Its location is not added as a
                                     // hotspot.
-                                    var q2 = FindQuestByName(q.Name);
-                                    if (q2 != null && q2.QuestType == EasyQuestType.KillAndLoot)
+                                    var sameNameQuest = FindQuestByName(q.Name);
+                                    if (sameNameQuest != null && sameNameQuest.QuestType == EasyQuestType.KillAndLoot)
                                     {
                                         //same quest name, add more objectives!
-                                        (q2.QuestClass as KillAndLootEasyQuestClass).EntryTarget.AddRange(questIds);
+                                        (sameNameQuest.QuestClass as KillAndLootEasyQuestClass).EntryTarget.AddRange(targetIds);
                                         continue;
                                     }
 
                                     // The goal's location becomes the only hotspot of the new
                                     // quest.
-                                    TryGetGoalPosition(goal, out LocationQuest, true);
+                                    TryGetGoalPosition(goal, out questLocation, true);
 
                                     q.QuestType = EasyQuestType.KillAndLoot;
                                     KillAndLootEasyQuestClass qClass = new KillAndLootEasyQuestClass();
-                                    qClass.HotSpots.Add(LocationQuest);
-                                    qClass.EntryTarget.AddRange(questIds);
+                                    qClass.HotSpots.Add(questLocation);
+                                    qClass.EntryTarget.AddRange(targetIds);
                                     q.QuestClass = qClass;
                                     GeneratedProfile.EasyQuests.Add(q);
                                     break;
@@ -280,40 +280,40 @@ namespace Quester.Profile.Zygor
                                     if (line.FindGoal(ZygorGoal.GoalActions.turnin, true).IsValid ||
                                         line.FindGoal(ZygorGoal.GoalActions.accept, true).IsValid) break;
 
-                                    EasyQuest q3;
-                                    if (!TryCreateQuest(goal, out q3, true))
+                                    EasyQuest interactQuest;
+                                    if (!TryCreateQuest(goal, out interactQuest, true))
                                     {
                                         continue;
                                     }
 
                                     // The first interact quest with a given name wins; later goals
                                     // with that name add nothing.
-                                    if (QuestNameExists(q3.Name))
+                                    if (QuestNameExists(interactQuest.Name))
                                     {
                                         continue;
                                     }
 
-                                    List<int> NPCIds = GoalIds(goal);
+                                    List<int> npcIds = GoalIds(goal);
 
-                                    TryGetGoalPosition(goal, out LocationQuest, true);
+                                    TryGetGoalPosition(goal, out questLocation, true);
 
-                                    q3.QuestType = EasyQuestType.InteractWithNpc;
-                                    InteractWithNpcEasyQuestClass qClass3 = new InteractWithNpcEasyQuestClass();
-                                    qClass3.HotSpots.Add(LocationQuest);
-                                    qClass3.EntryIdTarget.AddRange(NPCIds);
-                                    q3.QuestClass = qClass3;
-                                    GeneratedProfile.EasyQuests.Add(q3);
+                                    interactQuest.QuestType = EasyQuestType.InteractWithNpc;
+                                    InteractWithNpcEasyQuestClass interactClass = new InteractWithNpcEasyQuestClass();
+                                    interactClass.HotSpots.Add(questLocation);
+                                    interactClass.EntryIdTarget.AddRange(npcIds);
+                                    interactQuest.QuestClass = interactClass;
+                                    GeneratedProfile.EasyQuests.Add(interactQuest);
                                     break;
 
                                 case ZygorGoal.GoalActions.get:
                                     //Items got from a mob to kill or from an object to click
-                                    EasyQuest q5;
-                                    if (!TryCreateQuest(goal, out q5, true))
+                                    EasyQuest itemQuest;
+                                    if (!TryCreateQuest(goal, out itemQuest, true))
                                     {
                                         continue;
                                     }
 
-                                    TryGetGoalPosition(goal, out LocationQuest, true);
+                                    TryGetGoalPosition(goal, out questLocation, true);
 
                                     // Follows ChainedGoal until a valid click or from goal.
                                     // Reaching null, or a goal whose IsValid is false,
@@ -338,30 +338,30 @@ namespace Quester.Profile.Zygor
                                         // the hotspot.
                                         if (goalFrom.GoalAction == ZygorGoal.GoalActions.from)
                                         {
-                                            q5.QuestType = EasyQuestType.KillAndLoot;
+                                            itemQuest.QuestType = EasyQuestType.KillAndLoot;
                                             KillAndLootEasyQuestClass lootClass = new KillAndLootEasyQuestClass();
-                                            lootClass.HotSpots.Add(LocationQuest);
+                                            lootClass.HotSpots.Add(questLocation);
                                             lootClass.EntryTarget.AddRange(entryIds);
-                                            q5.QuestClass = lootClass;
+                                            itemQuest.QuestClass = lootClass;
                                         }
                                         else if (goalFrom.GoalAction == ZygorGoal.GoalActions.click)
                                         {
-                                            q5.QuestType = EasyQuestType.Gatherer;
+                                            itemQuest.QuestType = EasyQuestType.Gatherer;
                                             GathererEasyQuestClass gatherClass = new GathererEasyQuestClass();
-                                            gatherClass.HotSpots.Add(LocationQuest);
+                                            gatherClass.HotSpots.Add(questLocation);
                                             gatherClass.EntryIdObjects.AddRange(entryIds);
-                                            q5.QuestClass = gatherClass;
+                                            itemQuest.QuestClass = gatherClass;
                                         }
                                     }
 
                                     // A quest whose type is still the enum default is left out of
                                     // the profile. Get quests are not checked against names
                                     // already used.
-                                    if (q5.QuestType == default(EasyQuestType))
+                                    if (itemQuest.QuestType == default(EasyQuestType))
                                     {
                                         continue;
                                     }
-                                    GeneratedProfile.EasyQuests.Add(q5);
+                                    GeneratedProfile.EasyQuests.Add(itemQuest);
                                     break;
 
                                 case ZygorGoal.GoalActions.click:                                    
@@ -376,28 +376,28 @@ namespace Quester.Profile.Zygor
                                     // line is the NPC that StrategyLines already used.
                                     if (goal.ParentStep != null && goal.ParentStep.IsValid && !goal.ParentStep.FindGoal(ZygorGoal.GoalActions.turnin, true).IsValid && !goal.ParentStep.FindGoal(ZygorGoal.GoalActions.accept, true).IsValid)
                                     {
-                                        EasyQuest q4;
-                                        if (!TryCreateQuest(goal, out q4, true))
+                                        EasyQuest gatherQuest;
+                                        if (!TryCreateQuest(goal, out gatherQuest, true))
                                         {
                                             continue;
                                         }
 
                                         // The first gather quest with a given name wins.
-                                        if (QuestNameExists(q4.Name))
+                                        if (QuestNameExists(gatherQuest.Name))
                                         {
                                             continue;
                                         }
 
                                         List<int> gatherIds = GoalIds(goal);
 
-                                        TryGetGoalPosition(goal, out LocationQuest, true);
+                                        TryGetGoalPosition(goal, out questLocation, true);
 
-                                        q4.QuestType = EasyQuestType.Gatherer;
-                                        GathererEasyQuestClass qClass4 = new GathererEasyQuestClass();
-                                        qClass4.HotSpots.Add(LocationQuest);
-                                        qClass4.EntryIdObjects.AddRange(gatherIds);
-                                        q4.QuestClass = qClass4;
-                                        GeneratedProfile.EasyQuests.Add(q4);
+                                        gatherQuest.QuestType = EasyQuestType.Gatherer;
+                                        GathererEasyQuestClass gatherQuestClass = new GathererEasyQuestClass();
+                                        gatherQuestClass.HotSpots.Add(questLocation);
+                                        gatherQuestClass.EntryIdObjects.AddRange(gatherIds);
+                                        gatherQuest.QuestClass = gatherQuestClass;
+                                        GeneratedProfile.EasyQuests.Add(gatherQuest);
                                     }
                                     break;
                             }
