@@ -171,10 +171,10 @@ namespace Quester.Profile.ProfilesCreator
 					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18580), string.Concat(questDetails.Id))
 					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18602), questDetails.Kind)
 					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18618), string.Concat(StringTable.PathSettings.nJ3oP6TQ2a(5138), questDetails.Name, StringTable.PathSettings.nJ3oP6TQ2a(5138)))
-					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18654), string.Concat(questDetails.FirstPartValue))
-					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18670), string.Concat(questDetails.SecondPartValue))
-					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18686), string.Concat(questDetails.ThirdPartValue))
-					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18702), string.Concat(questDetails.FourthPartValue))
+					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18654), string.Concat(questDetails.ObjectiveCount1))
+					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18670), string.Concat(questDetails.ObjectiveCount2))
+					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18686), string.Concat(questDetails.ObjectiveCount3))
+					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18702), string.Concat(questDetails.ObjectiveCount4))
 					.Replace(StringTable.PathSettings.nJ3oP6TQ2a(18718), questDetails.Notes ?? ""));
 			}
 			// The profile lines are read back from the same path given to this call, and the file

@@ -123,10 +123,10 @@ namespace Quester.Profile.ProfilesCreator
                     .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18580), quest.Id.ToString())
                     .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18602), quest.Kind)
                     .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18618), StringTable.PathSettings.nJ3oP6TQ2a(5138) + quest.Name + StringTable.PathSettings.nJ3oP6TQ2a(5138))
-                    .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18654), quest.FirstPartValue.ToString())
-                    .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18670), string.Concat(quest.SecondPartValue))
-                    .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18686), string.Concat(quest.ThirdPartValue))
-                    .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18702), quest.FourthPartValue.ToString())
+                    .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18654), quest.ObjectiveCount1.ToString())
+                    .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18670), string.Concat(quest.ObjectiveCount2))
+                    .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18686), string.Concat(quest.ObjectiveCount3))
+                    .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18702), quest.ObjectiveCount4.ToString())
                     .Replace(StringTable.PathSettings.nJ3oP6TQ2a(18718), quest.Notes ?? "");
             }
             if (string.IsNullOrWhiteSpace(text))

@@ -197,7 +197,7 @@ namespace Quester.Profile.ProfilesCreator
                     string[] parts = block.Replace(BotTextTable.GetText252(), BotTextTable.GetText253()).Split('¤');
                     List<string> matching = new List<string>();
                     // This walks backwards, so matching holds the parts in reverse page order.
-                    // FirstPartValue therefore comes from the last matching part on the page.
+                    // ObjectiveCount1 therefore comes from the last matching part on the page.
                     for (int a = parts.Length - 1; a >= 0; a--)
                     {
                         if (parts[a].Contains(BotTextTable.GetText254()))
@@ -230,25 +230,25 @@ namespace Quester.Profile.ProfilesCreator
                                     if (!string.IsNullOrWhiteSpace(countText) && int.TryParse(countText, out count))
                                     {
                                         if (b == 0)
-                                            details.FirstPartValue = count;
+                                            details.ObjectiveCount1 = count;
                                         if (b == 1)
-                                            details.SecondPartValue = count;
+                                            details.ObjectiveCount2 = count;
                                         if (b == 2)
-                                            details.ThirdPartValue = count;
+                                            details.ObjectiveCount3 = count;
                                         if (b == 3)
-                                            details.FourthPartValue = count;
+                                            details.ObjectiveCount4 = count;
                                     }
                                 }
                                 else
                                 {
                                     if (b == 0)
-                                        details.FirstPartValue = 1;
+                                        details.ObjectiveCount1 = 1;
                                     if (b == 1)
-                                        details.SecondPartValue = 1;
+                                        details.ObjectiveCount2 = 1;
                                     if (b == 2)
-                                        details.ThirdPartValue = 1;
+                                        details.ObjectiveCount3 = 1;
                                     if (b == 3)
-                                        details.FourthPartValue = 1;
+                                        details.ObjectiveCount4 = 1;
                                 }
                             }
                         }
@@ -263,10 +263,10 @@ namespace Quester.Profile.ProfilesCreator
     {
         public int Id;
         public string Name = "";
-        public int FirstPartValue;
-        public int SecondPartValue;
-        public int ThirdPartValue;
-        public int FourthPartValue;
+        public int ObjectiveCount1;
+        public int ObjectiveCount2;
+        public int ObjectiveCount3;
+        public int ObjectiveCount4;
         /// <summary>
         /// Kind keeps this default unless at least one matching part is found.
         /// </summary>
