@@ -200,23 +200,18 @@ namespace Quester.Profile.ProfilesCreator
 
 		private void ShowLogQuests(object sender, EventArgs e)
 		{
-			List<Quest.PlayerQuest> logQuests = Quest.GetLogQuestId();
 			string text = "";
-			using (List<Quest.PlayerQuest>.Enumerator enumerator = logQuests.GetEnumerator())
+			foreach (Quest.PlayerQuest playerQuest in Quest.GetLogQuestId())
 			{
-				while (enumerator.MoveNext())
+				text += string.Format(string.Concat(StringTable.PathSettings.nJ3oP6TQ2a(20026), Environment.NewLine, Environment.NewLine), new object[]
 				{
-					Quest.PlayerQuest playerQuest = enumerator.Current;
-					text += string.Format(string.Concat(StringTable.PathSettings.nJ3oP6TQ2a(20026), Environment.NewLine, Environment.NewLine), new object[]
-					{
-						playerQuest.ID,
-						playerQuest.ObjectiveRequiredCounts[0],
-						playerQuest.ObjectiveRequiredCounts[1],
-						playerQuest.ObjectiveRequiredCounts[2],
-						playerQuest.ObjectiveRequiredCounts[3],
-						playerQuest.Time
-					});
-				}
+					playerQuest.ID,
+					playerQuest.ObjectiveRequiredCounts[0],
+					playerQuest.ObjectiveRequiredCounts[1],
+					playerQuest.ObjectiveRequiredCounts[2],
+					playerQuest.ObjectiveRequiredCounts[3],
+					playerQuest.Time
+				});
 			}
 			// Replaces the whole output box with the quest log listing.
 			OutputBox.Text = text;
